@@ -1,0 +1,64 @@
+using UnityEngine;
+
+public class FullScreenController : MonoBehaviour {
+
+    public static FullScreenController fullScreenController;
+
+
+    public GameObject[] ekraniFullScreen;
+
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+    /// <summary>
+    /// ekran is an index into ekraniFullScreen. Exactly that panel is turned on. An index outside
+    /// the array, such as -1, turns every panel off.
+    /// </summary>
+    public void UkljuciEkran(int ekran)
+    {
+        AnimationController.animationControler.UgasiSlushanje();
+        AnimationController.animationControler.ZaustaviCekanje(1);
+        Bubbles2DController.bubbles2DController.UgasiSveBubbles();
+
+        Debug.Log("Ukljuci Ekran" + ekran);
+
+        for (int i = 0; i < ekraniFullScreen.Length; i++)
+        {
+            if (i == ekran)
+            {
+                ekraniFullScreen[i].SetActive(true);
+            }
+            else
+            {
+                ekraniFullScreen[i].SetActive(false);
+
+            }
+        }
+
+
+    }
+
+    public void UgasiSveEkrane()
+    {
+        for (int i = 0; i < ekraniFullScreen.Length; i++)
+        {
+            ekraniFullScreen[i].SetActive(false);
+        }
+        Bubbles2DController.bubbles2DController.UgasiSveBubbles();
+    }
+
+
+   /// <summary>
+   /// Relies on the mini games panel sitting at index 4, so the array needs at least five entries.
+   /// </summary>
+   public GameObject ReturnMiniGamesGOReference(){
+
+        return ekraniFullScreen[4];
+
+    }
+
+
+}

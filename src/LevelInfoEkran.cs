@@ -1,0 +1,13 @@
+using System.Xml.XPath;
+
+using UnityEngine;
+
+
+
+/// <summary>
+/// Has no members, so attaching it adds no behaviour.
+/// </summary>
+public class LevelInfoEkran : MonoBehaviour {
+
+	
+}
