@@ -1349,8 +1349,8 @@ public class AnimationController : MonoBehaviour {
 	}
 	
 	public void UkljuciDodatneStvariZaDnevnuIKupatiloSobuKadaZavrsiIgraZaChristmas(){
-		LivingRoomItemController.livingRoomItemController.AdditionalThings.SetActive(false);
-		BathRoomItemController.bathRoomItemController.AdditionalThings.SetActive(false);
+		LivingRoomItemController.livingRoomItemController.AdditionalThings.SetActive(true);
+		BathRoomItemController.bathRoomItemController.AdditionalThings.SetActive(true);
 	}
 
 	public void DrziPoklon () {

@@ -94,6 +94,42 @@ public class Dialogs2DController : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Indices into dijaloziSvi for the dialogs opened by name. Reward is 6, the dialog that keeps
+	/// its sounds (its second sound starts after 1 s). 12 (overwrite a save), 13 (load a save),
+	/// 25 (Christmas timer) and 26 (New Year timer) are opened by their number.
+	/// </summary>
+	public enum dijalozi {
+		AndroidVolumeEkran = 0,
+		BolestanDijalog = 1,
+		BuyAdultPotionDialog = 2,
+		DrugiCestitkaDijalog = 3,
+		FollowPonude = 4,
+		GreskaUSnimanju = 5,
+		Reward = 6,
+		MikrofonIOS = 7,
+		Naughty_ShowGifts = 8,
+		OdabirJezika = 9,
+		PermisujuNotif = 10,
+		PosleKupovine = 11,
+		PraznaGalerija = 14,
+		ProveriNetIliClaud = 15,
+		PrviCestitkaDijalog = 16,
+		Rate1 = 17,
+		Rate2 = 18,
+		SharePonude = 19,
+		ToTired = 20,
+		TryThese = 21,
+		UpdateDostupan = 22,
+		UspesnoSnimljeno = 23,
+		leagalAndSupport = 24,
+		lockedUntilLevel = 27,
+		notEnoughCoins = 28,
+		quit = 29,
+		subscribe = 30,
+		videoObavestenje = 31
+	}
+
 	public static RewardDijalogController rewardDialogController;
 
 	public GameObject[] dijaloziSvi;

@@ -489,6 +489,14 @@ public class EnergyControllerTutorial : MonoBehaviour {
         StartCoroutine("Nuzda",malaNuzda);
 	}
 
+	/// <summary>
+	/// SpavacaSobaTut calls this when the sleep loop starts: the sleep need is filled.
+	/// </summary>
+	public void SpavaTut()
+	{
+		energijaSpavacaSoba = 100;
+	}
+
 	public void PrekiniNuzdu()
 	{
 		StopCoroutine("Nuzda");

@@ -34,7 +34,7 @@ public class FixTextLevelUpItems : MonoBehaviour
 
     public void AdjustTextFunct()
     {
-        if (PlayerPrefs.GetString("language", "Engleski").Equals("Spanski"))
+        if (PlayerPrefs.GetString("jezik", "Engleski").Equals("Spanski"))
         {
             // Spanish allows 20 characters; the value is never set back to 19 on this component.
             MaxCharNoInOneRow = 20;

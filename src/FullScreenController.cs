@@ -5,6 +5,32 @@ public class FullScreenController : MonoBehaviour {
     public static FullScreenController fullScreenController;
 
 
+    /// <summary>
+    /// Indices into ekraniFullScreen. The mini games panel is 4 (ReturnMiniGamesGOReference).
+    /// </summary>
+    public enum uloga {
+        saveGameEkran = 0,
+        loadGameEkran = 1,
+        howToPlayEkran = 2,
+        privacyPolicy = 3,
+        miniGamesEkran = 4,
+        CreditsEkran = 5,
+        savePands = 6,
+        shareEkran = 7,
+        subscribeEkran = 8,
+        levelUp = 9,
+        levelUpRaste = 10,
+        levelUpNovi = 11,
+        frizider = 12,
+        CoinsDiamondShop = 13,
+        EndOfTrialEkran = 14,
+        SpecialOfferEkran = 15,
+        MisijeEkran = 16,
+        DnevneNagrade = 17,
+        Wishlist = 18,
+        Naughty = 19
+    }
+
     public GameObject[] ekraniFullScreen;
 
 

@@ -405,14 +405,14 @@ public class GPlaySkripta : MonoBehaviour {
 
 
 
-		// Cleared only after the data has been handed to SaveLoadControll. The flag is static and
-		// shared by every instance.
-		GPlaySkripta.mozeDisable = false;
+		// Cleared only after the data has been handed to SaveLoadControll, so EnergyController
+		// does not save its exit time over the loaded one.
+		Komunikacija.mozeDisable = false;
 	}
 
 	public void Restartuj(){
 		Debug.Log("******************** Restartujem Scenu **************************");
-		GPlaySkripta.mozeDisable = false;
+		Komunikacija.mozeDisable = false;
 		LoaderGoogleGlavna.SetActive (true);
 	}
 	

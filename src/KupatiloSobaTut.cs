@@ -11,16 +11,16 @@ using UnityEngine.UI;
 /// under the pointer on press and on release.
 /// </summary>
 public class KupatiloSobaTut : MonoBehaviour {
-    public KontrolaAnimacijaTut animacije;
+    public AnimationControllerTutorial animacije;
     public Transform Panda3DModel;
     public Transform Velicina3DModela;
 
     public Camera HudCamera;
     public Camera MainCamera;
-    public KontrolaEnergijaTut energije;
+    public EnergyControllerTutorial energije;
 
     public SoundController zvuci;
-    public KontrolaProtokaKrozEkraneTut kontrolaProtokaKrozEkrane;
+    public ScreenFlowController kontrolaProtokaKrozEkrane;
 
     public GameObject AktivnoDugmeZaSobu;
     public Transform zavesa;
@@ -121,11 +121,11 @@ public class KupatiloSobaTut : MonoBehaviour {
         animacije.Pisanje();
         spustiZavesu = true;
         podigniZavesu = false;
-        animacije.ZaustaviCekanja();
+        animacije.ZaustaviCekanje(1);
         // While this is true, Update ignores HUD button clicks and ZubiCol cannot open teeth
         // brushing.
         pisaTrenutno = true;
-        energije.Pishkio();
+        energije.Pishkio(true);
         yield return new WaitForSeconds(5.04f);
         PodesiModel();
         spustiZavesu = false;
@@ -136,7 +136,7 @@ public class KupatiloSobaTut : MonoBehaviour {
     }
     IEnumerator UpaliSveZaPrljaveZube()
     {
-        animacije.ZaustaviCekanja();
+        animacije.ZaustaviCekanje(1);
         yield return new WaitForSeconds(1.8f);
         UpaliPraljaveZube();
     }

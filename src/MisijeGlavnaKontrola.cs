@@ -30,6 +30,21 @@ public bool aktivnaMisija;
 public class ZadaciFinalno : Malee.ReorderableArray<Zadaci>{}
 
 /// <summary>
+/// Mission ids (idmisije) passed by name to IspunjenZadatak.
+/// </summary>
+public enum RedniBroj_Misije {
+	P1Z8_fotografisanje_3_pande = 47
+}
+
+/// <summary>
+/// Sub-task numbers (kojiZad) of missions with several different tasks. Mission 47 counts dressing
+/// up as 1 (DressUpSoba) and sharing as 3 (ShareScreenController); taking the photo is 2.
+/// </summary>
+public enum VrstaMisije {
+	ZA_POLICU_RADITE_1 = 2
+}
+
+/// <summary>
 /// Maps a mission id to its list position; an unknown id returns 0, the first mission.
 /// </summary>
 int indeksMisije(int poslataMisija){

@@ -11,11 +11,11 @@ public class PranjeZubaSobaTut : MonoBehaviour
 
     public GameObject[] DugmiciUgasiti;
 
-    public KontrolaProtokaKrozEkraneTut kontrolaProtokaKrozEkrane;
+    public ScreenFlowController kontrolaProtokaKrozEkrane;
 
     public SoundController kojiZvuk;
-    public KontrolaAnimacijaTut kontrolaAnimacija;
-    public KontrolaAnimacijaPranjeZubaTut animacijePranjeZuba;
+    public AnimationControllerTutorial kontrolaAnimacija;
+    public KontrolaAnimacija_PranjeZubaTutorial animacijePranjeZuba;
 
     /// <summary>
     /// Static so it outlives this object's enable/disable. KupatiloSobaTut reads it to skip the
@@ -24,7 +24,7 @@ public class PranjeZubaSobaTut : MonoBehaviour
     public static bool PalimKupatiloPoslePranjaZuba=false;
     void OnEnable()
     {
-        kontrolaAnimacija.ZaustaviCekanja();
+        kontrolaAnimacija.ZaustaviCekanje(1);
         kontrolaAnimacija.gameObject.SetActive(false);
         kojiZvuk.ZaustaviSveZvuke();
 

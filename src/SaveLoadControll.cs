@@ -182,6 +182,28 @@ public class SaveLoadControll : MonoBehaviour {
 		
 		
 	}
+
+	/// <summary>
+	/// The save screens send these to the SaveGame object. Save writes playerInfo<brojka>.dat: the
+	/// prefs GetPlayerData collects, with the header the slots show, then refreshes the slots.
+	/// </summary>
+	public void Save(int brojka){
+		BinaryFormatter bf = new BinaryFormatter ();
+		bf.Binder = new PlayerPrefsDataBinder ();
+		PlayerPrefsData podaci = (PlayerPrefsData)bf.Deserialize (new MemoryStream (GetPlayerData ()));
+		podaci.vremeFajla = VratiFormatiranoVreme ();
+		podaci.DeviceID = SystemInfo.deviceName;
+		podaci.lvl_igraca = PlayerPrefs.GetInt ("TrenutniLevel");
+		podaci.brojKoina = CoinsDiamondsController.VratiBrojCoina ();
+		FileStream file = File.Create (Application.persistentDataPath + "/playerInfo" + brojka + ".dat");
+		bf.Serialize (file, podaci);
+		file.Close ();
+		PodesiLoadSaveEkranNaPocetku (brojka);
+	}
+
+	public void Load(int brojka){
+		LoadGame (brojka);
+	}
 	
 	/// <summary>
 	/// If the slot file is missing, nothing is restored but the main scene still loads.

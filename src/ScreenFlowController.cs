@@ -347,6 +347,29 @@ public class ScreenFlowController : MonoBehaviour {
         Scene2dController.scene2DController.PromeniSobu(3);
     }
 
+    /// <summary>
+    /// The old tutorial rooms (KupatiloSobaTut, PranjeZubaSobaTut, SpavacaSobaTut) call these three.
+    /// After the teeth are brushed the bedroom button is shown.
+    /// </summary>
+    public void UpaliDugmeSpavaca() {
+        MutualItems2DRoomsController.mutualItems2DRoomsController.duggmeSpavaca.gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// After peeing the teeth are dirty and the bathroom shows its brushing hint.
+    /// </summary>
+    public void UpaliSveZaPranjeZuba() {
+        EnergyController.prljaviZubi = true;
+        BathRoom2DController.bathRoom2DController.PaliGasiRukuPranjeZuba();
+    }
+
+    /// <summary>
+    /// Skipping the tutorial loads the main scene for the pet's size.
+    /// </summary>
+    public void PreskociTutorijal() {
+        MainSetterController.UcitajOdgovarajucuScenuUzavisnostiOdVelicine();
+    }
+
    
     public void UpaliJelkaScenu() {
         UpaliJelku();

@@ -48,7 +48,7 @@ public class SettingsScreenController : MonoBehaviour
 		{
 			if (GameObject.Find("Komunikacija") != null)
 			{
-				GameObject.Find("Komunikacija").SendMessage("ObrishiStareNotifikacije", "sss");
+				GameObject.Find("Komunikacija").SendMessage("OtkaziNotifikacije");
 			}
 			Komunikacija.notifDozvojene = false;
 		}

@@ -9,16 +9,16 @@ using UnityEngine.UI;
 /// </summary>
 public class SpavacaSobaTut : MonoBehaviour 
 {
-    public KontrolaAnimacijaTut animacije;
+    public AnimationControllerTutorial animacije;
     public Transform Panda3DModel;
     public Transform Velicina3DModela;
 
     public Camera HudCamera;
     public Camera MainCamera;
-    public KontrolaEnergijaTut energije;
+    public EnergyControllerTutorial energije;
 
     public SoundController zvuci;
-    public KontrolaProtokaKrozEkraneTut kontrolaProtokaKrozEkrane;
+    public ScreenFlowController kontrolaProtokaKrozEkrane;
 
     public GameObject AktivnoDugmeZaSobu;
     public GameObject zvezdiceSpavanje;

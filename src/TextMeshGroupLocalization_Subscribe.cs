@@ -1,5 +1,4 @@
 using UnityEngine;
-using XmlParserController;
 using System.Security;
 
 public class TextMeshGroupLocalization_Subscribe : MonoBehaviour {

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using UnityEngine.SceneManagement;
-using XmlParserController;
 
 public class TimerButtonScript : MonoBehaviour
 {

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// The forced-update screen's own sounds (it plays 0 for its buttons), by index in Zvuci.
+/// </summary>
+public class SoundControllerForcedUpdate : MonoBehaviour {
+
+	public AudioSource[] Zvuci;
+
+	public void PustiZvuk(int kojiZvuk){
+		if (Zvuci != null && kojiZvuk >= 0 && kojiZvuk < Zvuci.Length && Zvuci[kojiZvuk] != null) {
+			Zvuci[kojiZvuk].Play();
+		}
+	}
+}

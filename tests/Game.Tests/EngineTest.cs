@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from a clean engine stand-in and a fresh data folder, as a new install would.
+/// </summary>
+public abstract class EngineTest : IDisposable {
+
+	protected readonly string DataFolder = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+
+	protected EngineTest() {
+		Debug.Quiet = true;
+		Engine.Reset(DataFolder);
+		global::PlayerPrefs.listaItemaPrefs.Clear();
+	}
+
+	/// <summary>A new object holding the component T, as a scene would hold it.</summary>
+	protected static T Napravi<T>(string ime = null, bool aktivan = true) where T : Component {
+		GameObject go = new GameObject(ime ?? typeof(T).Name);
+		go.SetActive(aktivan);
+		return go.AddComponent<T>();
+	}
+
+	public void Dispose() {
+		try {
+			Directory.Delete(DataFolder, true);
+		} catch (IOException) {
+		}
+	}
+}
