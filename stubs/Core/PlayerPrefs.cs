@@ -12,6 +12,10 @@ namespace UnityEngine {
 
 		static readonly Dictionary<string, object> vrednosti = new Dictionary<string, object>();
 
+		static PlayerPrefs() {
+			Ucitaj();
+		}
+
 		static string Fajl {
 			get { return Path.Combine(Application.persistentDataPath, "prefs.txt"); }
 		}
