@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections.Generic;
 
 /// <summary>
 /// Holds what differs between the pet's four sizes (baby, boy, man, granpa: VelicinaPande 1 to 4):
@@ -342,112 +343,35 @@ public class MainSetterController : MonoBehaviour {
 
 	public int VratiNoveStvariDressUp(){
 		MainModelController model = MainModelController.mainModelController;
-		int broj = 0;
-		foreach (MainModelItemsModel item in model.Eyes.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (MainModelItemsModel item in model.Hats.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (MainModelItemsModel item in model.Beards.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (MainModelItemsModel item in model.Glasses.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (MainModelItemsModel item in model.Costumes.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (MainModelItemsModel item in model.Mittens.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (MainModelItemsModel item in model.Outfits.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		return broj;
+		return BrojNovih(model.Eyes.Array, model.Hats.Array, model.Beards.Array, model.Glasses.Array, model.Costumes.Array, model.Mittens.Array, model.Outfits.Array);
 	}
 
 	public int VratiNoveStvariDecorDnevna(){
 		LivingRoomItemController soba = LivingRoomItemController.livingRoomItemController;
-		int broj = 0;
-		foreach (LivingRoomItemsModel item in soba.backgrounds.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (LivingRoomItemsModel item in soba.floors.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (LivingRoomItemsModel item in soba.carpets.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (LivingRoomItemsModel item in soba.gameConsoles.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (LivingRoomItemsModel item in soba.Easels.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		return broj;
+		return BrojNovih(soba.backgrounds.Array, soba.floors.Array, soba.carpets.Array, soba.gameConsoles.Array, soba.Easels.Array);
 	}
 
 	public int VratiNoveStvariDecorKuhinja(){
 		KitchenRoomItemController soba = KitchenRoomItemController.kitchenRoomItemController;
-		int broj = 0;
-		foreach (KitchenRoomItemsModel item in soba.walls.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (KitchenRoomItemsModel item in soba.tableCloths.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (KitchenRoomItemsModel item in soba.refrigirators.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (KitchenRoomItemsModel item in soba.windows.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (KitchenRoomItemsModel item in soba.kitchenDesks.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		return broj;
+		return BrojNovih(soba.walls.Array, soba.tableCloths.Array, soba.refrigirators.Array, soba.windows.Array, soba.kitchenDesks.Array);
 	}
 
 	public int VratiNoveStvariDecorKupatilo(){
 		BathRoomItemController soba = BathRoomItemController.bathRoomItemController;
-		int broj = 0;
-		foreach (BathRoomItemsModel item in soba.walls.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (BathRoomItemsModel item in soba.tiles.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (BathRoomItemsModel item in soba.carpets.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (BathRoomItemsModel item in soba.mirror.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (BathRoomItemsModel item in soba.bathTab.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		return broj;
+		return BrojNovih(soba.walls.Array, soba.tiles.Array, soba.carpets.Array, soba.mirror.Array, soba.bathTab.Array);
 	}
 
 	public int VratiNoveStvariDecorSpavaca(){
 		BedRoomItemController soba = BedRoomItemController.bedRoomItemController;
+		return BrojNovih(soba.walls.Array, soba.sheets.Array, soba.lamps.Array, soba.beds.Array, soba.closets.Array);
+	}
+
+	static int BrojNovih(params IEnumerable<ItemModel>[] liste){
 		int broj = 0;
-		foreach (BedRoomItemsModel item in soba.walls.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (BedRoomItemsModel item in soba.sheets.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (BedRoomItemsModel item in soba.lamps.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (BedRoomItemsModel item in soba.beds.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
-		foreach (BedRoomItemsModel item in soba.closets.Array)
-			if (item.isThisNewUnlockedElement())
-				broj++;
+		foreach (IEnumerable<ItemModel> lista in liste)
+			foreach (ItemModel item in lista)
+				if (item.isThisNewUnlockedElement())
+					broj++;
 		return broj;
 	}
 	#endregion

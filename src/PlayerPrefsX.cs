@@ -1,4 +1,6 @@
 using UnityEngine;
+using System;
+using System.Linq;
 
 /// <summary>
 /// Int and bool arrays kept in prefs. Each array is one string under its own key, written through
@@ -7,14 +9,10 @@ using UnityEngine;
 /// </summary>
 public static class PlayerPrefsX {
 
-	const string razdvajac = "|";
+	const char razdvajac = '|';
 
 	public static void SetIntArray(string key, int[] niz){
-		string[] delovi = new string[niz.Length];
-		for (int i = 0; i < niz.Length; i++) {
-			delovi[i] = niz[i].ToString();
-		}
-		PlayerPrefs.SetString(key, string.Join(razdvajac, delovi));
+		PlayerPrefs.SetString(key, string.Join(razdvajac, niz));
 	}
 
 	/// <summary>
@@ -23,27 +21,13 @@ public static class PlayerPrefsX {
 	/// </summary>
 	public static int[] GetIntArray(string key, int defaultValue, int defaultSize){
 		if (!PlayerPrefs.HasKey(key)) {
-			int[] podrazumevani = new int[defaultSize];
-			for (int i = 0; i < defaultSize; i++) {
-				podrazumevani[i] = defaultValue;
-			}
-			return podrazumevani;
+			return Enumerable.Repeat(defaultValue, defaultSize).ToArray();
 		}
-
-		string[] delovi = RazdvojiVrednost(PlayerPrefs.GetString(key));
-		int[] niz = new int[delovi.Length];
-		for (int i = 0; i < delovi.Length; i++) {
-			niz[i] = int.Parse(delovi[i]);
-		}
-		return niz;
+		return Array.ConvertAll(RazdvojiVrednost(PlayerPrefs.GetString(key)), int.Parse);
 	}
 
 	public static void SetBoolArray(string key, bool[] niz){
-		string[] delovi = new string[niz.Length];
-		for (int i = 0; i < niz.Length; i++) {
-			delovi[i] = niz[i] ? "1" : "0";
-		}
-		PlayerPrefs.SetString(key, string.Join(razdvajac, delovi));
+		PlayerPrefs.SetString(key, string.Join(razdvajac, Array.ConvertAll(niz, b => b ? "1" : "0")));
 	}
 
 	/// <summary>
@@ -51,26 +35,13 @@ public static class PlayerPrefsX {
 	/// </summary>
 	public static bool[] GetBoolArray(string key, bool defaultValue, int defaultSize){
 		if (!PlayerPrefs.HasKey(key)) {
-			bool[] podrazumevani = new bool[defaultSize];
-			for (int i = 0; i < defaultSize; i++) {
-				podrazumevani[i] = defaultValue;
-			}
-			return podrazumevani;
+			return Enumerable.Repeat(defaultValue, defaultSize).ToArray();
 		}
-
-		string[] delovi = RazdvojiVrednost(PlayerPrefs.GetString(key));
-		bool[] niz = new bool[delovi.Length];
-		for (int i = 0; i < delovi.Length; i++) {
-			niz[i] = delovi[i] == "1";
-		}
-		return niz;
+		return Array.ConvertAll(RazdvojiVrednost(PlayerPrefs.GetString(key)), d => d == "1");
 	}
 
 	// An empty string is an array saved with no items.
 	static string[] RazdvojiVrednost(string vrednost){
-		if (vrednost.Length == 0) {
-			return new string[0];
-		}
-		return vrednost.Split(new string[] { razdvajac }, System.StringSplitOptions.None);
+		return vrednost.Length == 0 ? new string[0] : vrednost.Split(razdvajac);
 	}
 }
