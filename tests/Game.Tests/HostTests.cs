@@ -98,6 +98,84 @@ public class HostTests : EngineTest {
 	}
 
 	[Fact]
+	public void J4_AWatchedVideoRewardsTheMainSceneOrTheMiniGameThatAskedForIt() {
+		Komunikacija k = PrvaScena.Napravi();
+		k.SendMessage("PodesiJezik", "Engleski");
+		Engine.RunFrame();
+		k.saljiSkor = GameObject.Find("GooglePlay").GetComponent<GPlaySkripta>();
+		Application.LoadLevel(MainSetterController.babySanta_MainScene_Index);
+		GlavnaScena.NovoPokretanje();
+		GlavnaScena g = GlavnaScena.Napravi();
+		Engine.RunFrame();
+		CoinsDiamondsController.PostaviBrojCoina(100);
+
+		k.PustiVideoReklame("shop");
+		Assert.Equal(new object[] { "shop" }, ArgumentiPoziva("PustiVideoReklame"));
+		Assert.True(Komunikacija.blokirajSlusanjeZbogVidea);
+		k.SendMessage("OdgledaoVideoReklame", "");
+
+		Assert.False(Komunikacija.blokirajSlusanjeZbogVidea);
+		Assert.Equal(100 + Komunikacija.dobitakVideo, CoinsDiamondsController.VratiBrojCoina());
+		Assert.Equal(new[] { (int)Dialogs2DController.dijalozi.Reward }, g.OtvoreniDijalozi());
+		Assert.Equal("+" + Komunikacija.dobitakVideo, Dialogs2DController.rewardDialogController.RewardTextMesh.text);
+		Assert.Equal(1, global::PlayerPrefs.GetInt("brojOdgledanihVidea"));
+
+		// The snake game (scene 6): the video at the end of a round pays the round's coins twice.
+		Application.LoadLevel(6);
+		GameObject kamera = new GameObject("Main Camera");
+		kamera.tag = "MainCamera";
+		kamera.AddComponent<Camera>();
+		kamera.AddComponent<FrostAnimation>();
+		GameObject protok = new GameObject("KontrolaProtokaKrozEkraneZmija");
+		protok.SetActive(false);
+		KontrolaProtokaKrozEkraneZmija zmija = protok.AddComponent<KontrolaProtokaKrozEkraneZmija>();
+		zmija.Muzika = new GameObject("Muzika");
+		zmija.kontroleSve = new GameObject("kontroleSve");
+		zmija.ceoHUD = new GameObject("ceoHUD");
+		zmija.teme = new[] { new GameObject("tema") };
+		zmija.brojOsvojenihCoina = new GameObject("brojOsvojenihCoina").AddComponent<TextMesh>();
+		zmija.brojOsvojenihPoena = new GameObject("brojOsvojenihPoena").AddComponent<TextMesh>();
+		zmija.highscorePoena = new GameObject("highscorePoena").AddComponent<TextMesh>();
+		zmija.ekrani = new GameObject("Ekrani").AddComponent<KontrolaEkranaZmija>();
+		zmija.ekrani.Ekrani = new GameObject[3];
+		for (int i = 0; i < 3; i++) {
+			zmija.ekrani.Ekrani[i] = new GameObject("ekran" + i);
+			zmija.ekrani.Ekrani[i].SetActive(false);
+		}
+		KrajIgrice kraj = zmija.ekrani.Ekrani[1].AddComponent<KrajIgrice>();
+		kraj.brojKoina = zmija.brojOsvojenihCoina;
+		kraj.animacija = new GameObject("animacija");
+		protok.SetActive(true);
+		Engine.RunFrame();
+		KomunikacijaZmija.brojKoina = 30;
+		KomunikacijaZmija.trenutanSkor = 12;
+		int pre = CoinsDiamondsController.VratiBrojCoina();
+
+		k.SendMessage("OdgledaoVideoReklame", "");
+		Engine.RunSeconds(4f);
+
+		Assert.True(zmija.ekrani.Ekrani[1].activeSelf);
+		Assert.Equal(pre + 60, CoinsDiamondsController.VratiBrojCoina());
+		Assert.Equal("60", zmija.brojOsvojenihCoina.text);
+		Assert.False(KrajIgrice.odgledaoVideoZaDoubleCoins);
+		Assert.Equal(12, global::PlayerPrefs.GetInt("highscoreZmija"));
+		Assert.Equal(1, global::PlayerPrefs.GetInt("brojOdgledanihVidea"));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void AVideoWatchedWhereNoSceneTakesItGivesNothing() {
+		Komunikacija k = PrvaScena.Napravi();
+		Application.LoadLevel(5);
+		CoinsDiamondsController.PostaviBrojCoina(100);
+
+		k.SendMessage("OdgledaoVideoReklame", "");
+
+		Assert.Equal(100, CoinsDiamondsController.VratiBrojCoina());
+		Assert.False(global::PlayerPrefs.HasKey("brojOdgledanihVidea"));
+	}
+
+	[Fact]
 	public void J5_ASharedPhotoIsWatermarkedAndItsCopyHandedToTheHost() {
 		Komunikacija k = PrvaScena.Napravi();
 		k.watermark = new Texture2D(2, 2, TextureFormat.ARGB32, false);

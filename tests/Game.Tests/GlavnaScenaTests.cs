@@ -1,0 +1,244 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The engine's part for the main scene (one of the four by the pet's size): the objects
+/// SceneMainController is handed, each holding the script the scene gives it, made as the scene
+/// would hold them. The scene's art and the rooms' and screens' own content are not written: a
+/// room, a full screen or a dialog is an empty object, and the scripts a test does not run sit
+/// switched off (their methods still answer the callers, as a scene's inactive objects do). The
+/// whole scene goes on with SceneMainController's OnEnable, as on a scene load.
+/// </summary>
+public class GlavnaScena {
+
+	public SceneMainController scena;
+	public GameObject celaScena;
+	public GameObject[] sobe2D;
+	public GameObject[] sobe3D;
+	public GameObject[] ekrani;
+	public GameObject[] dijalozi;
+	public EnergyController energija;
+
+	// The scripts no test here runs: kept, switched off.
+	GameObject ugaseni;
+
+	/// <summary>
+	/// Builds the scene; with saEnergijom the needs (EnergyController) run with it.
+	/// </summary>
+	public static GlavnaScena Napravi(bool saEnergijom = false) {
+		GlavnaScena g = new GlavnaScena();
+		g.Sagradi(saEnergijom);
+		return g;
+	}
+
+	/// <summary>
+	/// The statics the main scene reads on entry, at the values a new run of the game starts with.
+	/// </summary>
+	public static void NovoPokretanje() {
+		Komunikacija.prviUlazUGlavnuScenu = true;
+		Komunikacija.upaliShopIzBojanke = false;
+		Komunikacija.upaliShopIzJelku = false;
+		Komunikacija.upaliMikrofonGlavnaScena = false;
+		Komunikacija.upaliVolumeEkran = false;
+		Komunikacija.updateDostupan = false;
+		Komunikacija.moguNotifikacije = true;
+		Komunikacija.notifDozvojene = true;
+		Komunikacija.mozeDisable = true;
+		ScreenFlowController.izMiniIgrica = false;
+		BedRoom2DController.spavaAvatar = false;
+		LivingRoom2DController.mazisGa = false;
+		LivingRoom2DController.golickasGaPercetom = false;
+		MisijeGlavnaKontrola.kontrolaMisija = null;
+		EnergyController.odigraoMiniIgricu = false;
+		EnergyController.odigraoBojankicu = false;
+	}
+
+	static GameObject Objekat(string ime, Transform roditelj) {
+		GameObject go = new GameObject(ime);
+		go.transform.SetParent(roditelj);
+		return go;
+	}
+
+	static GameObject[] Objekti(string ime, int broj, Transform roditelj) {
+		GameObject[] niz = new GameObject[broj];
+		for (int i = 0; i < broj; i++) {
+			niz[i] = Objekat(ime + i, roditelj);
+			niz[i].SetActive(false);
+		}
+		return niz;
+	}
+
+	T Ugasen<T>(string ime) where T : Component {
+		return Objekat(ime, ugaseni.transform).AddComponent<T>();
+	}
+
+	// A bubble with its three children on child 0, as the bedroom's ad bubbles are.
+	GameObject Oblacic(string ime) {
+		GameObject go = Objekat(ime, ugaseni.transform);
+		Objekti("deo", 3, Objekat("sadrzaj", go.transform).transform);
+		return go;
+	}
+
+	DugmeSoba DugmeSobe(string ime) {
+		DugmeSoba d = Ugasen<DugmeSoba>(ime);
+		d.energijaText = Objekat("energijaText", d.transform).AddComponent<TextMesh>();
+		d.particle = Objekat("particle", d.transform);
+		d.crvenoSve = Objekat("crvenoSve", d.transform);
+		d.crvenoSve.SetActive(false);
+		d.progressGame = Objekat("progressGame", d.transform).transform;
+		d.progressGame.gameObject.AddComponent<Image>();
+		d.gradColor = new Gradient();
+		return d;
+	}
+
+	void Sagradi(bool saEnergijom) {
+		GameObject koren = new GameObject("SceneMainController");
+		koren.SetActive(false);
+		scena = koren.AddComponent<SceneMainController>();
+		ugaseni = new GameObject("ugaseniDelovi");
+		ugaseni.SetActive(false);
+		celaScena = new GameObject("WholeSceneParrent");
+		celaScena.SetActive(false);
+		scena.WholeSceneParrent = celaScena;
+
+		MainModelController model = Ugasen<MainModelController>("MainModel");
+		model.gameObject.AddComponent<Animator>();
+		scena.mainModel = model.gameObject;
+		scena.mainModelParrent = Objekat("mainModelParrent", ugaseni.transform);
+
+		LivingRoomItemController dnevna = Ugasen<LivingRoomItemController>("LivingRoomItems");
+		dnevna.musiceDnevna = Objekat("musiceDnevna", dnevna.transform);
+		dnevna.AdditionalThings = Objekat("AdditionalThings", dnevna.transform);
+		scena.LivingRoomItemsControllerGO = dnevna.gameObject;
+		KitchenRoomItemController kuhinja = Ugasen<KitchenRoomItemController>("KitchenRoomItems");
+		kuhinja.musiceKuhinja = Objekat("musiceKuhinja", kuhinja.transform);
+		scena.KitchenRoomItemsControllerGO = kuhinja.gameObject;
+		scena.bathRoomItemController = Ugasen<BathRoomItemController>("BathRoomItems");
+		scena.bathRoomItemController.musiceKupatilo = Objekat("musiceKupatilo", scena.bathRoomItemController.transform);
+		scena.bathRoomItemController.WcSign = Objekat("WcSign", scena.bathRoomItemController.transform);
+		scena.bathRoomItemController.WcSign.AddComponent<Animator>();
+		scena.bathRoomItemController.AnimTusParrent = Objekat("AnimTusParrent", scena.bathRoomItemController.transform);
+		scena.bathRoomItemController.AdditionalThings = Objekat("AdditionalThings", scena.bathRoomItemController.transform);
+		scena.bedRoomItemController = Ugasen<BedRoomItemController>("BedRoomItems");
+		scena.bedRoomItemController.musiceSpavaca = Objekat("musiceSpavaca", scena.bedRoomItemController.transform);
+		scena.changeDressUpItemController = Ugasen<ChangeDressUpItemController>("ChangeDressUpItems");
+		scena.changeDressUpItemController.musiceDressUp = Objekat("musiceDressUp", scena.changeDressUpItemController.transform);
+
+		scena.kontroladnevnihnagrada = Ugasen<KontrolaDnevnihNagrada>("KontrolaDnevnihNagrada");
+		scena.kontroladnevnihnagrada.DugmeNagrade = Objekat("DugmeNagrade", scena.kontroladnevnihnagrada.transform);
+		scena.kontroladnevnihnagrada.DugmeNagrade.AddComponent<Animator>();
+		scena.kontroladnevnihnagrada.slajder = Objekat("slajder", scena.kontroladnevnihnagrada.transform).transform;
+		scena.kontrolaMisija = Ugasen<KontrolaZadataka>("KontrolaZadataka");
+
+		AnimationController animacije = Ugasen<AnimationController>("AnimationController");
+		animacije.objekatZaSlushanje = Objekat("objekatZaSlushanje", animacije.transform);
+		animacije.niz_animacija = new AnimationController.Animacija[80];
+		for (int i = 0; i < animacije.niz_animacija.Length; i++) {
+			animacije.niz_animacija[i] = new AnimationController.Animacija();
+		}
+		scena.AnimationControllerGO = animacije.gameObject;
+		scena.CoinsDiamondsControllerGO = Ugasen<CoinsDiamondsController>("CoinsDiamondsController").gameObject;
+		scena.SoundControllerGO = Ugasen<SoundController>("SoundController").gameObject;
+		scena.LevelControllerGO = Ugasen<LevelController>("LevelController").gameObject;
+		scena.MainSetterControllerGO = Ugasen<MainSetterController>("MainSetterController").gameObject;
+
+		Scene2dController scena2d = Ugasen<Scene2dController>("Scene2dController");
+		scena2d.HudCamera = Objekat("HudCamera", scena2d.transform).AddComponent<Camera>();
+		scena2d.HudCamera.gameObject.AddComponent<FrostAnimation>();
+		scena2d.zajednickoZaSobe = Objekat("zajednickoZaSobe", scena2d.transform);
+		sobe2D = scena2d.sobe2D = Objekti("soba2D", 11, scena2d.transform);
+		scena.Scene2dControllerGO = scena2d.gameObject;
+		Scene3dController scena3d = Ugasen<Scene3dController>("Scene3dController");
+		scena3d.sve3D = Objekat("sve3D", scena3d.transform);
+		sobe3D = scena3d.sobe3D = Objekti("soba3D", 7, scena3d.transform);
+		scena.Scene3dControllerGO = scena3d.gameObject;
+
+		FullScreenController puniEkrani = Ugasen<FullScreenController>("FullScreenController");
+		ekrani = puniEkrani.ekraniFullScreen = Objekti("ekran", 20, puniEkrani.transform);
+		scena.FullScreenControllerGO = puniEkrani.gameObject;
+
+		Dialogs2DController dijaloziKontrola = Ugasen<Dialogs2DController>("Dialogs2DController");
+		dijalozi = dijaloziKontrola.dijaloziSvi = Objekti("dijalog", 32, dijaloziKontrola.transform);
+		RewardDijalogController nagrada = dijalozi[(int)Dialogs2DController.dijalozi.Reward].AddComponent<RewardDijalogController>();
+		nagrada.RewardTextMesh = Objekat("RewardText", nagrada.transform).AddComponent<TextMesh>();
+		nagrada.rewardObjekti = new GameObject[] { Objekat("coin", nagrada.transform) };
+		scena.Dialogs2DControllerGO = dijaloziKontrola.gameObject;
+		scena.RewardDijalogControllerGO = nagrada.gameObject;
+		scena.Bubbles2DControllerGO = Ugasen<Bubbles2DController>("Bubbles2DController").gameObject;
+
+		MutualItems2DRoomsController zajednicko = Ugasen<MutualItems2DRoomsController>("MutualItems2DRooms");
+		DugmiciSredina dugmici = Objekat("dugmiciEnergije", zajednicko.transform).AddComponent<DugmiciSredina>();
+		dugmici.dugmiciEnergija = new Transform[5];
+		for (int i = 0; i < 5; i++) {
+			dugmici.dugmiciEnergija[i] = Objekat("dugme" + i, dugmici.transform).transform;
+		}
+		zajednicko.dugmiciEnergije = dugmici.gameObject;
+		zajednicko.duggmeDnevna = DugmeSobe("duggmeDnevna");
+		zajednicko.duggmeKuhinja = DugmeSobe("duggmeKuhinja");
+		zajednicko.duggmeKupatilo = DugmeSobe("duggmeKupatilo");
+		zajednicko.duggmeSpavaca = DugmeSobe("duggmeSpavaca");
+		zajednicko.disccountDugme = Objekat("disccountDugme", zajednicko.transform);
+		zajednicko.disccountDugmeKupatilo = Objekat("disccountDugmeKupatilo", zajednicko.transform);
+		zajednicko.ZvezdicaAnim = Objekat("ZvezdicaAnim", zajednicko.transform).AddComponent<Animator>();
+		scena.MutualItems2DRoomsControllerGO = zajednicko.gameObject;
+
+		LivingRoom2DController dnevna2d = Ugasen<LivingRoom2DController>("LivingRoom2DController");
+		dnevna2d.skipSleepDugme = Objekat("skipSleepDugme", dnevna2d.transform);
+		scena.LivingRoom2DControllerGO = dnevna2d.gameObject;
+		scena.KitchenRoom2DControllerGO = Ugasen<KitchenRoom2DController>("KitchenRoom2DController").gameObject;
+		BathRoom2DController kupatilo2d = Ugasen<BathRoom2DController>("BathRoom2DController");
+		kupatilo2d.skipSleepDugme = Objekat("skipSleepDugme", kupatilo2d.transform);
+		kupatilo2d.rukaTutwcSign = Objekat("rukaTutwcSign", kupatilo2d.transform);
+		kupatilo2d.rukaTutPranjeZuba = Objekat("rukaTutPranjeZuba", kupatilo2d.transform);
+		scena.BathRoom2DControllerGO = kupatilo2d.gameObject;
+		BedRoom2DController spavaca2d = Ugasen<BedRoom2DController>("BedRoom2DController");
+		spavaca2d.skipSleepDugme = Objekat("skipSleepDugme", spavaca2d.transform);
+		spavaca2d.OvciceSve = Objekat("OvciceSve", spavaca2d.transform);
+		spavaca2d.NativeAd = Oblacic("NativeAd");
+		spavaca2d.OurNativeAd = Oblacic("OurNativeAd");
+		scena.BedRoom2DControllerGO = spavaca2d.gameObject;
+
+		// The scripts below are the scene's but none of these jobs runs them: their statics are set
+		// from plain objects.
+		scena.ItemsStateControllerGO = Objekat("ItemsStateController", ugaseni.transform);
+		scena.ShareScreenControllerGO = Objekat("ShareScreenController", ugaseni.transform);
+		scena.LoaderControllerGO = Objekat("LoaderController", ugaseni.transform);
+		scena.SaveGameEkranControllerGO = Objekat("SaveGameEkranController", ugaseni.transform);
+		scena.LoadGameEkranControllerGO = Objekat("LoadGameEkranController", ugaseni.transform);
+		scena.XmlParserControllerGO = Objekat("XmlParserController", ugaseni.transform);
+		scena.MiniGamesScreenControllerGO = Objekat("MiniGamesScreenController", ugaseni.transform);
+		scena.ScreenShotKontrolerGO = Objekat("ScreenShotKontroler", ugaseni.transform);
+		scena.EveryPlayControllerGO = Objekat("EveryPlayController", ugaseni.transform);
+		scena.SettingsScreenControllerGO = Objekat("SettingsScreenController", ugaseni.transform);
+
+		// What runs with the scene.
+		scena.ScreenFlowControllerGO = Objekat("ScreenFlowController", celaScena.transform);
+		scena.ScreenFlowControllerGO.AddComponent<ScreenFlowController>();
+		GameObject energijaGO = Objekat("EnergyController", saEnergijom ? celaScena.transform : ugaseni.transform);
+		energija = energijaGO.AddComponent<EnergyController>();
+		energija.strokaMat = new Material();
+		energija.strokaMatDedaGlava = new Material();
+		energija.strokaMatDedaTelo = new Material();
+		energija.strokaMatZubi = new Material();
+		energija.ProjektorStrokaDete = Objekat("ProjektorStrokaDete", energijaGO.transform);
+		energija.ProjektorStrokaDedaGlava = Objekat("ProjektorStrokaDedaGlava", energijaGO.transform);
+		energija.ProjektorStrokaDedaTelo = Objekat("ProjektorStrokaDedaTelo", energijaGO.transform);
+		scena.EnergyControllerGO = energijaGO;
+
+		koren.SetActive(true);
+	}
+
+	/// <summary>
+	/// The index of the one 2D room showing, or -1.
+	/// </summary>
+	public int Soba2D() {
+		return System.Array.FindIndex(sobe2D, s => s.activeSelf);
+	}
+
+	/// <summary>
+	/// The indices of the dialogs showing.
+	/// </summary>
+	public int[] OtvoreniDijalozi() {
+		return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(System.Linq.Enumerable.Range(0, dijalozi.Length), i => dijalozi[i].activeSelf));
+	}
+}
