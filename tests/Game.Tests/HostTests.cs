@@ -23,6 +23,7 @@ public class HostTests : EngineTest {
 		Assert.Equal("Arapski", global::PlayerPrefs.GetString("jezik"));
 		Assert.False(Komunikacija.upaliVolumeEkran);
 		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
+		Assert.Empty(Engine.Exceptions);
 
 		Engine.ApplicationQuit();
 		Engine.Reset(DataFolder);
@@ -33,6 +34,11 @@ public class HostTests : EngineTest {
 		Assert.Equal("Arapski", global::PlayerPrefs.GetString("jezik"));
 		Assert.True(Komunikacija.upaliVolumeEkran);
 		Assert.True(k.loader.activeSelf);
+	}
+
+	[Fact]
+	public void TheHostsAnswersOnNetAppsAdsAndPricesAreKeptForTheGame() {
+		Komunikacija k = PrvaScena.Napravi();
 
 		k.SendMessage("ProverioNet", "nema");
 		Assert.False(Komunikacija.ImaNet);
@@ -51,9 +57,17 @@ public class HostTests : EngineTest {
 		k.SendMessage("Prikazan_Chartboost", "sklonjen");
 		Assert.False(Komunikacija.Chartboost);
 
+		// The shop shows the store's price; an empty answer keeps the one before.
 		k.SendMessage("CenaBagOfCoinsText", "3,99 €");
 		k.SendMessage("CenaBagOfCoinsText", "");
-		Assert.Equal("3,99 €", global::PlayerPrefs.GetString("CenaBegOfCoins"));
+		ShopZaCoinsEkran shop = Napravi<ShopZaCoinsEkran>("6ShopZaCoinsEkran", false);
+		shop.ceneInapovaTXT = new UnityEngine.UI.Text[6];
+		for (int i = 0; i < 6; i++) {
+			shop.ceneInapovaTXT[i] = new GameObject("cena" + i).AddComponent<UnityEngine.UI.Text>();
+		}
+		shop.PodesiCenu();
+		Assert.Equal("3,99 €", shop.ceneInapovaTXT[3].text);
+		Assert.Equal("$1.99", shop.ceneInapovaTXT[1].text);
 
 		k.SendMessage("PodesiAdTitle", "Naslov");
 		k.SendMessage("PodesiCallToAction", "Instaliraj");
