@@ -36,7 +36,7 @@ public static class PrvaScena {
 		saveGame.AddComponent<SaveLoadControll>();
 		GameObject googlePlay = new GameObject("GooglePlay");
 		googlePlay.SetActive(false);
-		googlePlay.AddComponent<GPlaySkripta>();
+		k.saljiSkor = googlePlay.AddComponent<GPlaySkripta>();
 
 		komunikacija.SetActive(true);
 		saveGame.SetActive(true);

@@ -116,7 +116,6 @@ public class HostTests : EngineTest {
 		Komunikacija k = PrvaScena.Napravi();
 		k.SendMessage("PodesiJezik", "Engleski");
 		Engine.RunFrame();
-		k.saljiSkor = GameObject.Find("GooglePlay").GetComponent<GPlaySkripta>();
 		Application.LoadLevel(MainSetterController.babySanta_MainScene_Index);
 		GlavnaScena.NovoPokretanje();
 		GlavnaScena g = GlavnaScena.Napravi();
