@@ -389,6 +389,7 @@ public class Kontrola : MonoBehaviour {
 		Ptica.GetComponent<Rigidbody> ().isKinematic = false;
 		Ptica.GetComponent<Rigidbody> ().velocity = new Vector3(2, 0,0);
 		Ptica.GetComponent<Rigidbody> ().AddForce (new Vector3 (0, 7f, 0), ForceMode.Impulse);
+		StartCoroutine ("PrvoCekanje");
 	}
 
 	private IEnumerator PrvoCekanje()
