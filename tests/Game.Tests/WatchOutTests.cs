@@ -1,0 +1,187 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class WatchOutTests : EngineTest {
+
+	Camera kamera;
+	KontrolaWatchOut igra;
+	GameObject tutorijal;
+
+	// The Watch Out scene (build index 7): the tutorial that switches the game on, the controller named
+	// Kontrola, the two sides with a big and a small figure each (the right side mirrored to x 20 so the
+	// sides meet in the middle), the effect player, and the shared end screen.
+	void Scena() {
+		MiniIgre.UScenu(7);
+		kamera = MiniIgre.Kamera("Main Camera", true);
+		GameObject go = new GameObject("Kontrola");
+		go.SetActive(false);
+		igra = go.AddComponent<KontrolaWatchOut>();
+		igra.Levo = new GameObject("Levo").transform;
+		Transform desnaStrana = new GameObject("DesnaStrana").transform;
+		desnaStrana.position = new Vector3(20f, 0f, 0f);
+		igra.Desno = new GameObject("Desno").transform;
+		igra.Desno.SetParent(desnaStrana);
+		igra.Delovi = new[] { Figura("LevoVeliki", igra.Levo), Figura("LevoMali", igra.Levo), Figura("DesnoVeliki", igra.Desno), Figura("DesnoMali", igra.Desno) };
+		igra.Levo1 = igra.Delovi[0];
+		igra.Levo2 = igra.Delovi[1];
+		igra.Desno1 = igra.Delovi[2];
+		igra.Desno2 = igra.Delovi[3];
+		foreach (string ekran in new[] { "KrajEkran", "PauzaEkran", "revivveEkran" }) {
+			GameObject e = new GameObject(ekran);
+			e.SetActive(false);
+			typeof(KontrolaWatchOut).GetField(ekran).SetValue(igra, e);
+		}
+		igra.novcic = new GameObject("Novcic");
+		new GameObject("Zlato").transform.SetParent(igra.novcic.transform);
+		MiniIgre.Popuni(igra);
+
+		KrajIgrice kraj = igra.KrajEkran.AddComponent<KrajIgrice>();
+		kraj.loader = new GameObject("Loader");
+		kraj.loader.SetActive(false);
+		kraj.loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
+		kraj.brojKoina = igra.BrojkaCoinsFinal;
+		MiniIgre.Popuni(kraj);
+		MiniIgre.Dugme("QuitDugme", 0f, 4f).transform.SetParent(igra.KrajEkran.transform);
+
+		GameObject efekti = new GameObject("PustiEfekat");
+		efekti.AddComponent<PustiEfekat>();
+		GameObject efekat = new GameObject("Efekat");
+		efekat.SetActive(false);
+		efekat.transform.SetParent(efekti.transform);
+
+		tutorijal = new GameObject("Objasnjenje");
+		tutorijal.SetActive(false);
+		tutorijal.AddComponent<ObjasnjenjeWatch>().Kontrola = go;
+		MiniIgre.Popuni(tutorijal.GetComponent<ObjasnjenjeWatch>());
+		tutorijal.SetActive(true);
+		Engine.RunFrame();
+	}
+
+	static GameObject Figura(string ime, Transform strana) {
+		GameObject f = MiniIgre.Dugme(ime, 0f, 0f);
+		f.transform.SetParent(strana);
+		f.AddComponent<Animation>();
+		f.AddComponent<ZavrshioSkok>();
+		if (ime.Contains("Mali")) {
+			MiniIgre.Popuni(f.AddComponent<TriggerMali>()).Efekat.SetActive(false);
+		}
+		return f;
+	}
+
+	// Releases the player taps to step through the tutorial.
+	void Pusti(int puta) {
+		for (int i = 0; i < puta; i++) {
+			Engine.MouseButtonUp(new Vector3(360f, 640f, 0f));
+			Engine.RunFrame();
+		}
+		Engine.RunFrame();
+	}
+
+	void SkokLevo() {
+		Engine.MouseButtonDown(new Vector3(100f, 100f, 0f));
+		Engine.RunFrame();
+	}
+
+	// The big figure runs into the small one (the engine's trigger on the small one).
+	void Sudar() {
+		GameObject mali = igra.Delovi[1].activeSelf ? igra.Delovi[1] : igra.Delovi[3];
+		GameObject veliki = igra.Delovi[0].activeSelf ? igra.Delovi[0] : igra.Delovi[2];
+		mali.SendMessage("OnTriggerEnter", veliki.GetComponent<Collider>());
+	}
+
+	[Fact]
+	public void J43_AJumpOverTheBigOneScoresTwoAndTheCrashPaysThemAndKeepsTheBest() {
+		Scena();
+		Komunikacija.imaVideoReklame = false;
+		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
+		Pusti(4);
+		Assert.False(tutorijal.activeSelf);
+		Assert.True(igra.gameObject.activeSelf);
+		Assert.True(global::PlayerPrefs.HasKey("tutWatch"));
+
+		Engine.RunSeconds(4f);
+		SkokLevo();
+		Engine.RunSeconds(0.6f);
+		Assert.Equal("2", igra.Brojka.text);
+		Assert.True(igra.novcic.activeSelf);
+
+		// The jump's end (its animation's event) starts the next round from the sides' start.
+		igra.Delovi.First(d => d.activeSelf).GetComponent<ZavrshioSkok>().Hop();
+		Engine.RunSeconds(0.6f);
+		Assert.True(igra.Levo.position.x < -9f);
+
+		Sudar();
+		Assert.Equal(coinaPre + 2, CoinsDiamondsController.VratiBrojCoina());
+		Assert.Equal(2, global::PlayerPrefs.GetInt("HighScoreWatch"));
+		Assert.True(GameObject.Find("PustiEfekat").transform.GetChild(0).gameObject.activeSelf);
+		Engine.RunSeconds(1.1f);
+		Assert.True(igra.KrajEkran.activeSelf);
+
+		MiniIgre.Klik(kamera, GameObject.Find("QuitDugme"));
+		Engine.RunFrame();
+		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void J43_AfterTheVideoTheEndScreenPaysTheCoinsAgain() {
+		Scena();
+		Komunikacija.imaVideoReklame = true;
+		global::PlayerPrefs.DeleteKey("KupioIgru");
+		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
+		Pusti(4);
+		Engine.RunSeconds(4f);
+		SkokLevo();
+		Engine.RunSeconds(0.6f);
+
+		Sudar();
+		Assert.True(igra.revivveEkran.activeSelf);
+		Komunikacija.mainComunication.OdgledaoVideoReklame("minigames");
+		Engine.RunSeconds(2f);
+		Assert.True(igra.KrajEkran.activeSelf);
+		Assert.Equal(coinaPre + 4, CoinsDiamondsController.VratiBrojCoina());
+		Assert.Equal("4", igra.BrojkaCoinsFinal.text);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void J43_ATutorialSeenOnceIsShortAJumpTooEarlyScoresNothingAndAWorseRunKeepsTheBest() {
+		global::PlayerPrefs.SetString("tutWatch", "aa");
+		global::PlayerPrefs.SetInt("HighScoreWatch", 6);
+		Scena();
+		Komunikacija.imaVideoReklame = false;
+		Pusti(1);
+		Assert.True(igra.gameObject.activeSelf);
+
+		Engine.RunSeconds(1f);
+		SkokLevo();
+		Engine.RunSeconds(0.6f);
+		Assert.NotEqual("2", igra.Brojka.text);
+
+		// The sides reach the trigger at the track's end: the next round starts from the sides' start.
+		GameObject krajStaze = new GameObject("KrajStaze");
+		krajStaze.AddComponent<SkriptaOpet>();
+		krajStaze.SendMessage("OnTriggerEnter", igra.Delovi[0].GetComponent<Collider>());
+		Engine.RunSeconds(0.6f);
+		Assert.True(igra.Levo.position.x < -9f);
+
+		// A crossing with no jump: the sides meet and the small one is hit.
+		Sudar();
+		Assert.Equal(6, global::PlayerPrefs.GetInt("HighScoreWatch"));
+		Assert.Equal("6", igra.HighscoreText.text);
+	}
+
+	[Fact]
+	public void J43_GoingToTheBackgroundPausesTheSides() {
+		Scena();
+		Pusti(4);
+		Engine.RunSeconds(1f);
+
+		Engine.ApplicationPause(true);
+		Assert.True(igra.PauzaEkran.activeSelf);
+		float x = igra.Levo.position.x;
+		Engine.RunSeconds(1f);
+		Assert.Equal(x, igra.Levo.position.x);
+	}
+}
