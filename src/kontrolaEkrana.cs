@@ -212,6 +212,6 @@ public class kontrolaEkrana : MonoBehaviour {
     public void OdgledaoVideoMajmuni()
     {
         KrajIgrice.odgledaoVideoZaDoubleCoins = true;
-        UpaliEkran(1);
+        KrajIgreMajmuni();
     }
 }

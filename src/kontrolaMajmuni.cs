@@ -25,8 +25,13 @@ public class kontrolaMajmuni : MonoBehaviour {
 	public static int scoreBroj;
 
 	/// <summary>
+	/// The end screen's coin count; its KrajIgrice pays that count again after the double-coins video.
+	/// </summary>
+	public TextMesh BrojSakupljenihNovcicaTXT;
+
+	/// <summary>
 	/// The miss that ends the round: play stops, the score is kept as the high score when it beats
-	/// it (and reported to the leaderboard), and the coins won are paid.
+	/// it (and reported to the leaderboard), and the coins won are paid and shown on the end screen.
 	/// </summary>
 	public void Promasen () {
 		blokirajPucanje = true;
@@ -42,6 +47,7 @@ public class kontrolaMajmuni : MonoBehaviour {
 		}
 
 		CoinsDiamondsController.IzmeniStanjeCoina(coinsBroj);
+		BrojSakupljenihNovcicaTXT.text = coinsBroj.ToString();
 	}
 
 	/// <summary>
