@@ -45,6 +45,8 @@ public class KontrolaProtokaKrozEkraneZmija : MonoBehaviour {
 	{
 
 		kontroleSve.SetActive (false);
+		// The revive screens read the round's coins where the other mini games leave them.
+		ReviveDialog.brojOsvojenihnovcica = KomunikacijaZmija.brojKoina;
 		ekrani.UpaliEkran(0);
 
 	}
