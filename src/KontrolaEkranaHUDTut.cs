@@ -19,6 +19,11 @@ public class KontrolaEkranaHUDTut : MonoBehaviour
         // Static references are set in Awake so other scripts can read them from Start on.
         animationControler = AnimationControllerGO.GetComponent<AnimationControllerTutorial>();
         soundControler = soundControlerGO.GetComponent<SoundController>();
+        // The tutorial rooms also play through the shared sound controller, as in the main scene.
+        SoundController.soundController = soundControler;
+        // Each run of the tutorial starts at the bathroom's first step; a static keeps an earlier
+        // run's last step.
+        bathroomFromKitchenTutorial = 1;
     }
 
     public void UkljuciSobu(int soba)
