@@ -12,6 +12,7 @@ public static class PrvaScena {
 		komunikacija.SetActive(false);
 		Komunikacija k = komunikacija.AddComponent<Komunikacija>();
 		komunikacija.AddComponent<ForcedUpdateHelper>();
+		komunikacija.AddComponent<jsonTest>().gameName = "ChristmasPet";
 
 		k.xmlObjekat = new GameObject("xmlObjekat");
 		k.xmlObjekat.SetActive(false);
@@ -37,6 +38,7 @@ public static class PrvaScena {
 		GameObject googlePlay = new GameObject("GooglePlay");
 		googlePlay.SetActive(false);
 		k.saljiSkor = googlePlay.AddComponent<GPlaySkripta>();
+		k.saljiSkor.kom = k;
 
 		komunikacija.SetActive(true);
 		saveGame.SetActive(true);

@@ -13,6 +13,9 @@ public abstract class EngineTest : IDisposable {
 
 	protected EngineTest() {
 		Debug.Quiet = true;
+		// The game's own addresses are not reached from a test: WWW goes to a closed port on this
+		// machine unless a test starts the stand-in server and points it there.
+		Environment.SetEnvironmentVariable("GAME_WWW_BASE", "http://127.0.0.1:9");
 		Engine.Reset(DataFolder);
 		global::PlayerPrefs.listaItemaPrefs.Clear();
 	}
