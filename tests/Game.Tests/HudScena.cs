@@ -1,0 +1,143 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// The engine's part for the main scene's shared controllers that its full screens and dialogs look up
+/// through the statics SceneMainController publishes: HUD camera, sound, coins, screen flow, the full
+/// screens and dialogs (empty slots a test fills with its screen), the living room's daily reward check.
+/// The controllers whose Start would route the scene are kept switched off, as in a scene not yet
+/// entered. Buttons are colliders in front of the HUD camera, tapped by press and release.
+/// </summary>
+public class HudScena {
+
+	public Camera Kamera;
+	public GameObject[] Ekrani = new GameObject[20];
+	public GameObject[] Dijalozi = new GameObject[32];
+	public RewardDijalogController Nagrada;
+	public KontrolaDnevnihNagrada DnevneNagrade;
+	int brojDugmadi;
+
+	public static HudScena Napravi() {
+		HudScena h = new HudScena();
+		Scene2dController s2 = Iskljucen<Scene2dController>("Scene2dController");
+		h.Kamera = new GameObject("HudCamera").AddComponent<Camera>();
+		h.Kamera.orthographic = true;
+		h.Kamera.gameObject.AddComponent<FrostAnimation>();
+		s2.HudCamera = h.Kamera;
+		s2.zajednickoZaSobe = new GameObject("zajednickoZaSobe");
+		s2.sobe2D = new GameObject[0];
+		Scene2dController.scene2DController = s2;
+		Scene3dController s3 = Iskljucen<Scene3dController>("Scene3dController");
+		s3.sobe3D = new GameObject[0];
+		s3.sve3D = Iskljucen("sve3D");
+		Scene3dController.scene3dController = s3;
+		SoundController.soundController = Iskljucen<SoundController>("SoundController");
+		SoundController.soundController.Zvuci = new AudioSource[0];
+		CoinsDiamondsController.coinsDiamondsController = Iskljucen<CoinsDiamondsController>("CoinsDiamondsController");
+		AnimationController.animationControler = Iskljucen<AnimationController>("AnimationController");
+		AnimationController.animationControler.objekatZaSlushanje = new GameObject("objekatZaSlushanje");
+		Bubbles2DController.bubbles2DController = Iskljucen<Bubbles2DController>("Bubbles2DController");
+		Bubbles2DController.bubbles2DController.bubbles = new GameObject[0];
+		MutualItems2DRoomsController m = Iskljucen<MutualItems2DRoomsController>("MutualItems2DRoomsController");
+		m.disccountDugme = new GameObject("disccountDugme");
+		m.disccountDugmeKupatilo = new GameObject("disccountDugmeKupatilo");
+		MutualItems2DRoomsController.mutualItems2DRoomsController = m;
+		ScreenFlowController.screenFlowController = Iskljucen<ScreenFlowController>("ScreenFlowController");
+		ScreenFlowController.lastSelectedRoom = ScreenFlowController.roomEnum.LivingRoom;
+		Drawer drawer = Iskljucen<Drawer>("Drawer");
+		drawer.input = new GameObject("input").AddComponent<UnityEngine.UI.InputField>();
+		drawer.PaliDrawer();
+
+		FullScreenController.fullScreenController = Iskljucen<FullScreenController>("FullScreenController");
+		for (int i = 0; i < h.Ekrani.Length; i++) h.Ekrani[i] = Iskljucen("ekran" + i);
+		FullScreenController.fullScreenController.ekraniFullScreen = h.Ekrani;
+		Dialogs2DController.dialogs2DController = Iskljucen<Dialogs2DController>("Dialogs2DController");
+		for (int i = 0; i < h.Dijalozi.Length; i++) h.Dijalozi[i] = Iskljucen("dijalog" + i);
+		Dialogs2DController.dialogs2DController.dijaloziSvi = h.Dijalozi;
+		Dialogs2DController.aktivanDijalog = false;
+		h.Nagrada = h.Dijalozi[(int)Dialogs2DController.dijalozi.Reward].AddComponent<RewardDijalogController>();
+		h.Nagrada.RewardTextMesh = new GameObject("RewardTextMesh").AddComponent<TextMesh>();
+		h.Nagrada.rewardObjekti = new[] { new GameObject("coin") };
+		Dialogs2DController.rewardDialogController = h.Nagrada;
+		RewardDijalogController.upaliSharePonudePosle = RewardDijalogController.upaliFollowPonudePosle = false;
+
+		h.DnevneNagrade = Iskljucen<KontrolaDnevnihNagrada>("KontrolaDnevnihNagrada");
+		h.DnevneNagrade.DugmeNagrade = new GameObject("DnevnaNagradaDugme");
+		h.DnevneNagrade.DugmeNagrade.AddComponent<Animator>();
+		KontrolaDnevnihNagrada.kontroladnevnihnagrada = h.DnevneNagrade;
+		Komunikacija.Chartboost = false;
+		Komunikacija.ImaNet = true;
+		Komunikacija.prikaziSpecial = false;
+		Komunikacija.mainComunication = null;
+		return h;
+	}
+
+	/// <summary>The object a component of the scene sits on, switched off so it neither wakes nor starts.</summary>
+	public static T Iskljucen<T>(string ime) where T : Component {
+		return Iskljucen(ime).AddComponent<T>();
+	}
+
+	public static GameObject Iskljucen(string ime) {
+		GameObject go = new GameObject(ime);
+		go.SetActive(false);
+		return go;
+	}
+
+	/// <summary>
+	/// The host bridge as the first scene leaves it (awake, so it takes the host's messages), without its
+	/// start-up run; the host calls recorded so far are cleared.
+	/// </summary>
+	public static Komunikacija Most() {
+		GameObject go = Iskljucen("Komunikacija");
+		Komunikacija k = go.AddComponent<global::Komunikacija>();
+		k.enabled = false;
+		go.SetActive(true);
+		AndroidJavaObject.Pozivi.Clear();
+		return k;
+	}
+
+	/// <summary>A button named ime under roditelj, in its own place in front of the HUD camera.</summary>
+	public GameObject Dugme(string ime, Transform roditelj = null) {
+		GameObject go = new GameObject(ime);
+		if (roditelj != null) go.transform.SetParent(roditelj);
+		go.AddComponent<BoxCollider>().size = new Vector3(0.25f, 0.25f, 0.25f);
+		go.transform.position = new Vector3(-2.7f + (brojDugmadi % 19) * 0.3f, -4.8f + (brojDugmadi / 19) * 0.3f, 5f);
+		brojDugmadi++;
+		return go;
+	}
+
+	/// <summary>Presses and releases on the button, one frame each.</summary>
+	public void Tapni(GameObject dugme) {
+		Vector3 tacka = Kamera.WorldToScreenPoint(dugme.transform.position);
+		Engine.MouseButtonDown(tacka);
+		Engine.RunFrame();
+		Engine.MouseButtonUp(tacka);
+		Engine.RunFrame();
+	}
+
+	/// <summary>Every reorderable list of the component made empty, as a scene with no items of that kind.</summary>
+	public static T PrazneListe<T>(T c) {
+		foreach (FieldInfo f in typeof(T).GetFields()) {
+			for (Type t = f.FieldType.BaseType; t != null; t = t.BaseType) {
+				if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(Malee.ReorderableArray<>)) {
+					f.SetValue(c, Activator.CreateInstance(f.FieldType));
+					break;
+				}
+			}
+		}
+		return c;
+	}
+
+	/// <summary>
+	/// The pet's and the four rooms' item controllers (statics set, lists empty), as the item unlockers
+	/// of the daily reward and the chests walk them.
+	/// </summary>
+	public static void ItemKontroleri() {
+		MainModelController.mainModelController = PrazneListe(Iskljucen<MainModelController>("MainModel"));
+		LivingRoomItemController.livingRoomItemController = PrazneListe(Iskljucen<LivingRoomItemController>("LivingRoomItemController"));
+		KitchenRoomItemController.kitchenRoomItemController = PrazneListe(Iskljucen<KitchenRoomItemController>("KitchenRoomItemController"));
+		BathRoomItemController.bathRoomItemController = PrazneListe(Iskljucen<BathRoomItemController>("BathRoomItemController"));
+		BedRoomItemController.bedRoomItemController = PrazneListe(Iskljucen<BedRoomItemController>("BedRoomItemController"));
+	}
+}
