@@ -140,4 +140,60 @@ public class HudScena {
 		BathRoomItemController.bathRoomItemController = PrazneListe(Iskljucen<BathRoomItemController>("BathRoomItemController"));
 		BedRoomItemController.bedRoomItemController = PrazneListe(Iskljucen<BedRoomItemController>("BedRoomItemController"));
 	}
+
+	/// <summary>
+	/// The share offers dialog (19) as the scene lists them: Invite 50 (Polje1), Facebook 100 (Polje2),
+	/// Instagram 100 (Polje3), Twitter 100 (Polje4), the default share 50 (Polje5); each row under
+	/// the dialog, its app key as the host reports installed apps.
+	/// </summary>
+	public SharePonudeDijalog SharePonude() {
+		GameObject d = Dijalozi[(int)Dialogs2DController.dijalozi.SharePonude];
+		d.name = "19SharePonude";
+		SharePonudeDijalog p = d.AddComponent<SharePonudeDijalog>();
+		p.HudCamera = Kamera;
+		p.sorter = new SharePonudeDijalog.SorterFinal();
+		string[] imena = { "Invite", "FBShare", "INSTAShare", "TwitterShare", "DefaultShare" };
+		string[] kljucevi = { "GoogleInvite", "ImaFacebook", "ImaInstagram", "ImaTwitter", "DefaultShare" };
+		int[] koini = { 50, 100, 100, 100, 50 };
+		p.sveponude = new Transform[imena.Length];
+		for (int i = 0; i < imena.Length; i++) {
+			p.sorter.Add(new SharePonudeDijalog.Sorter { ime_Elementa = imena[i], RedniBroj = i, vrednostNovcici = koini[i], kljucZaApp = kljucevi[i], vrednostTXT = new GameObject("vrednost").AddComponent<TextMesh>() });
+			p.sveponude[i] = new GameObject("ponuda" + i).transform;
+			p.sveponude[i].SetParent(d.transform);
+			Dugme("Polje" + (i + 1), p.sveponude[i]);
+		}
+		Dugme("xDugmeSharePonude", d.transform);
+		Velicina(d);
+		return p;
+	}
+
+	/// <summary>
+	/// The follow offers dialog (4): two page likes (Facebook), the channel, Twitter, Viber and VK, 100
+	/// coins each, Polje1 to Polje6.
+	/// </summary>
+	public ShareFollowPonude FollowPonude() {
+		GameObject d = Dijalozi[(int)Dialogs2DController.dijalozi.FollowPonude];
+		ShareFollowPonude p = d.AddComponent<ShareFollowPonude>();
+		p.HudCamera = Kamera;
+		p.sorter = new ShareFollowPonude.SorterFinal();
+		string[] imena = { "LikeTaldevo", "LikePets", "YTSubscribe", "TWFollow", "ViberFollow", "VKFollow" };
+		string[] kljucevi = { "ImaFacebook", "ImaFacebook", "ImaYoutube", "ImaTwitter", "ImaViber", "ImaVK" };
+		p.sveponude = new Transform[imena.Length];
+		for (int i = 0; i < imena.Length; i++) {
+			p.sorter.Add(new ShareFollowPonude.Sorter { ime_Elementa = imena[i], RedniBroj = i, vrednostNovcici = 100, kljucZaApp = kljucevi[i], vrednostTXT = new GameObject("vrednost").AddComponent<TextMesh>() });
+			p.sveponude[i] = new GameObject("ponuda" + i).transform;
+			p.sveponude[i].SetParent(d.transform);
+			Dugme("Polje" + (i + 1), p.sveponude[i]);
+		}
+		Velicina(d);
+		return p;
+	}
+
+	static void Velicina(GameObject dijalog) {
+		PodesiVelicinuDijaloga v = dijalog.AddComponent<PodesiVelicinuDijaloga>();
+		v.gore = new GameObject("gore").transform;
+		v.dole = new GameObject("dole").transform;
+		v.sredinaCrveno = new GameObject("sredinaCrveno").transform;
+		v.sredinaOkvir = new GameObject("sredinaOkvir").transform;
+	}
 }
