@@ -58,11 +58,13 @@ namespace UnityEngine {
 			OpenedUrls.Add(url);
 		}
 
-		/// <summary>Nothing is rendered: writes a blank PNG of the screen's size (relative paths under
-		/// persistentDataPath, as on a device).</summary>
+		/// <summary>Nothing is rendered: writes a blank PNG of the screen's size. As on a device, the name
+		/// is appended to persistentDataPath ("/MyTalkingPanda/Photo01.png" lands in it); a path already
+		/// under it is taken as it is.</summary>
 		public static void CaptureScreenshot(string filename, int superSize) {
 			Texture2D slika = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
-			File.WriteAllBytes(Path.Combine(persistentDataPath, filename), slika.EncodeToPNG());
+			string put = filename.StartsWith(persistentDataPath) ? filename : persistentDataPath + "/" + filename.TrimStart('/');
+			File.WriteAllBytes(put, slika.EncodeToPNG());
 		}
 	}
 
