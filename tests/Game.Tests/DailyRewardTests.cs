@@ -94,7 +94,7 @@ public class DailyRewardTests : EngineTest {
 	}
 
 	[Fact]
-	public void NothingBefore24HoursAClaimPaysOnceAndTheNextDayFollowsIt() {
+	public void NothingBefore24HoursAClaimPaysOnceAndTheNextDayFollowsItOnAResumeToo() {
 		Scena();
 		UdjiUDnevnuSobu();
 		ProsloSati(23);
@@ -108,9 +108,14 @@ public class DailyRewardTests : EngineTest {
 		h.DnevneNagrade.PokupiNagradu();
 		Assert.Equal(1100, CoinsDiamondsController.VratiBrojCoina());
 
+		// Left open in the background across a day: the resume checks again.
+		h.DnevneNagrade.gameObject.SetActive(true);
+		Engine.RunFrame();
 		ProsloSati(30);
-		UdjiUDnevnuSobu();
+		Engine.ApplicationPause(true);
+		Engine.ApplicationPause(false);
 		Assert.Equal(1, global::PlayerPrefs.GetInt("kojiDanUsao"));
+		Assert.True(h.DnevneNagrade.DugmeNagrade.activeSelf);
 		h.DnevneNagrade.PokupiNagradu();
 		Assert.Equal(1300, CoinsDiamondsController.VratiBrojCoina());
 	}
