@@ -70,6 +70,12 @@ public class HudScena {
 		Komunikacija.ImaNet = true;
 		Komunikacija.prikaziSpecial = false;
 		Komunikacija.mainComunication = null;
+		Komunikacija.upaliShopIzBojanke = Komunikacija.upaliShopIzJelku = false;
+		FrizideriSvi.shopIzFrizidera = false;
+		ShopZaCoinsEkran.buyFullGameIzShopa = false;
+		DecorDnevnaSoba.buyFullGameIzDecorDnevne = false;
+		DressUpSoba.buyFullGameIzDressUp = false;
+		ShareScreenController.posleSelfija = false;
 		return h;
 	}
 
