@@ -112,7 +112,6 @@ public class PhotoTests : EngineTest {
 
 	[Fact]
 	public void InTheBathAndTeethScenesAPhotoOpensTheirShareScreenWithOnlyTheMusicLeft() {
-		Engine.RunFrame();
 		SoundController zvuci = new GameObject("SoundController").AddComponent<SoundController>();
 		zvuci.Zvuci = Enumerable.Range(0, 30).Select(i => new GameObject("zvuk" + i).AddComponent<AudioSource>()).ToArray();
 		SoundController.soundController = zvuci;
