@@ -52,7 +52,10 @@ namespace UnityEngine {
 		/// <summary>A clean engine: no objects, time zero, no input, the data folder given (a new temporary one when
 		/// null) with the prefs read from it.</summary>
 		public static void Reset(string dataFolder = null) {
-			foreach (GameObject go in objekti) go.unisten = true;
+			foreach (GameObject go in objekti) {
+				go.unisten = true;
+				foreach (Component c in go.komponente) c.unisten = true;
+			}
 			objekti.Clear();
 			zaUnistenje.Clear();
 			invokes.Clear();
