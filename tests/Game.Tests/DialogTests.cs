@@ -4,13 +4,6 @@ using Xunit;
 
 public class DialogTests : HudEkranTest {
 
-	// The room flow is held switched off: its Start routes into rooms this test does not build.
-	public DialogTests() {
-		GameObject flow = new GameObject("ScreenFlowController");
-		flow.SetActive(false);
-		ScreenFlowController.screenFlowController = flow.AddComponent<ScreenFlowController>();
-	}
-
 	// The start's Komunikacija, which the dialogs find by name to reach the host.
 	static void Komunikacija() {
 		GameObject go = new GameObject("Komunikacija");

@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The part of the main scene that its screens and dialogs lean on, made as the scene holds it: the HUD
 /// camera with its frost, the dialogs' holder with one (switched off) object per dialog number, the pet's
-/// animation controller, the bubbles, the sounds and the 3D part (switched off, as while a 2D screen shows).
+/// animation controller, the bubbles, the sounds, the 3D part (switched off, as while a 2D screen shows) and
+/// the screen flow (held switched off: its Start routes into rooms not built here; its methods are called).
 /// A button is an object with a box collider in front of the HUD camera; Tapni presses and releases on it
 /// one frame apart, as a finger's tap.
 /// </summary>
@@ -40,6 +41,10 @@ public abstract class HudEkranTest : EngineTest {
 		Dialogs2DController.dialogs2DController = Dijalozi;
 		Dialogs2DController.aktivanDijalog = false;
 		Komunikacija.Chartboost = false;
+
+		GameObject flow = new GameObject("ScreenFlowController");
+		flow.SetActive(false);
+		ScreenFlowController.screenFlowController = flow.AddComponent<ScreenFlowController>();
 	}
 
 	/// <summary>The dialog of that number with its script on it, still switched off.</summary>
