@@ -48,6 +48,7 @@ public class DialogTests : HudEkranTest {
 		Assert.True(HostPozvan("RazneFunkcije", "RateUS"));
 		Assert.True(SviZatvoreni());
 		Assert.False(Dialogs2DController.aktivanDijalog);
+		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]

@@ -69,6 +69,7 @@ public class NewsletterTests : HudEkranTest {
 				Assert.Equal(new[] { new Pretplatnik("Ana", "ana@example.com", "MyTalkingDog2", "LIST_ID_FRENCH") }, server.Pretplatnici("LIST_ID_FRENCH").ToArray());
 				Assert.False(forma.loader.activeSelf);
 				Assert.True(Dijalozi.dijaloziSvi[(int)Dialogs2DController.dijalozi.subscribe].activeSelf);
+				Assert.Empty(Engine.Exceptions);
 			} finally {
 				Environment.SetEnvironmentVariable("GAME_WWW_BASE", null);
 			}
