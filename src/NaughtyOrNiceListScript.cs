@@ -46,6 +46,7 @@ public class NaughtyOrNiceListScript : MonoBehaviour
 		{
 			niceDialog.SetActive(false);
 			naughtyDialog.SetActive(false);
+			questionsAnswered=false;
 
 			SetQuestions();
 		}
