@@ -349,7 +349,7 @@ public class SettingsScreenController : MonoBehaviour
 	{
 		if (GameObject.Find("GooglePlay") != null)
 		{
-			GameObject.Find("GooglePlay").GetComponent<GPlaySkripta>().SettingsProvera();
+			GameObject.Find("GooglePlay").GetComponent<GPlaySkripta>().ProveriSignIn();
 		}
 	}
 
