@@ -41,6 +41,8 @@ public abstract class HudEkranTest : EngineTest {
 		Dialogs2DController.dialogs2DController = Dijalozi;
 		Dialogs2DController.aktivanDijalog = false;
 		Komunikacija.Chartboost = false;
+		// No missions are kept in these tests' scenes.
+		MisijeGlavnaKontrola.kontrolaMisija = null;
 
 		GameObject flow = new GameObject("ScreenFlowController");
 		flow.SetActive(false);
