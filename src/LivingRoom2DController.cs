@@ -429,6 +429,10 @@ public class LivingRoom2DController : MonoBehaviour {
 			}
 			else 
 			{
+				if (rez2dKamera == "PerceZaGolickanje")
+				{
+					uhvacenoPerce = true;
+				}
 				AnimacijaDugmeta(rez2dKamera,0);
 
 			}
@@ -1297,6 +1301,7 @@ public class LivingRoom2DController : MonoBehaviour {
 		else if (imeObjekta == "KlavirSobaDugme")
 		{
 			AnimationController.animationControler.UgasiSlushanje ();
+			ScreenFlowController.screenFlowController.UpaliKlavirSobu ();
 		}
 		else if (imeObjekta == "GolickanjePercetomDugme")
 		{

@@ -1,0 +1,476 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The engine's part for the main scene's rooms: the objects the rooms' scripts reach through the
+/// statics SceneMainController sets, made as the scene would hold them, and the statics set to
+/// them. The HUD camera looks at x 100 (where the rooms' HUD sits), the 3D camera at the pet from
+/// the origin. Controllers whose own Awake/Start the tests don't need wait on an inactive holder:
+/// their methods are called as the rooms call them. Prefabs wait under an inactive holder, as
+/// assets outside the scene.
+/// </summary>
+public class ScenaZaSobe {
+
+	public Camera hud;
+	public Camera kamera3D;
+	public GameObject model;
+	public MainModelController modelKontroler;
+	public Animator animator;
+	public AnimationController animacije;
+	public GameObject objekatZaSlushanje;
+	public Transform prefabi;
+	public Transform kontroleri;
+	public MisijeGlavnaKontrola misije;
+	public SoundController zvuci;
+	public ScreenFlowController tokEkrana;
+	public Dialogs2DController dijalozi;
+	public FullScreenController ekrani;
+	public Scene2dController scena2D;
+	public Scene3dController scena3D;
+	public Bubbles2DController bubbles;
+	public MutualItems2DRoomsController zajednicko;
+	public EnergyController energija;
+	public LevelController level;
+	public LevelUpEkran levelUp;
+	public LevelUpEkranRaste levelUpRaste;
+	public LevelUpEkranPosleMaxLevela levelUpNovi;
+	public LoaderController loaderi;
+	public LivingRoomItemController dnevnaStvari;
+	public KitchenRoomItemController kuhinjaStvari;
+	public BathRoomItemController kupatiloStvari;
+	public BedRoomItemController spavacaStvari;
+	public GameObject[] sobe2D = new GameObject[11];
+	public GameObject[] sobe3D = new GameObject[7];
+	public Color[] paleta = { Color.white, new Color(1f, 0f, 0f), new Color(0f, 1f, 0f), new Color(0f, 0f, 1f) };
+
+	public static GameObject Go(string ime, Transform roditelj = null, bool aktivan = true) {
+		GameObject go = new GameObject(ime);
+		go.SetActive(aktivan);
+		if (roditelj != null) {
+			go.transform.SetParent(roditelj);
+		}
+		return go;
+	}
+
+	/// <summary>A tappable object: a collider of the given size at a world point.</summary>
+	public static GameObject Dugme(string ime, Vector3 pozicija, Transform roditelj = null, float velicina = 0.5f) {
+		GameObject go = Go(ime, roditelj);
+		go.transform.position = pozicija;
+		go.AddComponent<BoxCollider>().size = new Vector3(velicina, velicina, velicina);
+		return go;
+	}
+
+	/// <summary>An object with a TextMesh on its child 1, as the new-item badges are.</summary>
+	static GameObject Znacka(string ime, Transform roditelj) {
+		GameObject go = Go(ime, roditelj, false);
+		Go("pozadina", go.transform);
+		Go("broj", go.transform).AddComponent<TextMesh>();
+		return go;
+	}
+
+	public static T Komponenta<T>(string ime, Transform roditelj = null, bool aktivan = true) where T : Component {
+		return Go(ime, roditelj, aktivan).AddComponent<T>();
+	}
+
+	/// <summary>A press and, a frame later, a release at a screen point.</summary>
+	public static void Klik(Vector3 ekran) {
+		Engine.MouseButtonDown(ekran);
+		Engine.RunFrame();
+		Engine.MouseButtonUp(ekran);
+		Engine.RunFrame();
+	}
+
+	/// <summary>A tap on a HUD object.</summary>
+	public void KlikNaHud(GameObject dugme) {
+		Klik(hud.WorldToScreenPoint(dugme.transform.position));
+	}
+
+	public void KlikNa3D(GameObject deo) {
+		Klik(kamera3D.WorldToScreenPoint(deo.transform.position));
+	}
+
+	/// <summary>The engine entering an animator state: its behaviour's OnStateEnter, then one
+	/// OnStateUpdate a frame for the given seconds.</summary>
+	public void Stanje(StateMachineBehaviour skripta, string ime, float duzina, float sekundi = 0f) {
+		AnimatorStateInfo info = new AnimatorStateInfo(ime, duzina);
+		skripta.OnStateEnter(animator, info, 0);
+		float kraj = Time.time + sekundi;
+		while (Time.time < kraj) {
+			Engine.RunFrame();
+			skripta.OnStateUpdate(animator, info, 0);
+		}
+	}
+
+	public static MainModelItemsModel DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts id, Transform roditelj, ItemModel.ElementState stanje = ItemModel.ElementState.ElementOwned, int cena = 100) {
+		MainModelItemsModel deo = new MainModelItemsModel();
+		deo.element_identifier = id;
+		deo.elementState = stanje;
+		deo.elementPriceInCoins = cena;
+		deo.goReferences = new[] { new ItemModel.GameObjectReferences { gameObject = Go(id.ToString(), roditelj, false) } };
+		return deo;
+	}
+
+	public static LivingRoomItemsModel StvarDnevne(LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom id, Transform roditelj, ItemModel.ElementState stanje = ItemModel.ElementState.ElementOwned, int cena = 100) {
+		LivingRoomItemsModel stvar = new LivingRoomItemsModel();
+		stvar.element_identifier = id;
+		stvar.elementState = stanje;
+		stvar.elementPriceInCoins = cena;
+		GameObject go = Go(id.ToString(), roditelj, false);
+		go.AddComponent<MeshRenderer>();
+		stvar.goReferences = new[] { new ItemModel.GameObjectReferences { gameObject = go } };
+		return stvar;
+	}
+
+	/// <summary>A mission of the given id, needing one completion, active.</summary>
+	public void Misija(int id) {
+		misije.spisakZadataka.Add(new MisijeGlavnaKontrola.Zadaci { ime_zadatka = "misija" + id, idmisije = id, viseIstihZadataka = true, brojMisijaKojeTrebaIzvrsiti = 1, aktivnaMisija = true });
+	}
+
+	public bool Ispunjena(int id) {
+		for (int i = 0; i < misije.spisakZadataka.Length; i++) {
+			if (misije.spisakZadataka[i].idmisije == id) {
+				return global::PlayerPrefs.GetString("zadatak" + i) == "ispunjen";
+			}
+		}
+		return false;
+	}
+
+	public static ScenaZaSobe Napravi() {
+		ScenaZaSobe s = new ScenaZaSobe();
+		s.NapraviSve();
+		return s;
+	}
+
+	void NapraviSve() {
+		ResetujStatike();
+		// Both holiday presents were given on an earlier run, so no present game starts in a room.
+		global::PlayerPrefs.SetInt("PoklonZaBozicDat", 1);
+		global::PlayerPrefs.SetInt("PoklonZaNovuGodinuDat", 1);
+
+		prefabi = Go("Prefabi", null, false).transform;
+		kontroleri = Go("Kontroleri", null, false).transform;
+
+		hud = Komponenta<Camera>("HudCamera");
+		hud.orthographic = true;
+		hud.transform.position = new Vector3(100f, 0f, -10f);
+		hud.gameObject.AddComponent<FrostAnimation>();
+		kamera3D = Komponenta<Camera>("Main Camera");
+		kamera3D.gameObject.tag = "MainCamera";
+
+		zvuci = Komponenta<SoundController>("Sounds");
+		zvuci.Zvuci = new AudioSource[100];
+		for (int i = 0; i < zvuci.Zvuci.Length; i++) {
+			zvuci.Zvuci[i] = zvuci.gameObject.AddComponent<AudioSource>();
+		}
+		SoundController.soundController = zvuci;
+
+		GameObject xml = Go("xmlObjekat", null, false);
+		XmlParserController.xmlParserController = xml.AddComponent<XmlParserController>();
+
+		misije = Komponenta<MisijeGlavnaKontrola>("Misije", null, false);
+		// Unknown mission ids count for the first mission, so it is one that is never active.
+		misije.spisakZadataka.Add(new MisijeGlavnaKontrola.Zadaci { ime_zadatka = "nijedna", idmisije = -1 });
+		misije.gameObject.SetActive(true);
+
+		NapraviModel();
+		NapraviStvariSoba();
+		NapraviHud();
+		NapraviKontrolere();
+		NapraviLevelUp();
+
+		xml.SetActive(true);
+		model.SetActive(true);
+		animacije.gameObject.SetActive(true);
+		dnevnaStvari.gameObject.SetActive(true);
+	}
+
+	public LivingRoom2DController dnevna;
+	public GameObject usta;
+
+	/// <summary>
+	/// The living room's 2D screen (2D room 0) with its references, not yet shown. The mouth sits in
+	/// the HUD's world, where the room measures the feather and the petting hand against it.
+	/// </summary>
+	public LivingRoom2DController DnevnaSoba() {
+		GameObject go = sobe2D[0];
+		go.name = "LivingRoom2D";
+		dnevna = go.AddComponent<LivingRoom2DController>();
+		LivingRoom2DController.livingRoom2DController = dnevna;
+		Transform t = go.transform;
+		dnevna.notyNiceDugme = Go("NaughtyOrNiceDugme", t, false);
+		dnevna.skipSleepDugme = Go("SkipSleepDugme", t, false);
+		dnevna.potionDugmeText = Komponenta<TextMesh>("potionDugmeText", t);
+		dnevna.partikliMalihSrca = Go("partikliMalihSrca", t, false);
+		dnevna.perceZaGolickanje = Dugme("PerceZaGolickanje", new Vector3(101.5f, -3f, 0f), t);
+		usta = Go("usta", t);
+		usta.transform.position = new Vector3(100.5f, 0f, 0f);
+		dnevna.pozicijaUsta = Go("pozicijaUsta", usta.transform).transform;
+		dnevna.pozicijaGrudi = Go("pozicijaGrudi", usta.transform).transform;
+		dnevna.srce = Go("srce", t, false);
+		dnevna.srcePartikle = Go("srcePartikle", t, false);
+		dnevna.kovceg = Go("kovceg", t, false);
+		return dnevna;
+	}
+
+	static void ResetujStatike() {
+		EnergyController.umoranJe = EnergyController.prljavJe = EnergyController.pishkiMuSe = EnergyController.gladanJe = false;
+		EnergyController.smorenJe = EnergyController.bolestanJe = EnergyController.prljaviZubi = false;
+		BedRoom2DController.spavaAvatar = false;
+		Komunikacija.Chartboost = false;
+		Komunikacija.blokirajSlusanjeZbogVidea = false;
+		Komunikacija.prikaziSpecial = false;
+		Dialogs2DController.aktivanDijalog = false;
+		LevelUpEkran.posleLevelUp = false;
+		AnimationController.zabranaKlika = false;
+		AnimationController.RadujeSeZbogPromeneDekora = false;
+		AnimationController.PromenioOutfit = false;
+		ScreenFlowController.RasteSad = false;
+		ScreenFlowController.lastSelectedRoom = ScreenFlowController.roomEnum.LivingRoom;
+		NativeAdKontroler.ad_loaded = false;
+		MainModelController.defaultExceptionOutfit = null;
+		PodesiAvataraKadNeRaste.mainModelInstance = null;
+		LivingRoom2DController.DressUpIzDnevne = false;
+		KitchenRoom2DController.DressUpIzKuhinje = false;
+		BathRoom2DController.DressUpIzKupatilo = false;
+		BedRoom2DController.DressUpIzSpavace = false;
+		PranjeZubaSoba.DressUpIzPranjaZuba = false;
+		LevelController.level = 1;
+	}
+
+	void NapraviModel() {
+		model = Go("MainModel", null, false);
+		animator = model.AddComponent<Animator>();
+		modelKontroler = model.AddComponent<MainModelController>();
+		MainModelController.mainModelController = modelKontroler;
+		Transform t = model.transform;
+		modelKontroler.senkaNormalna = Go("senkaNormalna", t);
+		modelKontroler.senkaPadaUdarac2 = Go("senkaPadaUdarac2", t);
+		Go("nos", modelKontroler.senkaPadaUdarac2.transform);
+		modelKontroler.senkaPadaUdarac3 = Go("senkaPadaUdarac3", t);
+		Go("nos", modelKontroler.senkaPadaUdarac3.transform);
+		modelKontroler.AnimZvezdice = Go("AnimZvezdice", t, false);
+		modelKontroler.Duvaljka = Go("Duvaljka", t, false);
+		modelKontroler.Grudva = Go("Grudva", t);
+		modelKontroler.Grudva.transform.position = new Vector3(0.5f, 0f, 5f);
+		GameObject grudvaPrefab = Go("GrudvaPrefab", prefabi);
+		grudvaPrefab.AddComponent<Grudva>();
+		modelKontroler.GrudvaPrefab = grudvaPrefab;
+		modelKontroler.GrudvaPartikli1 = Go("GrudvaPartikli1", prefabi);
+		modelKontroler.GrudvaPartikli2 = Go("GrudvaPartikli2", prefabi);
+
+		Transform delovi = Go("Delovi", t).transform;
+		modelKontroler.Hats.Add(DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts.NoneSelected, delovi));
+		modelKontroler.Eyes.Add(DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts.classic_eyes, delovi));
+		modelKontroler.Glasses.Add(DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts.NoneSelected, delovi));
+		modelKontroler.Costumes.Add(DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts.NoneSelected, delovi));
+		modelKontroler.Mittens.Add(DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts.NoneSelected, delovi));
+		MainModelItemsModel odelo = DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts.default_outfit, delovi);
+		odelo.DefaultOutfitException = true;
+		modelKontroler.Outfits.Add(odelo);
+		modelKontroler.Beards.Add(DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts.NoneSelected, delovi));
+
+		GameObject animacijeGo = Go("AnimationController", null, false);
+		animacije = animacijeGo.AddComponent<AnimationController>();
+		AnimationController.animationControler = animacije;
+		animacije.niz_animacija = new AnimationController.Animacija[80];
+		for (int i = 0; i < animacije.niz_animacija.Length; i++) {
+			animacije.niz_animacija[i] = new AnimationController.Animacija { ime_animacije = i.ToString(), brojka_animacije = i };
+		}
+		// The idles (plain, room change, the needs', dress-up and middle) neither block taps nor
+		// return to idle.
+		foreach (int idle in new[] { 0, 19, 20, 21, 23, 26, 41, 55 }) {
+			animacije.niz_animacija[idle].blokirajKlik = false;
+			animacije.niz_animacija[idle].vraca_se_u_idle = false;
+		}
+		objekatZaSlushanje = Go("objekatZaSlushanje", null, false);
+		animacije.objekatZaSlushanje = objekatZaSlushanje;
+	}
+
+	void NapraviStvariSoba() {
+		dnevnaStvari = Komponenta<LivingRoomItemController>("LivingRoomItems", null, false);
+		LivingRoomItemController.livingRoomItemController = dnevnaStvari;
+		Transform t = dnevnaStvari.transform;
+		dnevnaStvari.AdditionalThings = Go("AdditionalThings", t);
+		dnevnaStvari.ConsolesParent = Go("ConsolesParent", t);
+		dnevnaStvari.EaselsParrent = Go("EaselsParrent", t);
+		dnevnaStvari.AdditionalBackgroundElementsParrent = Go("AdditionalBackgroundElementsParrent", t);
+		dnevnaStvari.backgrounds.Add(StvarDnevne(LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom.santas_home_wall_lr, t));
+		dnevnaStvari.floors.Add(StvarDnevne(LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom.wooden_floor, t));
+		dnevnaStvari.carpets.Add(StvarDnevne(LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom.cute_rug, t));
+		dnevnaStvari.gameConsoles.Add(StvarDnevne(LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom.gameconsole_christmas_surprise, t));
+		dnevnaStvari.Easels.Add(StvarDnevne(LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom.easel_wooden, t));
+
+		kuhinjaStvari = Komponenta<KitchenRoomItemController>("KitchenRoomItems");
+		KitchenRoomItemController.kitchenRoomItemController = kuhinjaStvari;
+		kuhinjaStvari.AdditionalThings = Go("AdditionalThings", kuhinjaStvari.transform);
+		kupatiloStvari = Komponenta<BathRoomItemController>("BathRoomItems");
+		BathRoomItemController.bathRoomItemController = kupatiloStvari;
+		kupatiloStvari.AdditionalThings = Go("AdditionalThings", kupatiloStvari.transform);
+		spavacaStvari = Komponenta<BedRoomItemController>("BedRoomItems");
+		BedRoomItemController.bedRoomItemController = spavacaStvari;
+		spavacaStvari.AdditionalThings = Go("AdditionalThings", spavacaStvari.transform);
+	}
+
+	void NapraviHud() {
+		scena2D = Komponenta<Scene2dController>("Scene2dController", kontroleri);
+		Scene2dController.scene2DController = scena2D;
+		scena2D.HudCamera = hud;
+		scena2D.zajednickoZaSobe = Go("zajednickoZaSobe");
+		for (int i = 0; i < sobe2D.Length; i++) {
+			sobe2D[i] = Go("soba2D" + i, null, false);
+		}
+		scena2D.sobe2D = sobe2D;
+
+		scena3D = Komponenta<Scene3dController>("Scene3dController", kontroleri);
+		Scene3dController.scene3dController = scena3D;
+		scena3D.mainCamera = kamera3D;
+		scena3D.sve3D = Go("sve3D");
+		for (int i = 0; i < sobe3D.Length; i++) {
+			sobe3D[i] = Go("soba3D" + i, scena3D.sve3D.transform, false);
+		}
+		scena3D.sobe3D = sobe3D;
+		scena3D.poljubac = Go("poljubac", null, false);
+		scena3D.mainModelPositionGO = Go("mainModelPosition");
+		scena3D.mainModelScaleGO = Go("mainModelScale", scena3D.mainModelPositionGO.transform);
+		scena3D.mainModelRotationGO = Go("mainModelRotation", scena3D.mainModelScaleGO.transform);
+		model.transform.SetParent(scena3D.mainModelRotationGO.transform);
+
+		bubbles = Komponenta<Bubbles2DController>("Bubbles", kontroleri);
+		Bubbles2DController.bubbles2DController = bubbles;
+		bubbles.bubbles = new GameObject[14];
+		for (int i = 0; i < bubbles.bubbles.Length; i++) {
+			bubbles.bubbles[i] = Go("bubble" + i, null, false);
+		}
+		NativeAdKontroler4OurGames promo = bubbles.bubbles[13].AddComponent<NativeAdKontroler4OurGames>();
+		promo.slika = Komponenta<SpriteRenderer>("slika", promo.transform);
+		promo.callToActionText = Komponenta<TextMesh>("callToAction", promo.transform);
+		promo.titleText = Komponenta<TextMesh>("title", promo.transform);
+
+		zajednicko = Komponenta<MutualItems2DRoomsController>("MutualItems2DRooms", kontroleri);
+		MutualItems2DRoomsController.mutualItems2DRoomsController = zajednicko;
+		Transform z = zajednicko.transform;
+		zajednicko.aktivnaSobaDnevna = Go("aktivnaSobaDnevna", null, false);
+		zajednicko.aktivnaSobaKuhinja = Go("aktivnaSobaKuhinja", null, false);
+		zajednicko.aktivnaSobaKupatilo = Go("aktivnaSobaKupatilo", null, false);
+		zajednicko.aktivnaSobaSpavanje = Go("aktivnaSobaSpavanje", null, false);
+		zajednicko.notifDressUp = Znacka("notifDressUp", null);
+		zajednicko.notifDecor = Znacka("notifDecor", null);
+		zajednicko.disccountDugme = Go("disccountDugme", null, false);
+		zajednicko.disccountDugmeKupatilo = Go("disccountDugmeKupatilo", null, false);
+		zajednicko.LevelNumberGlavaScenaTXT = Komponenta<TextMesh>("LevelNumberGlavaScenaTXT", z);
+		zajednicko.LevelNumberGlavaScenaTXTSenka = Komponenta<TextMesh>("LevelNumberGlavaScenaTXTSenka", z);
+		zajednicko.ZvezdicaAnim = Komponenta<Animator>("ZvezdicaAnim", z);
+		zajednicko.levelAnim = Komponenta<Animator>("levelAnim", z);
+		zajednicko.progressFillImage = Komponenta<Image>("progressFill", z);
+		zajednicko.radialFillImage = Komponenta<Image>("radialFill", z);
+		DugmiciSredina dugmici = Komponenta<DugmiciSredina>("dugmiciEnergije", z);
+		dugmici.dugmiciEnergija = new Transform[5];
+		for (int i = 0; i < 5; i++) {
+			dugmici.dugmiciEnergija[i] = Go("dugmeEnergije" + i, dugmici.transform).transform;
+		}
+		zajednicko.dugmiciEnergije = dugmici.gameObject;
+
+		ekrani = Komponenta<FullScreenController>("FullScreen", kontroleri);
+		FullScreenController.fullScreenController = ekrani;
+		ekrani.ekraniFullScreen = new GameObject[20];
+		for (int i = 0; i < ekrani.ekraniFullScreen.Length; i++) {
+			ekrani.ekraniFullScreen[i] = Go(((FullScreenController.uloga)i).ToString(), null, false);
+		}
+
+		dijalozi = Komponenta<Dialogs2DController>("Dialogs2D", kontroleri);
+		Dialogs2DController.dialogs2DController = dijalozi;
+		dijalozi.dijaloziSvi = new GameObject[30];
+		for (int i = 0; i < dijalozi.dijaloziSvi.Length; i++) {
+			dijalozi.dijaloziSvi[i] = Go("dijalog" + i, null, false);
+		}
+	}
+
+	void NapraviKontrolere() {
+		tokEkrana = kontroleri.gameObject.AddComponent<ScreenFlowController>();
+		ScreenFlowController.screenFlowController = tokEkrana;
+		energija = kontroleri.gameObject.AddComponent<EnergyController>();
+		EnergyController.energyController = energija;
+		MainSetterController.mainSetterController = kontroleri.gameObject.AddComponent<MainSetterController>();
+		CoinsDiamondsController.coinsDiamondsController = kontroleri.gameObject.AddComponent<CoinsDiamondsController>();
+		MiniGamesScreenController.miniGamesScreenController = kontroleri.gameObject.AddComponent<MiniGamesScreenController>();
+		MiniGamesScreenController.miniGamesScreenController.externalGames = new MiniGamesScreenController.ExternalGame[0];
+		KontrolaDnevnihNagrada.kontroladnevnihnagrada = kontroleri.gameObject.AddComponent<KontrolaDnevnihNagrada>();
+		KontrolaDnevnihNagrada.kontroladnevnihnagrada.DugmeNagrade = Go("DugmeNagrade", null, false);
+
+		PotionsEffectController efekti = Komponenta<PotionsEffectController>("PotionsEffects", kontroleri);
+		PotionsEffectController.potionsEffectController = efekti;
+		efekti.SkipSleepEffectDnevna = Go("SkipSleepEffectDnevna", efekti.transform);
+		efekti.SkipSleepEffectKuhinja = Go("SkipSleepEffectKuhinja", efekti.transform);
+		efekti.SkipSleepEffectKupatilo = Go("SkipSleepEffectKupatilo", efekti.transform);
+		efekti.SkipSleepEffectSpavaca = Go("SkipSleepEffectSpavaca", efekti.transform);
+		efekti.HungryEffectKuhinja = Go("HungryEffectKuhinja", efekti.transform);
+		efekti.SmanjivanjeEffectKuhinja = Go("SmanjivanjeEffectKuhinja", efekti.transform);
+		efekti.HealthEffectKuhinja = Go("HealthEffectKuhinja", efekti.transform);
+
+		KitchenRoom2DController.kitchenRoom2DController = Komponenta<KitchenRoom2DController>("KitchenRoom2D", kontroleri);
+		BathRoom2DController.bathRoom2DController = Komponenta<BathRoom2DController>("BathRoom2D", kontroleri);
+		BedRoom2DController.bedRoom2DController = Komponenta<BedRoom2DController>("BedRoom2D", kontroleri);
+		DressUpSoba.dressUpSoba = Komponenta<DressUpSoba>("DressUp", kontroleri);
+
+		loaderi = kontroleri.gameObject.AddComponent<LoaderController>();
+		LoaderController.loaderController = loaderi;
+		loaderi.LoaderPovecavanje = Go("LoaderPovecavanje", null, false);
+		loaderi.LoaderPovecavanje.AddComponent<LoaderZAPovecavanje>().slika = Komponenta<Image>("slika", loaderi.LoaderPovecavanje.transform);
+		loaderi.LoaderJelka = Go("LoaderJelka", null, false);
+		loaderi.LoaderBojanke = Go("LoaderBojanke", null, false);
+	}
+
+	void NapraviLevelUp() {
+		level = Komponenta<LevelController>("LevelController", null, false);
+		LevelController.levelController = level;
+		level.levelCoinsNumber = new LevelController.LevelCoinsNumber[40];
+		for (int i = 0; i < level.levelCoinsNumber.Length; i++) {
+			level.levelCoinsNumber[i] = new LevelController.LevelCoinsNumber { brNovcica = 10 * (i + 1) };
+		}
+
+		levelUp = ekrani.ekraniFullScreen[(int)FullScreenController.uloga.levelUp].AddComponent<LevelUpEkran>();
+		LevelUpEkran.levelUpEkran = levelUp;
+		Transform t = levelUp.transform;
+		levelUp.IkoniceLevelUp1 = Ikonice("gore", t);
+		levelUp.IkoniceLevelUp2 = Ikonice("dole", t);
+		levelUp.IkoniceLevelUp3 = Ikonice("skrozDole", t);
+		levelUp.LevelUpEkranTekst1 = Komponenta<TextMesh>("tekst1", t);
+		levelUp.LevelUpEkranTekst2 = Komponenta<TextMesh>("tekst2", t);
+		levelUp.LevelUpEkranTekst3 = Komponenta<TextMesh>("tekst3", t);
+		levelUp.unlock1ButtonLevelUp = Go("unlock1", t, false);
+		levelUp.unlock2ButtonLevelUp = Go("unlock2", t, false);
+		levelUp.unlock3ButtonLevelUp = Go("unlock3", t, false);
+		levelUp.NovacTekst = Komponenta<TextMesh>("novac", t);
+		levelUp.LevelNumberLevelUpDesnoTxt = Komponenta<TextMesh>("level", t);
+
+		levelUpRaste = ekrani.ekraniFullScreen[(int)FullScreenController.uloga.levelUpRaste].AddComponent<LevelUpEkranRaste>();
+		LevelUpEkranRaste.levelUpEkranRaste = levelUpRaste;
+		t = levelUpRaste.transform;
+		levelUpRaste.IkoniceLevelUpRaste1 = Ikonice("gore", t);
+		levelUpRaste.IkoniceLevelUpRaste2 = Ikonice("dole", t);
+		levelUpRaste.IkoniceLevelUpRaste3 = Ikonice("skrozDole", t);
+		levelUpRaste.LevelUpEkranRasteTekst1 = Komponenta<TextMesh>("tekst1", t);
+		levelUpRaste.LevelUpEkranRasteTekst2 = Komponenta<TextMesh>("tekst2", t);
+		levelUpRaste.LevelUpEkranRasteTekst3 = Komponenta<TextMesh>("tekst3", t);
+		levelUpRaste.unlock1ButtonLevelUpRaste = Go("unlock1", t, false);
+		levelUpRaste.unlock2ButtonLevelUpRaste = Go("unlock2", t, false);
+		levelUpRaste.unlock3ButtonLevelUpRaste = Go("unlock3", t, false);
+		levelUpRaste.NovacTekstRaste = Komponenta<TextMesh>("novac", t);
+		levelUpRaste.LevelNumberLevelUpRasteDesnoTxt = Komponenta<TextMesh>("level", t);
+		levelUpRaste.podesiAvataraKadNeRaste = Komponenta<PodesiAvataraKadNeRaste>("avatar", t, false);
+
+		levelUpNovi = ekrani.ekraniFullScreen[(int)FullScreenController.uloga.levelUpNovi].AddComponent<LevelUpEkranPosleMaxLevela>();
+		LevelUpEkranPosleMaxLevela.levelUpEkranPosleMaxLevela = levelUpNovi;
+		levelUpNovi.LevelUpNumberPosleNekogNiovaTXT = Komponenta<TextMesh>("level", levelUpNovi.transform);
+	}
+
+	static GameObject[] Ikonice(string ime, Transform roditelj) {
+		Transform holder = Go(ime, roditelj).transform;
+		GameObject[] ikonice = new GameObject[32];
+		for (int i = 0; i < ikonice.Length; i++) {
+			ikonice[i] = Go(((LevelController.Ikonica)i).ToString(), holder, false);
+		}
+		return ikonice;
+	}
+}
