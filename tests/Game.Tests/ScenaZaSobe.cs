@@ -185,6 +185,49 @@ public class ScenaZaSobe {
 		dnevnaStvari.gameObject.SetActive(true);
 	}
 
+	public SlushanjeMuzikeSoba muzika;
+	public SviranjeKlaviraSoba klavir;
+
+	/// <summary>
+	/// The piano room: its 3D part (3D room 5) places the pet and pays energy on leaving, its 2D
+	/// part (2D room 9) plays the five songs of a minute each and pays coins.
+	/// </summary>
+	public void KlavirSoba() {
+		klavir = sobe3D[5].AddComponent<SviranjeKlaviraSoba>();
+		klavir.novcic = Go("novcic", sobe3D[5].transform, false);
+		Go("slika", klavir.novcic.transform);
+		klavir.zvezdiceEfekat = Go("zvezdice", prefabi);
+
+		GameObject go = sobe2D[9];
+		go.name = "SlushanjeMuzike2D";
+		muzika = go.AddComponent<SlushanjeMuzikeSoba>();
+		Transform t = go.transform;
+		muzika.kojiZvuk = zvuci;
+		muzika.animacije = animacije;
+		muzika.avatarAnim = animator;
+		muzika.HudCamera = hud;
+		muzika.kontrolaProtokaKrozEkrane = tokEkrana;
+		muzika.soundOfIco = Go("soundOfIco", t, false);
+		muzika.playDugme = Dugme("PlayDugme", new Vector3(99f, -4f, 0f), t);
+		muzika.stopDugme = Dugme("StopDugme", new Vector3(99.6f, -4f, 0f), t);
+		muzika.playlistAnim = Komponenta<Animator>("playlist", t);
+		muzika.trenutnaPesmaText = Komponenta<TextMesh>("trenutnaPesma", t);
+		muzika.novcic = Go("novcic", t, false);
+		Go("slika", muzika.novcic.transform);
+		muzika.zvezdiceEfekat = klavir.zvezdiceEfekat;
+		muzika.ikonicePlay = new GameObject[5];
+		muzika.ikoniceStop = new GameObject[5];
+		muzika.imenaPesama = new GameObject[5];
+		muzika.pesmeAudio = new AudioSource[5];
+		for (int i = 0; i < 5; i++) {
+			muzika.ikonicePlay[i] = Go("play" + i, t, false);
+			muzika.ikoniceStop[i] = Go("stop" + i, t, false);
+			muzika.imenaPesama[i] = Komponenta<TextMesh>("pesma" + i, t).gameObject;
+			muzika.pesmeAudio[i] = go.AddComponent<AudioSource>();
+			muzika.pesmeAudio[i].clip = AudioClip.Create("pesma" + i, 60 * 100, 1, 100, false);
+		}
+	}
+
 	public LivingRoom2DController dnevna;
 	public GameObject usta;
 
@@ -236,6 +279,7 @@ public class ScenaZaSobe {
 		BedRoom2DController.DressUpIzSpavace = false;
 		PranjeZubaSoba.DressUpIzPranjaZuba = false;
 		LevelController.level = 1;
+		Komunikacija.mainComunication = null;
 	}
 
 	void NapraviModel() {
