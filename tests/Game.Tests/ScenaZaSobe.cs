@@ -228,6 +228,19 @@ public class ScenaZaSobe {
 		}
 	}
 
+	public slusanjeIsmaranje slusanje;
+	public MicControlC mikrofon;
+
+	/// <summary>The pet's ear: the listening object AnimationController shows on an idle.</summary>
+	public void Uho() {
+		slusanje = objekatZaSlushanje.AddComponent<slusanjeIsmaranje>();
+		mikrofon = objekatZaSlushanje.AddComponent<MicControlC>();
+		slusanje.animacije = animacije;
+		slusanje.MikrofonSkripta = mikrofon;
+		mikrofon.slusanje = slusanje;
+		mikrofon.izvor = objekatZaSlushanje.AddComponent<AudioSource>();
+	}
+
 	public LivingRoom2DController dnevna;
 	public GameObject usta;
 
