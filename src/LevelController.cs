@@ -361,7 +361,8 @@ public class LevelController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The scene for the new size loads 6 s after the level-up.
+	/// The growth loader starts 6 s after the level-up: it goes through the growth scene to the
+	/// main scene for the new size.
 	/// </summary>
 	IEnumerator PustiAnimacijuRaste(int arg){
         Debug.LogError("----> !!!!!!!!!!!!!!!!");
@@ -370,7 +371,7 @@ public class LevelController : MonoBehaviour {
         yield return new WaitForSeconds(6f);
 
 		LevelUpEkranRaste.levelUpEkranRaste.podesiAvataraKadNeRaste.gameObject.SetActive (false);
-		MainSetterController.UcitajOdgovarajucuScenuUzavisnostiOdVelicine ();
+		LoaderController.loaderController.LoaderPovecavanje.SetActive (true);
 	}
 
 	void checkList<T>(int currentLevel, Malee.ReorderableArray<T> listOfItems, Ikonica ikonicaKategorije){
