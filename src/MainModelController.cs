@@ -122,9 +122,13 @@ public class MainModelController : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The pet wears the saved choices from the start.
+	/// </summary>
 	void Start ()
 	{
 		defaultExceptionOutfit = null;
+		SetItemsToSelected();
 	}
 
 

@@ -179,6 +179,7 @@ public class ScenaZaSobe {
 		NapraviKontrolere();
 		NapraviLevelUp();
 
+		ItemModel.colourPaletteStatic = paleta;
 		xml.SetActive(true);
 		model.SetActive(true);
 		animacije.gameObject.SetActive(true);
@@ -241,6 +242,74 @@ public class ScenaZaSobe {
 		mikrofon.izvor = objekatZaSlushanje.AddComponent<AudioSource>();
 	}
 
+	/// <summary>The buttons of a decorating or dress-up screen, as the screens name them.</summary>
+	public class DugmiciIzbora {
+		public GameObject izabrano, upaljeno, otkljucano, zakljucano, levo, desno, zatvori;
+	}
+
+	/// <summary>
+	/// The buttons a decorating or dress-up screen shows for the item previewed (0 chosen, 1 owned,
+	/// 2 for sale, 3 locked; the holiday ones after), its arrows and close button, the category
+	/// tabs, badges, the category slider and the colour wheel.
+	/// </summary>
+	public DugmiciIzbora EkranIzbora(Transform t, out GameObject[] select, out GameObject[] plavi, out GameObject menjanjeBoja, out Transform slajder, int brojKategorija) {
+		DugmiciIzbora d = new DugmiciIzbora();
+		select = new GameObject[7];
+		select[0] = d.izabrano = Dugme("IzabranoDuggme", new Vector3(100f, -4f, 0f), t);
+		select[1] = d.upaljeno = Dugme("UpaljenoDuggme", new Vector3(100f, -4f, 0f), t);
+		select[2] = d.otkljucano = Dugme("OtkljucanoDuggme", new Vector3(100f, -4f, 0f), t);
+		select[3] = d.zakljucano = Dugme("ZakljucanoDuggme", new Vector3(100f, -4f, 0f), t);
+		select[4] = Dugme("PremiumDuggme", new Vector3(100f, -4f, 0f), t);
+		select[5] = Dugme("TimerDuggmeChristmas", new Vector3(100f, -4f, 0f), t);
+		select[6] = Dugme("TimerDuggmeNewYear", new Vector3(100f, -4f, 0f), t);
+		d.levo = Dugme("StrelicaLevoDuggme", new Vector3(98.5f, -4f, 0f), t);
+		d.desno = Dugme("StrelicaDesnoDuggme", new Vector3(101.5f, -4f, 0f), t);
+		d.zatvori = Dugme("CloseDuggme", new Vector3(102f, 4f, 0f), t);
+		plavi = new GameObject[brojKategorija];
+		for (int i = 0; i < brojKategorija; i++) {
+			Transform kategorija = Go("Kategorija" + i, Go("Kategorije", t).transform).transform;
+			plavi[i] = Go("plavo" + i, kategorija, false);
+		}
+		// The category slider and the colour wheel do their own drawing; they wait inactive here.
+		Transform slajderi = Go("Slajderi", t, false).transform;
+		slajder = Komponenta<Slajder_i_Kliker>("slajder", slajderi).transform;
+		menjanjeBoja = Go("MenjanjeBoja", t, false);
+		SliderClickerRotational tocak = Komponenta<SliderClickerRotational>("MenjanjeBojaSlider", menjanjeBoja.transform);
+		tocak.InterfejsSkripta = t;
+		tocak.parent_od_dugmica = Go("dugmici", tocak.transform).transform;
+		tocak.objekat_koji_se_rotira = tocak.parent_od_dugmica;
+		for (int i = 0; i <= paleta.Length; i++) {
+			GameObject boja = Go("boja" + i, tocak.parent_od_dugmica);
+			boja.AddComponent<Animation>();
+			Komponenta<SpriteRenderer>("sprite", Go("okvir", boja.transform).transform);
+		}
+		return d;
+	}
+
+	public DecorDnevnaSoba decorDnevna;
+
+	/// <summary>Decorating the living room: 2D room 4.</summary>
+	public DugmiciIzbora DecorDnevna() {
+		GameObject go = sobe2D[4];
+		go.name = "4ChangeDecorSobaDnevna2d";
+		decorDnevna = go.AddComponent<DecorDnevnaSoba>();
+		DecorDnevnaSoba.decorDnevnaSoba = decorDnevna;
+		Transform t = go.transform;
+		DugmiciIzbora d = EkranIzbora(t, out decorDnevna.DugmiciSelect, out decorDnevna.PlaviDugmici, out decorDnevna.MenjanjeBoja, out decorDnevna.slajder, 5);
+		decorDnevna.coinsNumberTextMesh = Komponenta<TextMesh>("coins", t);
+		decorDnevna.NewStuff = Go("NewStuff", t, false);
+		decorDnevna.unlocksAtLevelText = Komponenta<TextMesh>("unlocksAt", t);
+		decorDnevna.cenaItemaOtkljucanoText = Komponenta<TextMesh>("cena", t);
+		decorDnevna.imeDelaText = Komponenta<TextMesh>("ime", t);
+		decorDnevna.imeZakljucanoText = Komponenta<TextMesh>("imeZakljucano", t);
+		decorDnevna.notifZid = Znacka("notifZid", t);
+		decorDnevna.notifPod = Znacka("notifPod", t);
+		decorDnevna.notifTepih = Znacka("notifTepih", t);
+		decorDnevna.notifKonzolaGames = Znacka("notifKonzolaGames", t);
+		decorDnevna.notifKonzolaVezbanje = Znacka("notifKonzolaVezbanje", t);
+		return d;
+	}
+
 	public LivingRoom2DController dnevna;
 	public GameObject usta;
 
@@ -293,6 +362,7 @@ public class ScenaZaSobe {
 		PranjeZubaSoba.DressUpIzPranjaZuba = false;
 		LevelController.level = 1;
 		Komunikacija.mainComunication = null;
+		DecorDnevnaSoba.decorDnevnaSoba = null;
 	}
 
 	void NapraviModel() {
