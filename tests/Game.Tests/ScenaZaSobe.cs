@@ -310,6 +310,34 @@ public class ScenaZaSobe {
 		return d;
 	}
 
+	public DressUpSoba dressUp;
+
+	/// <summary>Dressing up the pet: 2D room 8.</summary>
+	public DugmiciIzbora DressUp() {
+		GameObject go = sobe2D[8];
+		go.name = "8ChangeDressUpSoba2d";
+		dressUp = go.AddComponent<DressUpSoba>();
+		DressUpSoba.dressUpSoba = dressUp;
+		Transform t = go.transform;
+		DugmiciIzbora d = EkranIzbora(t, out dressUp.DugmiciSelect, out dressUp.PlaviDugmici, out dressUp.MenjanjeBoja, out dressUp.slajder, 7);
+		dressUp.coinsNumberTextMesh = Komponenta<TextMesh>("coins", t);
+		dressUp.MaskForChristmasAndNewYearElements = Go("Mask", t, false);
+		dressUp.NewStuff = Go("NewStuff", t, false);
+		dressUp.imeDelaText = Komponenta<TextMesh>("ime", t);
+		dressUp.unlocksAtText = Komponenta<TextMesh>("unlocksAt", t);
+		dressUp.cenaItemaText = Komponenta<TextMesh>("cena", t);
+		dressUp.imeZakljucanoText = Komponenta<TextMesh>("imeZakljucano", t);
+		dressUp.notifKape = Znacka("notifKape", t);
+		dressUp.notifBradeBrkovi = Znacka("notifBradeBrkovi", t);
+		dressUp.notifOci = Znacka("notifOci", t);
+		dressUp.notifNaocare = Znacka("notifNaocare", t);
+		dressUp.notifOdela = Znacka("notifOdela", t);
+		dressUp.notifRukavice = Znacka("notifRukavice", t);
+		dressUp.notifOutfit = Znacka("notifOutfit", t);
+		dressUp.fieldOfViewPrimaknuteKamere = 30f;
+		return d;
+	}
+
 	public LivingRoom2DController dnevna;
 	public GameObject usta;
 
