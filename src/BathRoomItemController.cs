@@ -60,9 +60,9 @@ public class BathRoomItemController : MonoBehaviour {
         }
     }
 
-    // Use this for initialization: the room shows the saved choices.
+    // Use this for initialization
     void Start () {
-		SetItemsToSelected();
+		
 	}
 
 	public BathRoomItemModelReordable ReturnItemListMainModelPart(BathRoomItemsModel.ElementSubCategory elementSubCategory)

@@ -57,9 +57,9 @@ public class BedRoomItemController : MonoBehaviour {
         }
     }
 
-    // Use this for initialization: the room shows the saved choices.
+    // Use this for initialization
     void Start () {
-		SetItemsToSelected();
+		
 	}
 
 	public BedRoomItemModelReordable ReturnItemListMainModelPart(BedRoomItemsModel.ElementSubCategory elementSubCategory)

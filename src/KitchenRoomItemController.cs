@@ -106,11 +106,11 @@ public class KitchenRoomItemController : MonoBehaviour
     
     }
     /// <summary>
-    /// Start is called before the first frame update: the room shows the saved choices.
+    /// Start is called before the first frame update.
     /// </summary>
     void Start()
     {
-        SetItemsToSelected();
+
     }
     /// <summary>
     /// Retrieves the item list associated with a specific subcategory.

@@ -111,11 +111,11 @@ public class LivingRoomItemController : MonoBehaviour
         }
     }
     /// <summary>
-    /// Initializes the LivingRoomItemController: the room shows the saved choices.
+    /// Initializes the LivingRoomItemController.
     /// </summary>
     void Start()
     {
-        SetItemsToSelected();
+
     }
     /// <summary>
     /// Returns the living room item list based on the element sub-category.

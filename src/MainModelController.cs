@@ -122,13 +122,9 @@ public class MainModelController : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// The pet wears the saved choices from the start.
-	/// </summary>
 	void Start ()
 	{
 		defaultExceptionOutfit = null;
-		SetItemsToSelected();
 	}
 
 

@@ -10,11 +10,12 @@ public class DecorTests : EngineTest {
 	/// <summary>The living room with two walls: Santa's home (owned, the default) and Laponia (for
 	/// sale, colourable). The decorating screen waits on the living room's decor button.</summary>
 	GameObject UdjiUDnevnu(int cenaLaponie = 300) {
-		s = ScenaZaSobe.Napravi();
-		santas = s.dnevnaStvari.backgrounds[0];
-		laponia = ScenaZaSobe.StvarDnevne(LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom.laponia_wall_lr, s.dnevnaStvari.transform, ItemModel.ElementState.ElementInSale, cenaLaponie);
-		laponia.ColorableObject = true;
-		s.dnevnaStvari.backgrounds.Add(laponia);
+		s = ScenaZaSobe.Napravi(scena => {
+			santas = scena.dnevnaStvari.backgrounds[0];
+			laponia = ScenaZaSobe.StvarDnevne(LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom.laponia_wall_lr, scena.dnevnaStvari.transform, ItemModel.ElementState.ElementInSale, cenaLaponie);
+			laponia.ColorableObject = true;
+			scena.dnevnaStvari.backgrounds.Add(laponia);
+		});
 		s.Misija(35);
 		s.Misija(65);
 		s.DnevnaSoba();

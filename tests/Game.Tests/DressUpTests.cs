@@ -11,14 +11,15 @@ public class DressUpTests : EngineTest {
 	/// <summary>The pet in the living room, with an outfit, glasses and a costume for sale besides
 	/// what it wears. The dress-up room waits on the living room's dress-up button.</summary>
 	GameObject UdjiUDnevnu() {
-		s = ScenaZaSobe.Napravi();
-		Transform delovi = s.model.transform;
-		slatko = ScenaZaSobe.DeoModela(Id.sweet_outfit, delovi, ItemModel.ElementState.ElementInSale, 200);
-		naocare = ScenaZaSobe.DeoModela(Id.SquareGlasses, delovi, ItemModel.ElementState.ElementInSale, 150);
-		irvas = ScenaZaSobe.DeoModela(Id.reindeer_costume, delovi, ItemModel.ElementState.ElementOwned);
-		s.modelKontroler.Outfits.Add(slatko);
-		s.modelKontroler.Glasses.Add(naocare);
-		s.modelKontroler.Costumes.Add(irvas);
+		s = ScenaZaSobe.Napravi(scena => {
+			Transform delovi = scena.model.transform;
+			slatko = ScenaZaSobe.DeoModela(Id.sweet_outfit, delovi, ItemModel.ElementState.ElementInSale, 200);
+			naocare = ScenaZaSobe.DeoModela(Id.SquareGlasses, delovi, ItemModel.ElementState.ElementInSale, 150);
+			irvas = ScenaZaSobe.DeoModela(Id.reindeer_costume, delovi, ItemModel.ElementState.ElementOwned);
+			scena.modelKontroler.Outfits.Add(slatko);
+			scena.modelKontroler.Glasses.Add(naocare);
+			scena.modelKontroler.Costumes.Add(irvas);
+		});
 		s.Misija(10);
 		s.Misija(36);
 		s.Misija(47);

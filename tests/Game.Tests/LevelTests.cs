@@ -10,12 +10,13 @@ public class LevelTests : EngineTest {
 	void UdjiUDnevnu(int level, int poeni, LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom zidZaLevel2 = LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom.NoneSelected) {
 		global::PlayerPrefs.SetInt("TrenutniLevel", level);
 		global::PlayerPrefs.SetInt("TrenutniPoeni", poeni);
-		s = ScenaZaSobe.Napravi();
-		if (zidZaLevel2 != LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom.NoneSelected) {
-			zid = ScenaZaSobe.StvarDnevne(zidZaLevel2, s.dnevnaStvari.transform, ItemModel.ElementState.ElementUnlocksAtLevel, 300);
-			zid.unlocksAtLevel = 2;
-			s.dnevnaStvari.backgrounds.Add(zid);
-		}
+		s = ScenaZaSobe.Napravi(scena => {
+			if (zidZaLevel2 != LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom.NoneSelected) {
+				zid = ScenaZaSobe.StvarDnevne(zidZaLevel2, scena.dnevnaStvari.transform, ItemModel.ElementState.ElementUnlocksAtLevel, 300);
+				zid.unlocksAtLevel = 2;
+				scena.dnevnaStvari.backgrounds.Add(zid);
+			}
+		});
 		s.DnevnaSoba();
 		s.Misija(8);
 		s.sobe2D[0].SetActive(true);

@@ -63,6 +63,10 @@ public class MusicRoomTests : EngineTest {
 		GameObject sledeca = ScenaZaSobe.Dugme("NextDugme", new Vector3(101f, -4f, 0f), t);
 		GameObject mute = ScenaZaSobe.Dugme("MuteDugme", new Vector3(102f, -4f, 0f), t);
 		GameObject pesma4 = ScenaZaSobe.Dugme("PesmaDugme4", new Vector3(100f, 2f, 0f), t);
+		// A tap on the song playing would stop it.
+		if (Pesma() == 4) {
+			s.KlikNaHud(sledeca);
+		}
 		s.KlikNaHud(pesma4);
 		Assert.Equal(4, Pesma());
 		s.KlikNaHud(sledeca);

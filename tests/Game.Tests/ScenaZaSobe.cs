@@ -136,13 +136,18 @@ public class ScenaZaSobe {
 		return false;
 	}
 
-	public static ScenaZaSobe Napravi() {
+	/// <summary>
+	/// The scene, loaded: its objects made, then SceneMainController switched on as a scene load
+	/// does. What the scene holds beyond the fixture's (more items in the lists) is added by
+	/// uSceni before that.
+	/// </summary>
+	public static ScenaZaSobe Napravi(System.Action<ScenaZaSobe> uSceni = null) {
 		ScenaZaSobe s = new ScenaZaSobe();
-		s.NapraviSve();
+		s.NapraviSve(uSceni);
 		return s;
 	}
 
-	void NapraviSve() {
+	void NapraviSve(System.Action<ScenaZaSobe> uSceni) {
 		ResetujStatike();
 		// Both holiday presents were given on an earlier run, so no present game starts in a room.
 		global::PlayerPrefs.SetInt("PoklonZaBozicDat", 1);
@@ -179,11 +184,66 @@ public class ScenaZaSobe {
 		NapraviKontrolere();
 		NapraviLevelUp();
 
-		ItemModel.colourPaletteStatic = paleta;
+		if (uSceni != null) {
+			uSceni(this);
+		}
 		xml.SetActive(true);
 		model.SetActive(true);
 		animacije.gameObject.SetActive(true);
 		dnevnaStvari.gameObject.SetActive(true);
+		NapraviSceneMainController(xml);
+	}
+
+	/// <summary>SceneMainController with the scene's objects, switched on: it publishes them and
+	/// sets the rooms up. What the rooms' tests don't use is a plain object.</summary>
+	void NapraviSceneMainController(GameObject xml) {
+		GameObject go = Go("SceneMainController", null, false);
+		SceneMainController scena = go.AddComponent<SceneMainController>();
+		GameObject k = kontroleri.gameObject;
+		Transform prazni = Go("Prazni", null, false).transform;
+		scena.mainModel = model;
+		scena.mainModelParrent = scena3D.mainModelRotationGO;
+		scena.WholeSceneParrent = Go("WholeSceneParrent", null, false);
+		scena.LivingRoomItemsControllerGO = dnevnaStvari.gameObject;
+		scena.KitchenRoomItemsControllerGO = kuhinjaStvari.gameObject;
+		scena.bathRoomItemController = kupatiloStvari;
+		scena.bedRoomItemController = spavacaStvari;
+		scena.kontroladnevnihnagrada = KontrolaDnevnihNagrada.kontroladnevnihnagrada;
+		scena.dressUpSoba = DressUpSoba.dressUpSoba;
+		scena.AnimationControllerGO = animacije.gameObject;
+		scena.EnergyControllerGO = k;
+		scena.CoinsDiamondsControllerGO = k;
+		scena.Scene2dControllerGO = scena2D.gameObject;
+		scena.Scene3dControllerGO = scena3D.gameObject;
+		scena.SoundControllerGO = zvuci.gameObject;
+		scena.LevelControllerGO = level.gameObject;
+		scena.FullScreenControllerGO = ekrani.gameObject;
+		scena.ScreenFlowControllerGO = k;
+		scena.LivingRoom2DControllerGO = sobe2D[0];
+		scena.KitchenRoom2DControllerGO = KitchenRoom2DController.kitchenRoom2DController.gameObject;
+		scena.BathRoom2DControllerGO = BathRoom2DController.bathRoom2DController.gameObject;
+		scena.BedRoom2DControllerGO = BedRoom2DController.bedRoom2DController.gameObject;
+		scena.MutualItems2DRoomsControllerGO = zajednicko.gameObject;
+		scena.Dialogs2DControllerGO = dijalozi.gameObject;
+		scena.Bubbles2DControllerGO = bubbles.gameObject;
+		scena.LoaderControllerGO = k;
+		scena.XmlParserControllerGO = xml;
+		scena.MiniGamesScreenControllerGO = k;
+		scena.MainSetterControllerGO = k;
+		scena.potionsEffectController = PotionsEffectController.potionsEffectController;
+		scena.levelUpEkran = levelUp;
+		scena.levelUpEkranRaste = levelUpRaste;
+		scena.levelUpEkranPosleMaxLevela = levelUpNovi;
+		scena.colourPalette = paleta;
+		scena.ItemsStateControllerGO = Go("ItemsStateController", prazni);
+		scena.ShareScreenControllerGO = Go("ShareScreenController", prazni);
+		scena.RewardDijalogControllerGO = Go("RewardDijalogController", prazni);
+		scena.SaveGameEkranControllerGO = Go("SaveGameEkranController", prazni);
+		scena.LoadGameEkranControllerGO = Go("LoadGameEkranController", prazni);
+		scena.ScreenShotKontrolerGO = Go("ScreenShotKontroler", prazni);
+		scena.EveryPlayControllerGO = Go("EveryPlayController", prazni);
+		scena.SettingsScreenControllerGO = Go("SettingsScreenController", prazni);
+		go.SetActive(true);
 	}
 
 	public SlushanjeMuzikeSoba muzika;
