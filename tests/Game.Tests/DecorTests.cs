@@ -27,7 +27,7 @@ public class DecorTests : EngineTest {
 		return decorDugme;
 	}
 
-	static GameObject Zid(LivingRoomItemsModel zid) {
+	static GameObject Zid(ItemModel zid) {
 		return zid.goReferences[0].gameObject;
 	}
 
@@ -126,5 +126,74 @@ public class DecorTests : EngineTest {
 		s.KlikNaHud(d.levo);
 		Assert.True(Zid(santas).activeSelf);
 		Assert.False(s.decorDnevna.NewStuff.activeSelf);
+	}
+
+	/// <summary>A decorating screen of another room on its 2D room, its references filled as its
+	/// scene fills them: the shared buttons, a text for each text, a badge for each badge.</summary>
+	static ScenaZaSobe.DugmiciIzbora EkranSobe<T>(ScenaZaSobe s, int soba2D) where T : MonoBehaviour {
+		GameObject go = s.sobe2D[soba2D];
+		T ekran = go.AddComponent<T>();
+		ScenaZaSobe.DugmiciIzbora dugmici = s.EkranIzbora(go.transform, out GameObject[] select, out GameObject[] plavi, out GameObject boja, out Transform slajder, 6);
+		foreach (System.Reflection.FieldInfo f in typeof(T).GetFields()) {
+			if (f.IsStatic) {
+				continue;
+			}
+			if (f.Name == "DugmiciSelect") f.SetValue(ekran, select);
+			else if (f.Name == "PlaviDugmici") f.SetValue(ekran, plavi);
+			else if (f.Name == "MenjanjeBoja") f.SetValue(ekran, boja);
+			else if (f.Name == "slajder") f.SetValue(ekran, slajder);
+			else if (f.FieldType == typeof(TextMesh)) f.SetValue(ekran, ScenaZaSobe.Komponenta<TextMesh>(f.Name, go.transform));
+			else if (f.FieldType == typeof(GameObject)) f.SetValue(ekran, ScenaZaSobe.Znacka(f.Name, go.transform));
+		}
+		return dugmici;
+	}
+
+	static T Zid<T>(object id, Transform roditelj) where T : ItemModel, new() {
+		T zid = new T();
+		typeof(T).GetField("element_identifier").SetValue(zid, id);
+		zid.elementState = ItemModel.ElementState.ElementOwned;
+		GameObject go = ScenaZaSobe.Go(id.ToString(), roditelj, false);
+		go.AddComponent<MeshRenderer>();
+		zid.goReferences = new[] { new ItemModel.GameObjectReferences { gameObject = go } };
+		return zid;
+	}
+
+	[Fact]
+	public void TheKitchenBathroomAndBedroomEachKeepTheirOwnChosenWall() {
+		KitchenRoomItemsModel kuhinjaZid = null;
+		BathRoomItemsModel kupatiloZid = null;
+		BedRoomItemsModel spavacaZid = null;
+		s = ScenaZaSobe.Napravi(scena => {
+			scena.kuhinjaStvari.walls.Add(Zid<KitchenRoomItemsModel>(KitchenRoomItemsModel.EnumOfIdentifiersForKitchenRoom.stripes_wall, scena.kuhinjaStvari.transform));
+			scena.kuhinjaStvari.walls.Add(kuhinjaZid = Zid<KitchenRoomItemsModel>(KitchenRoomItemsModel.EnumOfIdentifiersForKitchenRoom.green_forest_wall, scena.kuhinjaStvari.transform));
+			scena.kupatiloStvari.walls.Add(Zid<BathRoomItemsModel>(BathRoomItemsModel.EnumOfIdentifiersForBathRoomRoom.stripes_wall, scena.kupatiloStvari.transform));
+			scena.kupatiloStvari.walls.Add(kupatiloZid = Zid<BathRoomItemsModel>(BathRoomItemsModel.EnumOfIdentifiersForBathRoomRoom.green_forest_wall, scena.kupatiloStvari.transform));
+			scena.spavacaStvari.walls.Add(Zid<BedRoomItemsModel>(BedRoomItemsModel.EnumOfIdentifiersForBedRoom.stripes_wall, scena.spavacaStvari.transform));
+			scena.spavacaStvari.walls.Add(spavacaZid = Zid<BedRoomItemsModel>(BedRoomItemsModel.EnumOfIdentifiersForBedRoom.green_forest_wall, scena.spavacaStvari.transform));
+		});
+		ScenaZaSobe.DugmiciIzbora kuhinja = EkranSobe<DecorKuhinjaSoba>(s, 5);
+		ScenaZaSobe.DugmiciIzbora kupatilo = EkranSobe<DecorKupatiloSoba>(s, 6);
+		ScenaZaSobe.DugmiciIzbora spavaca = EkranSobe<DecorSpavacaSoba>(s, 7);
+		Engine.RunFrame();
+
+		s.tokEkrana.UpaliDecorSobuKuhinju();
+		s.KlikNaHud(kuhinja.desno);
+		s.KlikNaHud(kuhinja.upaljeno);
+		s.KlikNaHud(kuhinja.zatvori);
+		s.tokEkrana.UpaliDecorSobuKupatilo();
+		s.KlikNaHud(kupatilo.desno);
+		s.KlikNaHud(kupatilo.upaljeno);
+		s.KlikNaHud(kupatilo.zatvori);
+		s.tokEkrana.UpaliDecorSobuSpavacu();
+		s.KlikNaHud(spavaca.desno);
+		s.KlikNaHud(spavaca.upaljeno);
+		s.KlikNaHud(spavaca.zatvori);
+
+		Assert.Equal(kuhinjaZid.GetUniqueElementIdentifier(), global::PlayerPrefs.GetString(KitchenRoomItemsModel.KITCHEN_ROOM_ACTIVE_WALL_PREFS_KEY));
+		Assert.Equal(kupatiloZid.GetUniqueElementIdentifier(), global::PlayerPrefs.GetString(BathRoomItemsModel.BATH_ROOM_ACTIVE_WALL_PREFS_KEY));
+		Assert.Equal(spavacaZid.GetUniqueElementIdentifier(), global::PlayerPrefs.GetString(BedRoomItemsModel.BED_ROOM_ACTIVE_WALL_PREFS_KEY));
+		Assert.True(Zid(kuhinjaZid).activeSelf && Zid(kupatiloZid).activeSelf && Zid(spavacaZid).activeSelf);
+		Assert.False(s.kuhinjaStvari.walls[0].goReferences[0].gameObject.activeSelf);
+		Assert.Empty(Engine.Exceptions);
 	}
 }

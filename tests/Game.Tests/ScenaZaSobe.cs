@@ -62,7 +62,7 @@ public class ScenaZaSobe {
 	}
 
 	/// <summary>An object with a TextMesh on its child 1, as the new-item badges are.</summary>
-	static GameObject Znacka(string ime, Transform roditelj) {
+	public static GameObject Znacka(string ime, Transform roditelj) {
 		GameObject go = Go(ime, roditelj, false);
 		Go("pozadina", go.transform);
 		Go("broj", go.transform).AddComponent<TextMesh>();
@@ -322,6 +322,9 @@ public class ScenaZaSobe {
 		select[4] = Dugme("PremiumDuggme", new Vector3(100f, -4f, 0f), t);
 		select[5] = Dugme("TimerDuggmeChristmas", new Vector3(100f, -4f, 0f), t);
 		select[6] = Dugme("TimerDuggmeNewYear", new Vector3(100f, -4f, 0f), t);
+		for (int i = 0; i < select.Length; i++) {
+			select[i].SetActive(false);
+		}
 		d.levo = Dugme("StrelicaLevoDuggme", new Vector3(98.5f, -4f, 0f), t);
 		d.desno = Dugme("StrelicaDesnoDuggme", new Vector3(101.5f, -4f, 0f), t);
 		d.zatvori = Dugme("CloseDuggme", new Vector3(102f, 4f, 0f), t);
