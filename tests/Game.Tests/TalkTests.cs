@@ -26,7 +26,7 @@ public class TalkTests : EngineTest {
 	}
 
 	[Fact]
-	public void J18_ThePetListensRecordsWhatWasSaidAndRepeatsItHigherMovingItsMouth() {
+	public void J18_ThePetListensRecordsWhatWasSaidAndRepeatsItHigher() {
 		Microphone.SetSamples(Glas(0.5f, 1.5f));
 		ScenaZaSobe s = UdjiUDnevnuSaUhom();
 		Assert.True(s.objekatZaSlushanje.activeSelf);
