@@ -17,6 +17,7 @@ public abstract class EngineTest : IDisposable {
 		// machine unless a test starts the stand-in server and points it there.
 		Environment.SetEnvironmentVariable("GAME_WWW_BASE", "http://127.0.0.1:9");
 		Engine.Reset(DataFolder);
+		UnityEngine.Random.InitState(1);
 		global::PlayerPrefs.listaItemaPrefs.Clear();
 	}
 
