@@ -1,0 +1,458 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The engine's part for the rooms of the main scene (baby size, build index 1): the objects the
+/// rooms' scripts are handed and the statics SceneMainController would publish, with the four
+/// rooms, the toilet and the HUD buttons the rooms' handlers are named after. The art is not
+/// written: a room is an empty object holding its controller, a button is a box collider in front
+/// of the HUD camera, a thing in a room is a box collider in front of the main camera. The
+/// decorating, dress-up and piano screens are empty objects (their own scripts are other jobs').
+/// Scripts that these jobs do not run (level-up, the item lists, the living room's play) sit
+/// switched off. ScreenFlowController, the needs (EnergyController) and the four room controllers
+/// run, and the scene opens as the game opens it: in the living room.
+/// </summary>
+public class KucaScena {
+
+	public GameObject koren;
+	public Camera hudKamera;
+	public Camera kamera3D;
+	public GameObject zajednicko;
+	public GameObject[] sobe2D;
+	public GameObject[] sobe3D;
+	public GameObject[] ekrani;
+	public GameObject[] dijalozi;
+	public ScreenFlowController tok;
+	public EnergyController energija;
+	public KitchenRoom2DController kuhinja;
+	public BathRoom2DController kupatilo;
+	public BedRoom2DController spavaca;
+	public KlonjaRoom2DController klonja;
+	public KontrolaHraneNova tanjiri;
+	public MainModelController model;
+	public MutualItems2DRoomsController hud;
+	public PotionsEffectController efekti;
+	public KlonjaSobaItemController klonjaStvari;
+	public LoaderController loaderi;
+	public GameObject vrataWc;
+
+	// What no job here runs: kept, switched off.
+	GameObject ugaseni;
+	int brojDugmadi;
+
+	/// <summary>
+	/// The statics that survive a scene load, at the values a new run of the game starts with, and
+	/// the holiday presents already given (their present game blocks the bathroom's taps).
+	/// </summary>
+	public static void NovoPokretanje() {
+		Komunikacija.Chartboost = false;
+		Komunikacija.mainComunication = null;
+		Komunikacija.upaliShopIzBojanke = false;
+		Komunikacija.upaliShopIzJelku = false;
+		Komunikacija.upaliMikrofonGlavnaScena = false;
+		Komunikacija.upaliVolumeEkran = false;
+		Komunikacija.updateDostupan = false;
+		Komunikacija.blokirajSlusanjeZbogVidea = false;
+		Komunikacija.notifTest = false;
+		Komunikacija.ImaNet = false;
+		ScreenFlowController.izMiniIgrica = false;
+		ScreenFlowController.MainModelEyesMaterialSceneTusiranjaPranjaZuba = null;
+		EnergyController.odigraoMiniIgricu = false;
+		EnergyController.odigraoBojankicu = false;
+		EnergyController.bolestanJe = false;
+		LivingRoom2DController.mazisGa = false;
+		LivingRoom2DController.golickasGaPercetom = false;
+		AnimationController.PromenioOutfit = false;
+		AnimationController.RadujeSeZbogPromeneDekora = false;
+		LevelUpEkran.posleLevelUp = false;
+		NativeAdKontroler.ad_loaded = false;
+		Dialogs2DController.aktivanDijalog = false;
+		FrizideriSvi.shopIzFrizidera = false;
+		MisijeGlavnaKontrola.kontrolaMisija = null;
+		global::PlayerPrefs.SetInt("PoklonZaBozicDat", 1);
+		global::PlayerPrefs.SetInt("PoklonZaNovuGodinuDat", 1);
+	}
+
+	/// <summary>
+	/// Loads the baby's main scene and builds it; a test sets the prefs it needs first. The scene
+	/// runs its first frame (the rooms' Start, ScreenFlowController's routing).
+	/// </summary>
+	public static KucaScena Napravi() {
+		NovoPokretanje();
+		Application.LoadLevel(MainSetterController.babySanta_MainScene_Index);
+		Engine.RequestedScenes.Clear();
+		KucaScena k = new KucaScena();
+		k.Sagradi();
+		Engine.RunFrame();
+		return k;
+	}
+
+	static GameObject Objekat(string ime, Transform roditelj, bool aktivan = true) {
+		GameObject go = new GameObject(ime);
+		go.transform.SetParent(roditelj);
+		go.SetActive(aktivan);
+		return go;
+	}
+
+	static GameObject[] Objekti(string ime, int broj, Transform roditelj) {
+		GameObject[] niz = new GameObject[broj];
+		for (int i = 0; i < broj; i++) {
+			niz[i] = Objekat(ime + i, roditelj, false);
+		}
+		return niz;
+	}
+
+	/// <summary>
+	/// A component as the scene holds it: Unity's serializer never leaves a serialized array,
+	/// list or serializable class field null, so those start empty.
+	/// </summary>
+	public static T Deo<T>(string ime, Transform roditelj) where T : Component {
+		T c = Objekat(ime, roditelj).AddComponent<T>();
+		Serijalizuj(c);
+		return c;
+	}
+
+	public static void Serijalizuj(object c) {
+		for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType) {
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+				if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.GetValue(c) != null) {
+					continue;
+				}
+				if (f.FieldType.IsArray) {
+					f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+				} else if (f.FieldType == typeof(string)) {
+					f.SetValue(c, "");
+				} else if (f.FieldType.IsClass && !f.FieldType.IsAbstract && !typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType)
+					&& (f.FieldType.GetCustomAttribute<SerializableAttribute>() != null || f.FieldType.Namespace == "UnityEngine") && f.FieldType.GetConstructor(Type.EmptyTypes) != null) {
+					f.SetValue(c, Activator.CreateInstance(f.FieldType));
+				}
+			}
+		}
+	}
+
+	T Ugasen<T>(string ime) where T : Component {
+		return Deo<T>(ime, ugaseni.transform);
+	}
+
+	/// <summary>
+	/// A HUD button: a collider in front of the HUD camera, each at its own place on the screen.
+	/// </summary>
+	public GameObject Dugme(string ime, Transform roditelj) {
+		GameObject go = Objekat(ime, roditelj);
+		go.transform.position = new Vector3(hudKamera.transform.position.x - 2f + (brojDugmadi % 5), 4f - (brojDugmadi / 5), 5f);
+		go.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 0.8f);
+		brojDugmadi++;
+		return go;
+	}
+
+	/// <summary>
+	/// A thing in a room that is tapped through the main camera.
+	/// </summary>
+	public GameObject Stvar(string ime, Transform roditelj, float x, float y) {
+		GameObject go = Objekat(ime, roditelj);
+		go.transform.position = new Vector3(x, y, 10f);
+		go.AddComponent<BoxCollider>();
+		return go;
+	}
+
+	DugmeSoba DugmeSobe(string ime, Transform roditelj) {
+		DugmeSoba d = Deo<DugmeSoba>(ime, roditelj);
+		d.energijaText = Objekat("energijaText", d.transform).AddComponent<TextMesh>();
+		d.particle = Objekat("particle", d.transform);
+		d.crvenoSve = Objekat("crvenoSve", d.transform, false);
+		d.progressGame = Objekat("progressGame", d.transform).transform;
+		d.progressGame.gameObject.AddComponent<Image>();
+		return d;
+	}
+
+	void Sagradi() {
+		koren = new GameObject("Scena");
+		koren.SetActive(false);
+		ugaseni = new GameObject("ugaseniDelovi");
+		ugaseni.SetActive(false);
+		Transform r = koren.transform;
+
+		hudKamera = Objekat("HudCamera", r).AddComponent<Camera>();
+		hudKamera.orthographic = true;
+		hudKamera.transform.position = new Vector3(1000f, 0f, 0f);
+		hudKamera.gameObject.AddComponent<FrostAnimation>();
+		kamera3D = Objekat("Main Camera", r).AddComponent<Camera>();
+		kamera3D.orthographic = true;
+		kamera3D.orthographicSize = 10f;
+		kamera3D.tag = "MainCamera";
+		UlazakIzlazakAnim ulazak = kamera3D.gameObject.AddComponent<UlazakIzlazakAnim>();
+		ulazak.UlazakIzlazakAnimObject = Objekat("UlazakIzlazak", ugaseni.transform);
+
+		// The pet.
+		model = Deo<MainModelController>("MainModel", r);
+		model.gameObject.AddComponent<Animator>();
+		model.senkaNormalna = Objekat("senkaNormalna", model.transform);
+		model.senkaPadaUdarac2 = Objekat("senkaPadaUdarac2", model.transform, false);
+		model.senkaPadaUdarac3 = Objekat("senkaPadaUdarac3", model.transform, false);
+		MainModelItemsModel oci = new MainModelItemsModel();
+		Serijalizuj(oci);
+		oci.element_identifier = MainModelItemsModel.EnumOfIdentifiersForMainModelParts.classic_eyes;
+		GameObject ociGO = Objekat("oci", model.transform);
+		ociGO.AddComponent<SkinnedMeshRenderer>();
+		oci.goReferences = new[] { new ItemModel.GameObjectReferences { gameObject = ociGO } };
+		model.Eyes.Add(oci);
+
+		// The 3D part of the rooms: living room, kitchen, bathroom, bedroom, dress-up, piano, toilet.
+		Scene3dController scena3d = Deo<Scene3dController>("Scene3dController", r);
+		scena3d.sve3D = Objekat("sve3D", scena3d.transform);
+		sobe3D = scena3d.sobe3D = Objekti("soba3D", 7, scena3d.sve3D.transform);
+		scena3d.mainCamera = kamera3D;
+		scena3d.mainModelPositionGO = Objekat("mainModelPosition", scena3d.transform);
+		scena3d.mainModelScaleGO = Objekat("mainModelScale", scena3d.transform);
+		scena3d.mainModelRotationGO = Objekat("mainModelRotation", scena3d.transform);
+		scena3d.zvezdiceSpavaca = Objekat("zvezdiceSpavaca", scena3d.transform, false);
+		scena3d.poljubac = Objekat("poljubac", scena3d.transform, false);
+		vrataWc = scena3d.VrataWcParrent = Objekat("VrataWcParrent", sobe3D[2].transform);
+		Stvar("Wc_Znak", sobe3D[2].transform, -3f, 5f);
+		Stvar("Lavaboi", sobe3D[2].transform, 0f, 5f);
+		Stvar("Kupatilo_kada", sobe3D[2].transform, 3f, 5f);
+		Stvar("Lampa_1", sobe3D[3].transform, -3f, 5f);
+
+		// The HUD: the rooms' shared buttons, the 2D rooms, the full screens and dialogs.
+		Scene2dController scena2d = Deo<Scene2dController>("Scene2dController", r);
+		scena2d.HudCamera = hudKamera;
+		zajednicko = scena2d.zajednickoZaSobe = Objekat("zajednickoZaSobe", scena2d.transform);
+		foreach (string ime in new[] { "DnevnaSobaDugme", "KuhinjaSobaDugme", "KupatiloSobaDugme", "SpavacaSobaDugme", "DecorDugme", "DressUpDugme" }) {
+			Dugme(ime, zajednicko.transform);
+		}
+		sobe2D = scena2d.sobe2D = Objekti("soba2D", 11, scena2d.transform);
+
+		kuhinja = sobe2D[1].AddComponent<KitchenRoom2DController>();
+		Serijalizuj(kuhinja);
+		kuhinja.pozicijaUsta = Objekat("pozicijaUsta", sobe2D[1].transform).transform;
+		kuhinja.pozicijaUsta.position = new Vector3(1000f, 0f, 10f);
+		kuhinja.efekatHrana = Objekat("efekatHrana", sobe2D[1].transform, false);
+		kuhinja.friziderDugme = Dugme("PotionsDugme", sobe2D[1].transform);
+		kuhinja.friziderDugme.AddComponent<Animator>();
+		Dugme("StrelicaLevoDugme", sobe2D[1].transform);
+		Dugme("StrelicaDesnoDugme", sobe2D[1].transform);
+		tanjiri = Deo<KontrolaHraneNova>("Tanjiri", sobe2D[1].transform);
+		tanjiri.tanjiri = new Transform[3];
+		for (int i = 0; i < 3; i++) {
+			tanjiri.tanjiri[i] = Objekat("tanjir" + i, tanjiri.transform).transform;
+			tanjiri.tanjiri[i].position = new Vector3(999f + i, -3f, 5f);
+		}
+		string[] hrane = { "HranaPotions0", "HranaPotions1", "HranaPotions2", "HranaPotions3", "HranaDrinks1", "HranaFast0", "HranaFruits6", "HranaSweet4" };
+		tanjiri.namirnice = new GameObject[hrane.Length];
+		for (int i = 0; i < hrane.Length; i++) {
+			tanjiri.namirnice[i] = Objekat(hrane[i], tanjiri.transform, false);
+			tanjiri.namirnice[i].AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 0.8f);
+		}
+		kuhinja.kontrolaHrane = tanjiri;
+		kuhinja.tanjiriAnim = new Animator[] { tanjiri.gameObject.AddComponent<Animator>() };
+
+		kupatilo = sobe2D[2].AddComponent<BathRoom2DController>();
+		Serijalizuj(kupatilo);
+		kupatilo.pozicijaUsta = Objekat("pozicijaUsta", sobe2D[2].transform).transform;
+		kupatilo.rukaTutwcSign = Objekat("rukaTutwcSign", sobe2D[2].transform, false);
+		kupatilo.rukaTutPranjeZuba = Objekat("rukaTutPranjeZuba", sobe2D[2].transform, false);
+		kupatilo.skipSleepDugme = Dugme("SkipSleepDugme", sobe2D[2].transform);
+		kupatilo.potionDugmeText = Objekat("potionDugmeText", sobe2D[2].transform).AddComponent<TextMesh>();
+
+		spavaca = sobe2D[3].AddComponent<BedRoom2DController>();
+		Serijalizuj(spavaca);
+		spavaca.pozicijaUsta = Objekat("pozicijaUsta", sobe2D[3].transform).transform;
+		spavaca.RukaLamp = Objekat("RukaLamp", sobe2D[3].transform, false);
+		spavaca.skipSleepDugme = Dugme("SkipSleepDugme", sobe2D[3].transform);
+		spavaca.potionDugmeText = Objekat("potionDugmeText", sobe2D[3].transform).AddComponent<TextMesh>();
+		spavaca.OvciceSve = Objekat("OvciceSve", sobe2D[3].transform, false);
+		spavaca.NativeAd = Oblacic("NativeAd", sobe2D[3].transform);
+		spavaca.OurNativeAd = Oblacic("OurNativeAd", sobe2D[3].transform);
+
+		klonja = sobe2D[10].AddComponent<KlonjaRoom2DController>();
+		Serijalizuj(klonja);
+
+		FullScreenController puniEkrani = Deo<FullScreenController>("FullScreenController", r);
+		ekrani = puniEkrani.ekraniFullScreen = Objekti("ekran", 20, puniEkrani.transform);
+		Dialogs2DController dijaloziKontrola = Deo<Dialogs2DController>("Dialogs2DController", r);
+		dijalozi = dijaloziKontrola.dijaloziSvi = Objekti("dijalog", 32, dijaloziKontrola.transform);
+		Bubbles2DController oblacici = Deo<Bubbles2DController>("Bubbles2DController", r);
+		oblacici.bubbles = Objekti("bubble", 12, oblacici.transform);
+		SoundController zvuci = Deo<SoundController>("SoundController", r);
+
+		hud = Deo<MutualItems2DRoomsController>("MutualItems2DRooms", r);
+		DugmiciSredina dugmici = Deo<DugmiciSredina>("dugmiciEnergije", hud.transform);
+		dugmici.dugmiciEnergija = new Transform[5];
+		for (int i = 0; i < 5; i++) {
+			dugmici.dugmiciEnergija[i] = Objekat("dugme" + i, dugmici.transform).transform;
+		}
+		hud.dugmiciEnergije = dugmici.gameObject;
+		hud.aktivnaSobaDnevna = Objekat("aktivnaSobaDnevna", hud.transform, false);
+		hud.aktivnaSobaKuhinja = Objekat("aktivnaSobaKuhinja", hud.transform, false);
+		hud.aktivnaSobaKupatilo = Objekat("aktivnaSobaKupatilo", hud.transform, false);
+		hud.aktivnaSobaSpavanje = Objekat("aktivnaSobaSpavanje", hud.transform, false);
+		hud.duggmeDnevna = DugmeSobe("duggmeDnevna", hud.transform);
+		hud.duggmeKuhinja = DugmeSobe("duggmeKuhinja", hud.transform);
+		hud.duggmeKupatilo = DugmeSobe("duggmeKupatilo", hud.transform);
+		hud.duggmeSpavaca = DugmeSobe("duggmeSpavaca", hud.transform);
+		hud.notifDressUp = Objekat("notifDressUp", hud.transform, false);
+		hud.notifDecor = Objekat("notifDecor", hud.transform, false);
+		hud.disccountDugme = Objekat("disccountDugme", hud.transform, false);
+		hud.disccountDugmeKupatilo = Objekat("disccountDugmeKupatilo", hud.transform, false);
+		hud.ZvezdicaAnim = Objekat("ZvezdicaAnim", hud.transform).AddComponent<Animator>();
+
+		efekti = Deo<PotionsEffectController>("PotionsEffects", r);
+		efekti.SkipSleepEffectDnevna = Objekat("SkipSleepEffectDnevna", efekti.transform, false);
+		efekti.SkipSleepEffectKuhinja = Objekat("SkipSleepEffectKuhinja", efekti.transform, false);
+		efekti.SkipSleepEffectKupatilo = Objekat("SkipSleepEffectKupatilo", efekti.transform, false);
+		efekti.SkipSleepEffectSpavaca = Objekat("SkipSleepEffectSpavaca", efekti.transform, false);
+		efekti.HungryEffectKuhinja = Objekat("HungryEffectKuhinja", efekti.transform, false);
+		efekti.SmanjivanjeEffectKuhinja = Objekat("SmanjivanjeEffectKuhinja", efekti.transform, false);
+		efekti.HealthEffectKuhinja = Objekat("HealthEffectKuhinja", efekti.transform, false);
+
+		AnimationController animacije = Deo<AnimationController>("AnimationController", r);
+		animacije.objekatZaSlushanje = Objekat("objekatZaSlushanje", animacije.transform, false);
+		// The animation table is the scene's: here each entry sends its own number to the animator
+		// and none blocks taps (the state scripts that free them again are the engine's part).
+		animacije.niz_animacija = new AnimationController.Animacija[80];
+		for (int i = 0; i < animacije.niz_animacija.Length; i++) {
+			animacije.niz_animacija[i] = new AnimationController.Animacija { brojka_animacije = i, blokirajKlik = false };
+		}
+
+		MisijeGlavnaKontrola misije = Deo<MisijeGlavnaKontrola>("Misije", r);
+		misije.spisakZadataka.Add(new MisijeGlavnaKontrola.Zadaci { ime_zadatka = "zadatak0" });
+
+		loaderi = Deo<LoaderController>("LoaderController", r);
+		loaderi.LoaderPranjeZuba = Loader("LoaderPranjeZuba", MainSetterController.babySanta_PranjeZubaScene_Index);
+		loaderi.LoaderKupanje = Loader("LoaderKupanje", MainSetterController.babySanta_TusiranjeScene_Index);
+
+		// The item lists and things in the rooms the needs show or hide.
+		LivingRoomItemController dnevnaStvari = Ugasen<LivingRoomItemController>("LivingRoomItems");
+		dnevnaStvari.musiceDnevna = Objekat("musiceDnevna", dnevnaStvari.transform);
+		dnevnaStvari.AdditionalThings = Objekat("AdditionalThings", dnevnaStvari.transform);
+		KitchenRoomItemController kuhinjaStvari = Ugasen<KitchenRoomItemController>("KitchenRoomItems");
+		kuhinjaStvari.musiceKuhinja = Objekat("musiceKuhinja", kuhinjaStvari.transform);
+		BathRoomItemController kupatiloStvari = Ugasen<BathRoomItemController>("BathRoomItems");
+		kupatiloStvari.musiceKupatilo = Objekat("musiceKupatilo", kupatiloStvari.transform);
+		kupatiloStvari.WcSign = Objekat("WcSign", kupatiloStvari.transform);
+		kupatiloStvari.WcSign.AddComponent<Animator>();
+		kupatiloStvari.AnimTusParrent = Objekat("AnimTusParrent", kupatiloStvari.transform);
+		kupatiloStvari.AdditionalThings = Objekat("AdditionalThings", kupatiloStvari.transform);
+		BedRoomItemController spavacaStvari = Ugasen<BedRoomItemController>("BedRoomItems");
+		spavacaStvari.musiceSpavaca = Objekat("musiceSpavaca", spavacaStvari.transform);
+		ChangeDressUpItemController dressUpStvari = Ugasen<ChangeDressUpItemController>("ChangeDressUpItems");
+		dressUpStvari.musiceDressUp = Objekat("musiceDressUp", dressUpStvari.transform);
+		klonjaStvari = Ugasen<KlonjaSobaItemController>("KlonjaSobaItems");
+		klonjaStvari.hoklica = Objekat("hoklica", klonjaStvari.transform);
+		klonjaStvari.VrataWc = Objekat("VrataWc", klonjaStvari.transform);
+		klonjaStvari.VrataWc.AddComponent<Animator>();
+
+		LivingRoom2DController dnevna = Ugasen<LivingRoom2DController>("LivingRoom2DController");
+		dnevna.skipSleepDugme = Objekat("skipSleepDugme", dnevna.transform);
+		FrizideriSvi frizideri = Ugasen<FrizideriSvi>("FrizideriSvi");
+		MiniGamesScreenController miniIgre = Ugasen<MiniGamesScreenController>("MiniGamesScreenController");
+		KontrolaDnevnihNagrada dnevneNagrade = Ugasen<KontrolaDnevnihNagrada>("KontrolaDnevnihNagrada");
+		dnevneNagrade.DugmeNagrade = Objekat("DugmeNagrade", dnevneNagrade.transform);
+		dnevneNagrade.DugmeNagrade.AddComponent<Animator>();
+		LevelController nivo = Ugasen<LevelController>("LevelController");
+
+		// What runs with the scene.
+		tok = Deo<ScreenFlowController>("ScreenFlowController", r);
+		energija = Deo<EnergyController>("EnergyController", r);
+		energija.strokaMat = new Material();
+		energija.strokaMatDedaGlava = new Material();
+		energija.strokaMatDedaTelo = new Material();
+		energija.strokaMatZubi = new Material();
+		energija.ProjektorStrokaDete = Objekat("ProjektorStrokaDete", energija.transform);
+		energija.ProjektorStrokaDedaGlava = Objekat("ProjektorStrokaDedaGlava", energija.transform);
+		energija.ProjektorStrokaDedaTelo = Objekat("ProjektorStrokaDedaTelo", energija.transform);
+
+		// The statics, as SceneMainController's OnEnable publishes them.
+		MainModelController.mainModelController = model;
+		LivingRoomItemController.livingRoomItemController = dnevnaStvari;
+		KitchenRoomItemController.kitchenRoomItemController = kuhinjaStvari;
+		BathRoomItemController.bathRoomItemController = kupatiloStvari;
+		BedRoomItemController.bedRoomItemController = spavacaStvari;
+		ChangeDressUpItemController.changeDressUpItemController = dressUpStvari;
+		KlonjaRoom2DController.klonjaRoom2DController = klonja;
+		KlonjaSobaItemController.klonjaSobaItemController = klonjaStvari;
+		FrizideriSvi.frizideriSvi = frizideri;
+		DressUpSoba.dressUpSoba = Ugasen<DressUpSoba>("DressUpSoba");
+		AnimationController.animationControler = animacije;
+		EnergyController.energyController = energija;
+		CoinsDiamondsController.coinsDiamondsController = Ugasen<CoinsDiamondsController>("CoinsDiamondsController");
+		Scene2dController.scene2DController = scena2d;
+		Scene3dController.scene3dController = scena3d;
+		SoundController.soundController = zvuci;
+		LevelController.levelController = nivo;
+		ScreenFlowController.screenFlowController = tok;
+		FullScreenController.fullScreenController = puniEkrani;
+		LivingRoom2DController.livingRoom2DController = dnevna;
+		KitchenRoom2DController.kitchenRoom2DController = kuhinja;
+		BathRoom2DController.bathRoom2DController = kupatilo;
+		BedRoom2DController.bedRoom2DController = spavaca;
+		Dialogs2DController.dialogs2DController = dijaloziKontrola;
+		Bubbles2DController.bubbles2DController = oblacici;
+		MutualItems2DRoomsController.mutualItems2DRoomsController = hud;
+		LoaderController.loaderController = loaderi;
+		MiniGamesScreenController.miniGamesScreenController = miniIgre;
+		MainSetterController.mainSetterController = Ugasen<MainSetterController>("MainSetterController");
+		KontrolaDnevnihNagrada.kontroladnevnihnagrada = dnevneNagrade;
+		KontrolaZadataka.kontrolaMisija = Ugasen<KontrolaZadataka>("KontrolaZadataka");
+		PotionsEffectController.potionsEffectController = efekti;
+
+		koren.SetActive(true);
+		// The items the pet wears, as the dress-up room leaves them.
+		model.SetItemsToSelected();
+	}
+
+	// A bubble with its three parts on child 0, as the bedroom's ad bubbles are.
+	GameObject Oblacic(string ime, Transform roditelj) {
+		GameObject go = Objekat(ime, roditelj, false);
+		Objekti("deo", 3, Objekat("sadrzaj", go.transform).transform);
+		return go;
+	}
+
+	// A loader of the scene: off until the room asks for it.
+	GameObject Loader(string ime, int scena) {
+		GameObject go = Objekat(ime, koren.transform, false);
+		LoaderGlavna l = go.AddComponent<LoaderGlavna>();
+		l.sceneForLoad = scena;
+		l.loader_bar = Objekat("loader_bar", go.transform).transform;
+		l.logoi = Objekti("logo", 5, go.transform);
+		return go;
+	}
+
+	/// <summary>
+	/// The index of the one 2D room showing, or -1.
+	/// </summary>
+	public int Soba2D() {
+		return Array.FindIndex(sobe2D, s => s.activeSelf);
+	}
+
+	public int Soba3D() {
+		return Array.FindIndex(sobe3D, s => s.activeSelf);
+	}
+
+	/// <summary>
+	/// A tap (press, then release on the next frame) on a HUD button or a food.
+	/// </summary>
+	public void Tapni(GameObject dugme) {
+		Tapni(hudKamera.WorldToScreenPoint(dugme.transform.position));
+	}
+
+	public void Tapni(string imeDugmeta) {
+		Tapni(GameObject.Find(imeDugmeta));
+	}
+
+	/// <summary>
+	/// A tap on a thing in the room, through the main camera.
+	/// </summary>
+	public void Tapni3D(string imeStvari) {
+		Tapni(kamera3D.WorldToScreenPoint(GameObject.Find(imeStvari).transform.position));
+	}
+
+	static void Tapni(Vector3 ekran) {
+		Engine.MouseButtonDown(ekran);
+		Engine.RunFrame();
+		Engine.MouseButtonUp(ekran);
+		Engine.RunFrame();
+	}
+}
