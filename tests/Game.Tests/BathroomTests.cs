@@ -1,0 +1,76 @@
+using UnityEngine;
+using Xunit;
+
+public class BathroomTests : EngineTest {
+
+	static KucaScena UKupatilu() {
+		KucaScena k = KucaScena.Napravi();
+		k.tok.UpaliSobuKupatilo();
+		Engine.RunFrame();
+		return k;
+	}
+
+	[Fact]
+	public void J13_TheSinkLeadsToTheTeethSceneAndTheTubToTheShowerSceneForThePetsSize() {
+		global::PlayerPrefs.SetInt("VelicinaPande", 3);
+		KucaScena k = UKupatilu();
+		Material oci = k.model.Eyes[0].goReferences[0].gameObject.GetComponent<SkinnedMeshRenderer>().material;
+
+		k.Tapni3D("Lavaboi");
+		Assert.True(k.loaderi.LoaderPranjeZuba.activeSelf);
+		Assert.Same(oci, ScreenFlowController.MainModelEyesMaterialSceneTusiranjaPranjaZuba);
+		Engine.RunFrame();
+		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
+		Assert.Equal(MainSetterController.manSanta_PranjeZubaScene_Index, MedjuScenaLoader.sceneForLoadMedjuscena);
+
+		Engine.Reset(DataFolder);
+		global::PlayerPrefs.SetInt("VelicinaPande", 3);
+		k = UKupatilu();
+		k.Tapni3D("Kupatilo_kada");
+		Assert.True(k.loaderi.LoaderKupanje.activeSelf);
+		Engine.RunFrame();
+		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
+		Assert.Equal(MainSetterController.manSanta_TusiranjeScene_Index, MedjuScenaLoader.sceneForLoadMedjuscena);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void ASickPetOnlyShowsItsBubbleInsteadOfGoingToTheSinkOrTub() {
+		KucaScena k = UKupatilu();
+		EnergyController.bolestanJe = true;
+
+		k.Tapni3D("Lavaboi");
+		k.Tapni3D("Kupatilo_kada");
+
+		Assert.False(k.loaderi.LoaderPranjeZuba.activeSelf);
+		Assert.False(k.loaderi.LoaderKupanje.activeSelf);
+		Assert.True(Bubbles2DController.bubbles2DController.bubbles[7].activeSelf);
+		Engine.RunFrame();
+		Assert.Empty(Engine.RequestedScenes);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void TheBathroomHintsShowOneNeedAtATimeToiletFirstThenShowerThenTeeth() {
+		(int kupatilo, int cistoca, int zubi, bool wc, bool tus, bool cetkica)[] slucajevi = {
+			(5, 2, 2, true, false, false),
+			(25, 2, 2, false, true, false),
+			(25, 15, 2, false, false, true),
+			(25, 15, 20, false, false, false),
+		};
+		foreach (var s in slucajevi) {
+			Engine.Reset(DataFolder);
+			global::PlayerPrefs.DeleteAll();
+			global::PlayerPrefs.listaItemaPrefs.Clear();
+			global::PlayerPrefs.SetInt("EnergijaKupatilo", s.kupatilo);
+			global::PlayerPrefs.SetInt("trenutnaVrednostCistoce", s.cistoca);
+			global::PlayerPrefs.SetInt("trenutnaVrednostCistoceZuba", s.zubi);
+			KucaScena k = UKupatilu();
+
+			Assert.Equal(s.wc, k.kupatilo.rukaTutwcSign.activeSelf);
+			Assert.Equal(s.tus, BathRoomItemController.bathRoomItemController.AnimTusParrent.activeSelf);
+			Assert.Equal(s.cetkica, k.kupatilo.rukaTutPranjeZuba.activeSelf);
+			Assert.Empty(Engine.Exceptions);
+		}
+	}
+}
