@@ -375,6 +375,10 @@ public class KucaScena {
 		KlonjaSobaItemController.klonjaSobaItemController = klonjaStvari;
 		FrizideriSvi.frizideriSvi = frizideri;
 		DressUpSoba.dressUpSoba = Ugasen<DressUpSoba>("DressUpSoba");
+		DecorDnevnaSoba.decorDnevnaSoba = Ugasen<DecorDnevnaSoba>("DecorDnevnaSoba");
+		DecorKuhinjaSoba.decorKuhinjaSoba = Ugasen<DecorKuhinjaSoba>("DecorKuhinjaSoba");
+		DecorKupatiloSoba.decorKupatiloSoba = Ugasen<DecorKupatiloSoba>("DecorKupatiloSoba");
+		DecorSpavacaSoba.decorSpavacaSoba = Ugasen<DecorSpavacaSoba>("DecorSpavacaSoba");
 		AnimationController.animationControler = animacije;
 		EnergyController.energyController = energija;
 		CoinsDiamondsController.coinsDiamondsController = Ugasen<CoinsDiamondsController>("CoinsDiamondsController");

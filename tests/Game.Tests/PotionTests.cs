@@ -125,4 +125,33 @@ public class PotionTests : EngineTest {
 		k.Dugme(dugme, dijalog.transform);
 		return dijalog.AddComponent<T>();
 	}
+
+	[Fact]
+	public void AfterALevelUpAPetNotYetGrownIsOfferedTheGrowUpPotionWhichLeadsToTheKitchensFridge() {
+		KucaScena k = KucaScena.Napravi();
+		GameObject ponuda = k.dijalozi[(int)Dialogs2DController.dijalozi.BuyAdultPotionDialog];
+		k.Dugme("PotionDugme", ponuda.transform);
+		ponuda.AddComponent<BuyAdultPotionDialog>();
+
+		k.tok.PrikaziAdultPotionDialogPoPotrebi();
+		Engine.RunSeconds(0.9f);
+		Assert.False(ponuda.activeSelf);
+		Engine.RunSeconds(0.2f);
+		Assert.True(ponuda.activeSelf);
+
+		k.Tapni("PotionDugme");
+		Assert.False(ponuda.activeSelf);
+		Assert.Equal(ScreenFlowController.roomEnum.KitchenRoom, ScreenFlowController.lastSelectedRoom);
+		Assert.True(k.ekrani[(int)FullScreenController.uloga.frizider].activeSelf);
+
+		// Not offered to a pet that has the potion already or is grown up.
+		PlayerPrefsX.SetIntArray("kolicinaNamirnicaPotions", new[] { 0, 0, 0, 1 });
+		k.tok.PrikaziAdultPotionDialogPoPotrebi();
+		global::PlayerPrefs.SetInt("VelicinaPande", 4);
+		PlayerPrefsX.SetIntArray("kolicinaNamirnicaPotions", new[] { 0, 0, 0, 0 });
+		k.tok.PrikaziAdultPotionDialogPoPotrebi();
+		Engine.RunSeconds(1.5f);
+		Assert.False(ponuda.activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
 }
