@@ -73,4 +73,48 @@ public class BathroomTests : EngineTest {
 			Assert.Empty(Engine.Exceptions);
 		}
 	}
+
+	[Fact]
+	public void AWashAndABrushingInTheirOwnScenesAreSeenBackInTheBathroom() {
+		global::PlayerPrefs.SetInt("trenutnaVrednostCistoce", 2);
+		KucaScena k = UKupatilu();
+		Assert.True(EnergyController.prljavJe);
+		Assert.True(BathRoomItemController.bathRoomItemController.AnimTusParrent.activeSelf);
+		k.Tapni3D("Kupatilo_kada");
+		Engine.RunFrame();
+		Assert.Equal(MainSetterController.babySanta_TusiranjeScene_Index, MedjuScenaLoader.sceneForLoadMedjuscena);
+
+		TusScena t = TusScena.Napravi();
+		Assert.True(t.soba.muve.activeSelf);
+		t.Trljaj(t.sapun, new Vector3(1f, -10f, 0f), 240);
+		t.Trljaj(t.tus, new Vector3(1f, -10f, 0f), 60, () => { if (Time.frameCount % 10 == 0) t.Isperi(); });
+		t.soba.SendMessage("UpaliKupatiloSobu");
+		Engine.RunFrame();
+		Assert.Equal(MainSetterController.babySanta_MainScene_Index, MedjuScenaLoader.sceneForLoadMedjuscena);
+
+		k = KucaScena.Napravi();
+		Assert.Equal(2, k.Soba2D());
+		Assert.False(global::PlayerPrefs.HasKey("UsaoUSobuZaTusiranje"));
+		Assert.Equal(25, k.energija.VratiEnergijuCistoce());
+		Assert.False(EnergyController.prljavJe);
+		Assert.False(BathRoomItemController.bathRoomItemController.AnimTusParrent.activeSelf);
+		Assert.True(k.kupatilo.rukaTutPranjeZuba.activeSelf == EnergyController.prljaviZubi);
+
+		k.energija.SmanjiEnergijuCistoceZuba(20);
+		Assert.True(k.kupatilo.rukaTutPranjeZuba.activeSelf);
+		k.Tapni3D("Lavaboi");
+		Engine.RunFrame();
+		ZubiScena z = ZubiScena.Napravi();
+		Assert.False(z.pranje.DaLiJeZavrsioPranjeZuba());
+		z.Peri(40, "UstaKolDoleLevo", "UstaKolDoleDesno", "UstaKolGoreLevo", "UstaKolGoreDesno", "UstaKolGoreSredina", "UstaKolDoleSredina", "UstaKolDoleSredina");
+		Assert.True(z.pranje.DaLiJeZavrsioPranjeZuba());
+		z.Tapni("CloseDugme");
+
+		k = KucaScena.Napravi();
+		Assert.Equal(2, k.Soba2D());
+		Assert.Equal(25, k.energija.VratiEnergijuCistoceZuba());
+		Assert.False(EnergyController.prljaviZubi);
+		Assert.False(k.kupatilo.rukaTutPranjeZuba.activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
 }

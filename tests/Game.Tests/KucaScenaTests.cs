@@ -70,7 +70,6 @@ public class KucaScena {
 		NativeAdKontroler.ad_loaded = false;
 		Dialogs2DController.aktivanDijalog = false;
 		FrizideriSvi.shopIzFrizidera = false;
-		MisijeGlavnaKontrola.kontrolaMisija = null;
 		global::PlayerPrefs.SetInt("PoklonZaBozicDat", 1);
 		global::PlayerPrefs.SetInt("PoklonZaNovuGodinuDat", 1);
 	}
@@ -316,8 +315,10 @@ public class KucaScena {
 			animacije.niz_animacija[i] = new AnimationController.Animacija { brojka_animacije = i, blokirajKlik = false };
 		}
 
-		MisijeGlavnaKontrola misije = Deo<MisijeGlavnaKontrola>("Misije", r);
-		misije.spisakZadataka.Add(new MisijeGlavnaKontrola.Zadaci { ime_zadatka = "zadatak0" });
+		// The missions come with the game's first scene and stay (DontDestroyOnLoad).
+		if (!MisijeGlavnaKontrola.kontrolaMisija) {
+			Deo<MisijeGlavnaKontrola>("Misije", null).spisakZadataka.Add(new MisijeGlavnaKontrola.Zadaci { ime_zadatka = "zadatak0" });
+		}
 
 		loaderi = Deo<LoaderController>("LoaderController", r);
 		loaderi.LoaderPranjeZuba = Loader("LoaderPranjeZuba", MainSetterController.babySanta_PranjeZubaScene_Index);
