@@ -106,4 +106,36 @@ public class BedroomTests : EngineTest {
 		Assert.Equal("ne", global::PlayerPrefs.GetString("OstavljenDaSpava"));
 		Assert.Empty(Engine.Exceptions);
 	}
+
+	[Fact]
+	public void WhileOneOfTheMakersOtherGamesIsNotInstalledTheSleepingPetShowsItsBubbleInsteadOfTheSheep() {
+		global::PlayerPrefs.SetInt("EnergijaSpavacaSoba", 50);
+		KucaScena k = USpavacoj();
+		GameObject parser = new GameObject("XmlParserController");
+		parser.SetActive(false);
+		XmlParserController.xmlParserController = parser.AddComponent<XmlParserController>();
+		MiniGamesScreenController.miniGamesScreenController.externalGames = new[] {
+			new MiniGamesScreenController.ExternalGame { paket = "com.mashathedog.myvirtualpet", instaliran = false },
+		};
+		NativeAdKontroler4OurGames promo = k.spavaca.OurNativeAd.AddComponent<NativeAdKontroler4OurGames>();
+		promo.slika = k.spavaca.OurNativeAd.AddComponent<SpriteRenderer>();
+		promo.callToActionText = new GameObject("callToAction").AddComponent<TextMesh>();
+		promo.titleText = new GameObject("title").AddComponent<TextMesh>();
+		k.spavaca.mashaIcon = new Sprite();
+
+		k.Tapni3D("Lampa_1");
+		Engine.RunSeconds(4.5f);
+
+		Assert.True(BedRoom2DController.spavaAvatar);
+		Assert.False(k.spavaca.OvciceSve.activeSelf);
+		Assert.True(k.spavaca.OurNativeAd.activeSelf);
+		Assert.Same(k.spavaca.mashaIcon, promo.slika.sprite);
+		Assert.Equal("INSTALL", promo.callToActionText.text);
+		Assert.Equal(XmlParserController.xmlParserController.VratiMiTekst2(280).stringValue.Replace(System.Environment.NewLine, " "), promo.titleText.text);
+		Assert.NotEqual("", promo.titleText.text);
+
+		k.Tapni3D("Lampa_1");
+		Assert.False(k.spavaca.OurNativeAd.activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
 }
