@@ -207,13 +207,6 @@ public class SceneMainController : MonoBehaviour {
 		// colourPalette is shared by every ItemModel through this static.
 		ItemModel.colourPaletteStatic = colourPalette;
 
-		// The pet and the rooms show the saved choices (needs the palette for coloured items).
-		MainModelController.mainModelController.SetItemsToSelected();
-		LivingRoomItemController.livingRoomItemController.SetItemsToSelected();
-		KitchenRoomItemController.kitchenRoomItemController.SetItemsToSelected();
-		BathRoomItemController.bathRoomItemController.SetItemsToSelected();
-		BedRoomItemController.bedRoomItemController.SetItemsToSelected();
-
 		Debug.Log ("------> Zavrsio sa celokupnom inicijalizacijom: " + Time.realtimeSinceStartup);
 
 		// The forced update screen can appear only on the first main scene entry of a run.

@@ -244,6 +244,13 @@ public class ScenaZaSobe {
 		scena.EveryPlayControllerGO = Go("EveryPlayController", prazni);
 		scena.SettingsScreenControllerGO = Go("SettingsScreenController", prazni);
 		go.SetActive(true);
+		// The saved choices on the pet and in the rooms, as the decor and dress-up rooms leave them when
+		// the scene's first room change switches them off.
+		MainModelController.mainModelController.SetItemsToSelected();
+		LivingRoomItemController.livingRoomItemController.SetItemsToSelected();
+		KitchenRoomItemController.kitchenRoomItemController.SetItemsToSelected();
+		BathRoomItemController.bathRoomItemController.SetItemsToSelected();
+		BedRoomItemController.bedRoomItemController.SetItemsToSelected();
 	}
 
 	public SlushanjeMuzikeSoba muzika;
