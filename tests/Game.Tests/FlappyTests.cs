@@ -72,7 +72,7 @@ public class FlappyTests : EngineTest {
 	}
 
 	[Fact]
-	public void J42_AfterTheVideoTheEndScreenPaysTheCoinsAgainAndShowsNoAd() {
+	public void AfterTheVideoTheEndScreenPaysTheCoinsAgainAndShowsNoAd() {
 		Scena();
 		Komunikacija.imaVideoReklame = true;
 		global::PlayerPrefs.DeleteKey("KupioIgru");
@@ -95,7 +95,7 @@ public class FlappyTests : EngineTest {
 	}
 
 	[Fact]
-	public void J42_AWorseRunKeepsTheBestEverySecondEndAsksForAnAdAndRestartReloads() {
+	public void AWorseRunKeepsTheBestEverySecondEndAsksForAnAdAndRestartReloads() {
 		global::PlayerPrefs.SetInt("HighScoreFlappy", 9);
 		Scena();
 		Komunikacija.imaVideoReklame = false;

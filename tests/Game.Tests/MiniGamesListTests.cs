@@ -80,7 +80,7 @@ public class MiniGamesListTests : EngineTest {
 	}
 
 	[Fact]
-	public void J40_AGameNotInTheListKeepsItsGamesButTheFirstEntrysUpdateCounts() {
+	public void AGameNotInTheListKeepsItsGamesButTheFirstEntrysUpdateCounts() {
 		using (new ListServer()) {
 			global::PlayerPrefs.SetInt("NumOfGames", 7);
 			Komunikacija.updateDostupan = false;
@@ -95,7 +95,7 @@ public class MiniGamesListTests : EngineTest {
 	}
 
 	[Fact]
-	public void J40_NoForcedUpdateWhileTheHostsVersionIsUnknown() {
+	public void NoForcedUpdateWhileTheHostsVersionIsUnknown() {
 		PrvaScena.Napravi();
 		global::PlayerPrefs.SetInt("dostupanUpdate", 5);
 		Engine.RunFrame();
@@ -106,7 +106,7 @@ public class MiniGamesListTests : EngineTest {
 	}
 
 	[Fact]
-	public void J40_TheUpdateNoticeSendsThePlayerToTheStoreAndCloses() {
+	public void TheUpdateNoticeSendsThePlayerToTheStoreAndCloses() {
 		MiniIgre.Most();
 		Camera hud = MiniIgre.Kamera("HudCamera", false);
 		Scene2dController.scene2DController = Napravi<Scene2dController>("Scene2dController", false);

@@ -62,7 +62,7 @@ public class MiniGamesMenuTests : EngineTest {
 	}
 
 	[Fact]
-	public void J39_ATiredPetGetsTheTiredDialogAndTheSameGameStartsAfterThePotion() {
+	public void ATiredPetGetsTheTiredDialogAndTheSameGameStartsAfterThePotion() {
 		Meni();
 		GameObject[] dijalozi = Enumerable.Range(0, 32).Select(i => new GameObject("Dijalog" + i)).ToArray();
 		Dialogs2DController d = Napravi<Dialogs2DController>("Dialogs2DController", false);
@@ -89,7 +89,7 @@ public class MiniGamesMenuTests : EngineTest {
 	}
 
 	[Fact]
-	public void J39_TheHostsDownloadAnswerMarksTheCompanionApps() {
+	public void TheHostsDownloadAnswerMarksTheCompanionApps() {
 		Meni();
 		Assert.True(Pozvan("ProveriDownloadObican", "sss"));
 

@@ -78,7 +78,7 @@ public class MonkeysTests : EngineTest {
 	}
 
 	[Fact]
-	public void J44_AfterTheVideoTheRoundEndsAndTheCoinsArePaidTwice() {
+	public void AfterTheVideoTheRoundEndsAndTheCoinsArePaidTwice() {
 		kontrolaMajmuni.restart = false;
 		Scena();
 		Komunikacija.imaVideoReklame = true;
@@ -101,7 +101,7 @@ public class MonkeysTests : EngineTest {
 	}
 
 	[Fact]
-	public void J44_TheReviveIsOfferedOnceAndAWorseRoundKeepsTheBest() {
+	public void TheReviveIsOfferedOnceAndAWorseRoundKeepsTheBest() {
 		kontrolaMajmuni.restart = false;
 		global::PlayerPrefs.SetInt("HighScoreMajmuni", 20);
 		Scena();
@@ -120,7 +120,7 @@ public class MonkeysTests : EngineTest {
 	}
 
 	[Fact]
-	public void J44_ARestartSkipsTheIntroStraightIntoPlay() {
+	public void ARestartSkipsTheIntroStraightIntoPlay() {
 		kontrolaMajmuni.restart = true;
 		Scena();
 

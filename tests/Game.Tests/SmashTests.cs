@@ -107,7 +107,7 @@ public class SmashTests : EngineTest {
 	}
 
 	[Fact]
-	public void J41_AfterTheVideoTheCoinsArePaidTwice() {
+	public void AfterTheVideoTheCoinsArePaidTwice() {
 		Scena("ZombiObican0", "ZombiObican1", "ZombiObican2", "ZombiObican3", "ZombiObican4", "ZombiObican5");
 		Komunikacija.imaVideoReklame = true;
 		global::PlayerPrefs.DeleteKey("KupioIgru");
@@ -131,7 +131,7 @@ public class SmashTests : EngineTest {
 	}
 
 	[Fact]
-	public void J41_TappingAZombieThatMustPassEndsTheRoundAndABetterScoreStays() {
+	public void TappingAZombieThatMustPassEndsTheRoundAndABetterScoreStays() {
 		Scena("ZombiPropus0");
 		Komunikacija.imaVideoReklame = false;
 		global::PlayerPrefs.SetInt("Score", 5);
@@ -147,7 +147,7 @@ public class SmashTests : EngineTest {
 	}
 
 	[Fact]
-	public void J41_PauseStopsTheZombiesAndResumeGoesOn() {
+	public void PauseStopsTheZombiesAndResumeGoesOn() {
 		Scena("ZombiObican0", "ZombiObican1", "ZombiObican2");
 		MiniIgre.Klik(kamera, GameObject.Find("StartDugme"));
 		Engine.RunSeconds(1.1f);

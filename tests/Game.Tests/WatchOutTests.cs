@@ -125,7 +125,7 @@ public class WatchOutTests : EngineTest {
 	}
 
 	[Fact]
-	public void J43_AfterTheVideoTheEndScreenPaysTheCoinsAgain() {
+	public void AfterTheVideoTheEndScreenPaysTheCoinsAgain() {
 		Scena();
 		Komunikacija.imaVideoReklame = true;
 		global::PlayerPrefs.DeleteKey("KupioIgru");
@@ -146,7 +146,7 @@ public class WatchOutTests : EngineTest {
 	}
 
 	[Fact]
-	public void J43_ATutorialSeenOnceIsShortAJumpTooEarlyScoresNothingAndAWorseRunKeepsTheBest() {
+	public void ATutorialSeenOnceIsShortAJumpTooEarlyScoresNothingAndAWorseRunKeepsTheBest() {
 		global::PlayerPrefs.SetString("tutWatch", "aa");
 		global::PlayerPrefs.SetInt("HighScoreWatch", 6);
 		Scena();
@@ -173,7 +173,7 @@ public class WatchOutTests : EngineTest {
 	}
 
 	[Fact]
-	public void J43_GoingToTheBackgroundPausesTheSides() {
+	public void GoingToTheBackgroundPausesTheSides() {
 		Scena();
 		Pusti(4);
 		Engine.RunSeconds(1f);
