@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class FlappyTests : EngineTest {
+public class FlappyTests : MiniGameTestsBase {
 
 	Camera kamera;
 	Kontrola igra;
@@ -11,8 +11,8 @@ public class FlappyTests : EngineTest {
 	// The flappy scene (build index 3): the controller named Kontrola as the host's callback finds it, the
 	// bird, ten poles, and the shared end screen with its loader back to the pet.
 	void Scena() {
-		MiniIgre.UScenu(3);
-		kamera = MiniIgre.Kamera("Main Camera", true);
+		UScenu(3);
+		kamera = Kamera("Main Camera", true);
 		GameObject go = new GameObject("Kontrola");
 		go.SetActive(false);
 		igra = go.AddComponent<Kontrola>();
@@ -23,16 +23,16 @@ public class FlappyTests : EngineTest {
 			e.SetActive(false);
 			typeof(Kontrola).GetField(ekran).SetValue(igra, e);
 		}
-		MiniIgre.Popuni(igra);
+		Popuni(igra);
 
 		kraj = igra.KrajEkran.AddComponent<KrajIgrice>();
 		kraj.loader = new GameObject("Loader");
 		kraj.loader.SetActive(false);
 		kraj.loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
 		kraj.brojKoina = igra.coinsWon;
-		MiniIgre.Popuni(kraj);
-		MiniIgre.Dugme("QuitDugme", 3f, 2f).transform.SetParent(igra.KrajEkran.transform);
-		MiniIgre.Dugme("RestartDugme", 3f, 0f).transform.SetParent(igra.KrajEkran.transform);
+		Popuni(kraj);
+		Dugme("QuitDugme", 3f, 2f).transform.SetParent(igra.KrajEkran.transform);
+		Dugme("RestartDugme", 3f, 0f).transform.SetParent(igra.KrajEkran.transform);
 
 		go.SetActive(true);
 		Engine.RunFrame();
@@ -64,7 +64,7 @@ public class FlappyTests : EngineTest {
 		Engine.RunSeconds(2f);
 		Assert.Equal("3", igra.Broj.text);
 
-		MiniIgre.Klik(kamera, GameObject.Find("QuitDugme"));
+		Tapni(kamera, GameObject.Find("QuitDugme"));
 		Engine.RunFrame();
 		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
 		Assert.Equal(MainSetterController.babySanta_MainScene_Index, MedjuScenaLoader.sceneForLoadMedjuscena);
@@ -108,7 +108,7 @@ public class FlappyTests : EngineTest {
 		Assert.Equal("9", igra.HighScoreText.text);
 		Assert.True(Reklama());
 
-		MiniIgre.Klik(kamera, GameObject.Find("RestartDugme"));
+		Tapni(kamera, GameObject.Find("RestartDugme"));
 		Assert.Equal(new[] { 3 }, Engine.RequestedScenes.ToArray());
 	}
 }

@@ -1,11 +1,43 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
 /// The engine's part the mini game, puzzle and tutorial tests share: the host bridge the start scene
-/// leaves behind, cameras, buttons and taps on them.
+/// leaves behind, the objects the mini games' scenes hold, cameras, buttons and taps on them.
 /// </summary>
 public abstract class MiniGameTestsBase : EngineTest {
+
+	/// <summary>
+	/// The host bridge as the first scene hands it on: Komunikacija (kept across scene loads, with its
+	/// score sender) after the start, and the missions kept from the main scene (none active).
+	/// </summary>
+	protected static Komunikacija Most() {
+		Komunikacija k = PrvaScena.Napravi();
+		k.saljiSkor = GameObject.Find("GooglePlay").GetComponent<GPlaySkripta>();
+		Engine.RunSeconds(3.1f);
+
+		GameObject misije = new GameObject("Misije");
+		misije.SetActive(false);
+		MisijeGlavnaKontrola m = misije.AddComponent<MisijeGlavnaKontrola>();
+		m.spisakZadataka = new MisijeGlavnaKontrola.ZadaciFinalno();
+		m.spisakZadataka.Add(new MisijeGlavnaKontrola.Zadaci { ime_zadatka = "Misija", aktivnaMisija = false });
+		misije.SetActive(true);
+		Engine.RunFrame();
+
+		Engine.RequestedScenes.Clear();
+		AndroidJavaObject.Pozivi.Clear();
+		return k;
+	}
+
+	/// <summary>The bridge as above, then the mini game's scene loaded as the menu asks for it.</summary>
+	protected static Komunikacija UScenu(int scena) {
+		Komunikacija k = Most();
+		Application.LoadLevel(scena);
+		Engine.RequestedScenes.Clear();
+		return k;
+	}
 
 	/// <summary>
 	/// The host bridge as the first scene leaves it (kept across loads, the host has set the
@@ -28,6 +60,48 @@ public abstract class MiniGameTestsBase : EngineTest {
 		Application.LoadLevel(scena);
 		Engine.RunFrame();
 		return k;
+	}
+
+	/// <summary>
+	/// Each public field of the script that is still unset and refers to an engine object gets one of its
+	/// own, named as the field (arrays: `duzina` of them); the game's own scripts are left for the test.
+	/// </summary>
+	protected static T Popuni<T>(T skripta, int duzina = 10) where T : MonoBehaviour {
+		foreach (FieldInfo f in skripta.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
+			if (f.GetValue(skripta) is Array postojeci && postojeci.Length > 0 || !f.FieldType.IsArray && f.GetValue(skripta) != null) {
+				continue;
+			}
+			if (f.FieldType.IsArray) {
+				Type el = f.FieldType.GetElementType();
+				if (el.IsValueType) {
+					f.SetValue(skripta, Array.CreateInstance(el, duzina));
+				} else if (JeMotorski(el)) {
+					Array niz = Array.CreateInstance(el, duzina);
+					for (int i = 0; i < duzina; i++) {
+						niz.SetValue(ObjekatTipa(el, f.Name + i), i);
+					}
+					f.SetValue(skripta, niz);
+				}
+			} else if (JeMotorski(f.FieldType)) {
+				f.SetValue(skripta, ObjekatTipa(f.FieldType, f.Name));
+			}
+		}
+		return skripta;
+	}
+
+	static bool JeMotorski(Type t) {
+		return t.Namespace != null && t.Namespace.StartsWith("UnityEngine") && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t));
+	}
+
+	static object ObjekatTipa(Type t, string ime) {
+		GameObject go = new GameObject(ime);
+		if (t == typeof(GameObject)) {
+			return go;
+		}
+		if (t == typeof(Transform)) {
+			return go.transform;
+		}
+		return go.AddComponent(t);
 	}
 
 	/// <summary>An orthographic camera at z -10 looking down +z, with the frost overlay script.</summary>

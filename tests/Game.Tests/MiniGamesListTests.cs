@@ -6,7 +6,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-public class MiniGamesListTests : EngineTest {
+public class MiniGamesListTests : MiniGameTestsBase {
 
 	// The stand-in list server on a free loopback port, with the game's requests sent to it.
 	sealed class ListServer : IDisposable {
@@ -107,8 +107,8 @@ public class MiniGamesListTests : EngineTest {
 
 	[Fact]
 	public void TheUpdateNoticeSendsThePlayerToTheStoreAndCloses() {
-		MiniIgre.Most();
-		Camera hud = MiniIgre.Kamera("HudCamera", false);
+		Most();
+		Camera hud = Kamera("HudCamera", false);
 		Scene2dController.scene2DController = Napravi<Scene2dController>("Scene2dController", false);
 		Scene2dController.scene2DController.HudCamera = hud;
 		Scene3dController.scene3dController = Napravi<Scene3dController>("Scene3dController", false);
@@ -122,14 +122,14 @@ public class MiniGamesListTests : EngineTest {
 		}
 		Dialogs2DController.dialogs2DController = d;
 		GameObject dijalog = d.dijaloziSvi[(int)Dialogs2DController.dijalozi.UpdateDostupan];
-		SoftwareCheck obavestenje = MiniIgre.Popuni(dijalog.AddComponent<SoftwareCheck>());
-		GameObject dugme = MiniIgre.Dugme("DugmeUpdateGame", 0f, 0f);
+		SoftwareCheck obavestenje = Popuni(dijalog.AddComponent<SoftwareCheck>());
+		GameObject dugme = Dugme("DugmeUpdateGame", 0f, 0f);
 		dugme.transform.SetParent(dijalog.transform);
 
 		dijalog.SetActive(true);
 		Assert.True(obavestenje.dijalogSlideAnim.GetBool("DijalogSpusten"));
-		MiniIgre.Klik(hud, dugme);
-		Assert.Contains(AndroidJavaObject.Pozivi, p => p.Method == "RazneFunkcije" && (string)p.Args[0] == "RateUS");
+		Tapni(hud, dugme);
+		Assert.Contains("RateUS", HostPozivi("RazneFunkcije"));
 		Assert.False(obavestenje.dijalogSlideAnim.GetBool("DijalogSpusten"));
 		Engine.RunSeconds(1.1f);
 		Assert.False(dijalog.activeSelf);

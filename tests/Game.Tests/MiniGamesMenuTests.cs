@@ -1,10 +1,8 @@
-using System;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-public class MiniGamesMenuTests : EngineTest {
+public class MiniGamesMenuTests : MiniGameTestsBase {
 
 	static readonly string[] paketi = { "com.mycatemma.virtualpet", "com.mashathedog.myvirtualpet", "com.mytooth.virtualpet", "com.oscarthecat.myvirtualpet" };
 
@@ -13,8 +11,8 @@ public class MiniGamesMenuTests : EngineTest {
 
 	// The mini-games menu of the main scene, with the objects it uses there (HUD camera, sounds, the host bridge).
 	void Meni() {
-		MiniIgre.Most();
-		hud = MiniIgre.Kamera("HudCamera", false);
+		Most();
+		hud = Kamera("HudCamera", false);
 		Scene2dController scena2d = Napravi<Scene2dController>("Scene2dController", false);
 		scena2d.HudCamera = hud;
 		Scene2dController.scene2DController = scena2d;
@@ -24,7 +22,7 @@ public class MiniGamesMenuTests : EngineTest {
 
 		GameObject go = new GameObject("MiniGamesEkran");
 		go.SetActive(false);
-		meni = MiniIgre.Popuni(go.AddComponent<MiniGamesScreenController>());
+		meni = Popuni(go.AddComponent<MiniGamesScreenController>());
 		meni.canvasScroll.AddComponent<Canvas>();
 		meni.externalGames = paketi.Select(p => new MiniGamesScreenController.ExternalGame { paket = p, downloadIcon = new GameObject("Download " + p) }).ToArray();
 		foreach (MiniGamesScreenController.ExternalGame igra in meni.externalGames) {
@@ -34,30 +32,26 @@ public class MiniGamesMenuTests : EngineTest {
 		go.SetActive(true);
 	}
 
-	static bool Pozvan(string metoda, string arg) {
-		return AndroidJavaObject.Pozivi.Any(p => p.Method == metoda && (string)p.Args[0] == arg);
-	}
-
 	[Fact]
 	public void J39_AGameButtonLoadsItsSceneAndACompanionAppOpensThroughTheHost() {
 		Meni();
 		EnergyController.umoranJe = false;
 		EnergyController.odigraoMiniIgricu = false;
 		ScreenFlowController.izMiniIgrica = false;
-		GameObject flappy = MiniIgre.Dugme("MiniGamesDugme8", 0f, 0f);
-		GameObject masa = MiniIgre.Dugme("MiniGamesDugme14", 0f, 2f);
+		GameObject flappy = Dugme("MiniGamesDugme8", 0f, 0f);
+		GameObject masa = Dugme("MiniGamesDugme14", 0f, 2f);
 
-		MiniIgre.Klik(hud, masa);
+		Tapni(hud, masa);
 		Engine.RunSeconds(0.2f);
-		Assert.True(Pozvan("OtvoriExternuIgru", "com.mashathedog.myvirtualpet"));
+		Assert.Contains("com.mashathedog.myvirtualpet", HostPozivi("OtvoriExternuIgru"));
 		Assert.Empty(Engine.RequestedScenes);
 
-		MiniIgre.Klik(hud, flappy);
+		Tapni(hud, flappy);
 		Engine.RunSeconds(0.2f);
 		Assert.Equal(new[] { 3 }, Engine.RequestedScenes.ToArray());
 		Assert.True(ScreenFlowController.izMiniIgrica);
 		Assert.True(EnergyController.odigraoMiniIgricu);
-		Assert.True(Pozvan("LogujFlurryDogadjaj", "MiniIgrice:Ulaz Flappy"));
+		Assert.Contains("MiniIgrice:Ulaz Flappy", HostPozivi("LogujFlurryDogadjaj"));
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -75,7 +69,7 @@ public class MiniGamesMenuTests : EngineTest {
 		EnergyController.umoranJe = true;
 		ScreenFlowController.toTiredIzMiniGames = false;
 
-		MiniIgre.Klik(hud, MiniIgre.Dugme("MiniGamesDugme9", 0f, 0f));
+		Tapni(hud, Dugme("MiniGamesDugme9", 0f, 0f));
 		Engine.RunSeconds(0.2f);
 		Assert.Empty(Engine.RequestedScenes);
 		Assert.True(ScreenFlowController.toTiredIzMiniGames);
@@ -91,119 +85,11 @@ public class MiniGamesMenuTests : EngineTest {
 	[Fact]
 	public void TheHostsDownloadAnswerMarksTheCompanionApps() {
 		Meni();
-		Assert.True(Pozvan("ProveriDownloadObican", "sss"));
+		Assert.Contains("sss", HostPozivi("ProveriDownloadObican"));
 
 		Komunikacija.mainComunication.VracaNakonProvere("nini");
 
 		Assert.Equal(new[] { true, false, true, false }, meni.externalGames.Select(g => g.instaliran));
 		Assert.Equal(new[] { true, false, true, false }, meni.externalGames.Select(g => g.downloadIcon.activeSelf));
-	}
-}
-
-/// <summary>
-/// The engine's part for the mini games: the objects their scenes hold, made as a scene would hold them.
-/// </summary>
-static class MiniIgre {
-
-	/// <summary>
-	/// The host bridge as the first scene hands it on: Komunikacija (kept across scene loads, with its
-	/// score sender) after the start, and the missions kept from the main scene (none active).
-	/// </summary>
-	public static Komunikacija Most() {
-		Komunikacija k = PrvaScena.Napravi();
-		k.saljiSkor = GameObject.Find("GooglePlay").GetComponent<GPlaySkripta>();
-		Engine.RunSeconds(3.1f);
-
-		GameObject misije = new GameObject("Misije");
-		misije.SetActive(false);
-		MisijeGlavnaKontrola m = misije.AddComponent<MisijeGlavnaKontrola>();
-		m.spisakZadataka = new MisijeGlavnaKontrola.ZadaciFinalno();
-		m.spisakZadataka.Add(new MisijeGlavnaKontrola.Zadaci { ime_zadatka = "Misija", aktivnaMisija = false });
-		misije.SetActive(true);
-		Engine.RunFrame();
-
-		Engine.RequestedScenes.Clear();
-		AndroidJavaObject.Pozivi.Clear();
-		return k;
-	}
-
-	/// <summary>The bridge as above, then the mini game's scene loaded as the menu asks for it.</summary>
-	public static Komunikacija UScenu(int scena) {
-		Komunikacija k = Most();
-		Application.LoadLevel(scena);
-		Engine.RequestedScenes.Clear();
-		return k;
-	}
-
-	/// <summary>
-	/// Each public field of the script that is still unset and refers to an engine object gets one of its
-	/// own, named as the field (arrays: `duzina` of them); the game's own scripts are left for the test.
-	/// </summary>
-	public static T Popuni<T>(T skripta, int duzina = 10) where T : MonoBehaviour {
-		foreach (FieldInfo f in skripta.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
-			if (f.GetValue(skripta) is Array postojeci && postojeci.Length > 0 || !f.FieldType.IsArray && f.GetValue(skripta) != null) {
-				continue;
-			}
-			if (f.FieldType.IsArray) {
-				Type el = f.FieldType.GetElementType();
-				if (el.IsValueType) {
-					f.SetValue(skripta, Array.CreateInstance(el, duzina));
-				} else if (JeMotorski(el)) {
-					Array niz = Array.CreateInstance(el, duzina);
-					for (int i = 0; i < duzina; i++) {
-						niz.SetValue(Objekat(el, f.Name + i), i);
-					}
-					f.SetValue(skripta, niz);
-				}
-			} else if (JeMotorski(f.FieldType)) {
-				f.SetValue(skripta, Objekat(f.FieldType, f.Name));
-			}
-		}
-		return skripta;
-	}
-
-	static bool JeMotorski(Type t) {
-		return t.Namespace != null && t.Namespace.StartsWith("UnityEngine") && (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t));
-	}
-
-	static object Objekat(Type t, string ime) {
-		GameObject go = new GameObject(ime);
-		if (t == typeof(GameObject)) {
-			return go;
-		}
-		if (t == typeof(Transform)) {
-			return go.transform;
-		}
-		return go.AddComponent(t);
-	}
-
-	/// <summary>An orthographic camera at z -10 looking along +z, with the frost overlay dialogs fade in.</summary>
-	public static Camera Kamera(string ime, bool glavna) {
-		GameObject go = new GameObject(ime);
-		if (glavna) {
-			go.tag = "MainCamera";
-		}
-		go.transform.position = new Vector3(0f, 0f, -10f);
-		Camera kamera = go.AddComponent<Camera>();
-		kamera.orthographic = true;
-		go.AddComponent<FrostAnimation>();
-		return kamera;
-	}
-
-	/// <summary>A tappable object: a unit box collider named ime at (x, y, 0).</summary>
-	public static GameObject Dugme(string ime, float x, float y) {
-		GameObject go = new GameObject(ime);
-		go.transform.position = new Vector3(x, y, 0f);
-		go.AddComponent<BoxCollider>();
-		return go;
-	}
-
-	/// <summary>A press and a release on the object as the camera sees it, one frame each.</summary>
-	public static void Klik(Camera kamera, GameObject sta) {
-		Vector3 tacka = kamera.WorldToScreenPoint(sta.transform.position);
-		Engine.MouseButtonDown(tacka);
-		Engine.RunFrame();
-		Engine.MouseButtonUp(tacka);
-		Engine.RunFrame();
 	}
 }

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class MonkeysTests : EngineTest {
+public class MonkeysTests : MiniGameTestsBase {
 
 	Camera kamera;
 	kontrolaEkrana ekrani;
@@ -12,8 +12,8 @@ public class MonkeysTests : EngineTest {
 	// finds it, five screens (0 intro, 1 end with the shared end screen, 3 play, 4 revive), the play state
 	// and the sounds. The shooting itself is not in the game's sources: the tests set its score and coins.
 	void Scena() {
-		MiniIgre.UScenu(9);
-		kamera = MiniIgre.Kamera("Main Camera", true);
+		UScenu(9);
+		kamera = Kamera("Main Camera", true);
 		GameObject go = new GameObject("EkraniMajmuni");
 		go.SetActive(false);
 		ekrani = go.AddComponent<kontrolaEkrana>();
@@ -21,21 +21,21 @@ public class MonkeysTests : EngineTest {
 		foreach (GameObject e in ekrani.ekraniSvi) {
 			e.SetActive(false);
 		}
-		majmuni = MiniIgre.Popuni(new GameObject("Majmuni").AddComponent<kontrolaMajmuni>());
+		majmuni = Popuni(new GameObject("Majmuni").AddComponent<kontrolaMajmuni>());
 		ekrani.glavnaKontrola = majmuni;
-		ekrani.pustiZvuk = MiniIgre.Popuni(new GameObject("Zvuci").AddComponent<kontrolaZvukaMajmuni>(), 5);
+		ekrani.pustiZvuk = Popuni(new GameObject("Zvuci").AddComponent<kontrolaZvukaMajmuni>(), 5);
 		foreach (GameObject zvuk in ekrani.pustiZvuk.Zvuci) {
 			zvuk.AddComponent<AudioSource>();
 		}
-		MiniIgre.Popuni(ekrani);
+		Popuni(ekrani);
 
 		KrajIgrice kraj = ekrani.ekraniSvi[1].AddComponent<KrajIgrice>();
 		kraj.loader = new GameObject("Loader");
 		kraj.loader.SetActive(false);
 		kraj.loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
 		kraj.brojKoina = majmuni.BrojSakupljenihNovcicaTXT;
-		MiniIgre.Popuni(kraj);
-		MiniIgre.Dugme("QuitDugme", 0f, 4f).transform.SetParent(ekrani.ekraniSvi[1].transform);
+		Popuni(kraj);
+		Dugme("QuitDugme", 0f, 4f).transform.SetParent(ekrani.ekraniSvi[1].transform);
 
 		go.SetActive(true);
 		Engine.RunFrame();
@@ -71,7 +71,7 @@ public class MonkeysTests : EngineTest {
 		Assert.Equal(new[] { 1 }, Upaljeni());
 		Assert.Equal("4", majmuni.BrojSakupljenihNovcicaTXT.text);
 
-		MiniIgre.Klik(kamera, GameObject.Find("QuitDugme"));
+		Tapni(kamera, GameObject.Find("QuitDugme"));
 		Engine.RunFrame();
 		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
 		Assert.Empty(Engine.Exceptions);

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class WatchOutTests : EngineTest {
+public class WatchOutTests : MiniGameTestsBase {
 
 	Camera kamera;
 	KontrolaWatchOut igra;
@@ -12,8 +12,8 @@ public class WatchOutTests : EngineTest {
 	// Kontrola, the two sides with a big and a small figure each (the right side mirrored to x 20 so the
 	// sides meet in the middle), the effect player, and the shared end screen.
 	void Scena() {
-		MiniIgre.UScenu(7);
-		kamera = MiniIgre.Kamera("Main Camera", true);
+		UScenu(7);
+		kamera = Kamera("Main Camera", true);
 		GameObject go = new GameObject("Kontrola");
 		go.SetActive(false);
 		igra = go.AddComponent<KontrolaWatchOut>();
@@ -34,15 +34,15 @@ public class WatchOutTests : EngineTest {
 		}
 		igra.novcic = new GameObject("Novcic");
 		new GameObject("Zlato").transform.SetParent(igra.novcic.transform);
-		MiniIgre.Popuni(igra);
+		Popuni(igra);
 
 		KrajIgrice kraj = igra.KrajEkran.AddComponent<KrajIgrice>();
 		kraj.loader = new GameObject("Loader");
 		kraj.loader.SetActive(false);
 		kraj.loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
 		kraj.brojKoina = igra.BrojkaCoinsFinal;
-		MiniIgre.Popuni(kraj);
-		MiniIgre.Dugme("QuitDugme", 0f, 4f).transform.SetParent(igra.KrajEkran.transform);
+		Popuni(kraj);
+		Dugme("QuitDugme", 0f, 4f).transform.SetParent(igra.KrajEkran.transform);
 
 		GameObject efekti = new GameObject("PustiEfekat");
 		efekti.AddComponent<PustiEfekat>();
@@ -53,18 +53,18 @@ public class WatchOutTests : EngineTest {
 		tutorijal = new GameObject("Objasnjenje");
 		tutorijal.SetActive(false);
 		tutorijal.AddComponent<ObjasnjenjeWatch>().Kontrola = go;
-		MiniIgre.Popuni(tutorijal.GetComponent<ObjasnjenjeWatch>());
+		Popuni(tutorijal.GetComponent<ObjasnjenjeWatch>());
 		tutorijal.SetActive(true);
 		Engine.RunFrame();
 	}
 
 	static GameObject Figura(string ime, Transform strana) {
-		GameObject f = MiniIgre.Dugme(ime, 0f, 0f);
+		GameObject f = Dugme(ime, 0f, 0f);
 		f.transform.SetParent(strana);
 		f.AddComponent<Animation>();
 		f.AddComponent<ZavrshioSkok>();
 		if (ime.Contains("Mali")) {
-			MiniIgre.Popuni(f.AddComponent<TriggerMali>()).Efekat.SetActive(false);
+			Popuni(f.AddComponent<TriggerMali>()).Efekat.SetActive(false);
 		}
 		return f;
 	}
@@ -118,7 +118,7 @@ public class WatchOutTests : EngineTest {
 		Engine.RunSeconds(1.1f);
 		Assert.True(igra.KrajEkran.activeSelf);
 
-		MiniIgre.Klik(kamera, GameObject.Find("QuitDugme"));
+		Tapni(kamera, GameObject.Find("QuitDugme"));
 		Engine.RunFrame();
 		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
 		Assert.Empty(Engine.Exceptions);
