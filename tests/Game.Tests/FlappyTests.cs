@@ -13,28 +13,18 @@ public class FlappyTests : MiniGameTestsBase {
 	void Scena() {
 		UScenu(3);
 		kamera = Kamera("Main Camera", true);
-		GameObject go = new GameObject("Kontrola");
-		go.SetActive(false);
-		igra = go.AddComponent<Kontrola>();
+		igra = Napravi<Kontrola>("Kontrola", false);
 		igra.Ptica = new GameObject("Ptica");
 		igra.Ptica.AddComponent<Rigidbody>().isKinematic = true;
 		foreach (string ekran in new[] { "KrajEkran", "PauzaMeni", "revievEkran" }) {
-			GameObject e = new GameObject(ekran);
-			e.SetActive(false);
-			typeof(Kontrola).GetField(ekran).SetValue(igra, e);
+			typeof(Kontrola).GetField(ekran).SetValue(igra, Objekat(ekran, null, false));
 		}
 		Popuni(igra);
 
-		kraj = igra.KrajEkran.AddComponent<KrajIgrice>();
-		kraj.loader = new GameObject("Loader");
-		kraj.loader.SetActive(false);
-		kraj.loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
-		kraj.brojKoina = igra.coinsWon;
-		Popuni(kraj);
-		Dugme("QuitDugme", 3f, 2f).transform.SetParent(igra.KrajEkran.transform);
-		Dugme("RestartDugme", 3f, 0f).transform.SetParent(igra.KrajEkran.transform);
+		kraj = ZajednickiKraj(igra.KrajEkran, igra.coinsWon, 3f, 2f);
+		Dugme("RestartDugme", 3f, 0f, igra.KrajEkran.transform);
 
-		go.SetActive(true);
+		igra.gameObject.SetActive(true);
 		Engine.RunFrame();
 	}
 

@@ -62,6 +62,26 @@ public abstract class MiniGameTestsBase : EngineTest {
 		return k;
 	}
 
+	/// <summary>The loader the mini games' end screens go back to the pet with (scene 12, the scene in between).</summary>
+	protected static GameObject LoaderNazad() {
+		GameObject loader = Objekat("Loader", null, false);
+		loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
+		return loader;
+	}
+
+	/// <summary>
+	/// The end screen the mini games share (KrajIgrice) on that screen object, counting the coins into
+	/// that text, with its loader back to the pet and its quit button at x, y.
+	/// </summary>
+	protected static KrajIgrice ZajednickiKraj(GameObject ekran, TextMesh brojKoina, float x, float y) {
+		KrajIgrice kraj = ekran.AddComponent<KrajIgrice>();
+		kraj.loader = LoaderNazad();
+		kraj.brojKoina = brojKoina;
+		Popuni(kraj);
+		Dugme("QuitDugme", x, y, ekran.transform);
+		return kraj;
+	}
+
 	/// <summary>
 	/// Each public field of the script that is still unset and refers to an engine object gets one of its
 	/// own, named as the field (arrays: `duzina` of them); the game's own scripts are left for the test.

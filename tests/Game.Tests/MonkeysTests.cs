@@ -14,13 +14,8 @@ public class MonkeysTests : MiniGameTestsBase {
 	void Scena() {
 		UScenu(9);
 		kamera = Kamera("Main Camera", true);
-		GameObject go = new GameObject("EkraniMajmuni");
-		go.SetActive(false);
-		ekrani = go.AddComponent<kontrolaEkrana>();
-		ekrani.ekraniSvi = Enumerable.Range(0, 5).Select(i => new GameObject("Ekran" + i)).ToArray();
-		foreach (GameObject e in ekrani.ekraniSvi) {
-			e.SetActive(false);
-		}
+		ekrani = Napravi<kontrolaEkrana>("EkraniMajmuni", false);
+		ekrani.ekraniSvi = Enumerable.Range(0, 5).Select(i => Objekat("Ekran" + i, null, false)).ToArray();
 		majmuni = Popuni(new GameObject("Majmuni").AddComponent<kontrolaMajmuni>());
 		ekrani.glavnaKontrola = majmuni;
 		ekrani.pustiZvuk = Popuni(new GameObject("Zvuci").AddComponent<kontrolaZvukaMajmuni>(), 5);
@@ -29,15 +24,9 @@ public class MonkeysTests : MiniGameTestsBase {
 		}
 		Popuni(ekrani);
 
-		KrajIgrice kraj = ekrani.ekraniSvi[1].AddComponent<KrajIgrice>();
-		kraj.loader = new GameObject("Loader");
-		kraj.loader.SetActive(false);
-		kraj.loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
-		kraj.brojKoina = majmuni.BrojSakupljenihNovcicaTXT;
-		Popuni(kraj);
-		Dugme("QuitDugme", 0f, 4f).transform.SetParent(ekrani.ekraniSvi[1].transform);
+		ZajednickiKraj(ekrani.ekraniSvi[1], majmuni.BrojSakupljenihNovcicaTXT, 0f, 4f);
 
-		go.SetActive(true);
+		ekrani.gameObject.SetActive(true);
 		Engine.RunFrame();
 	}
 

@@ -15,21 +15,16 @@ public class SmashTests : MiniGameTestsBase {
 		UScenu(2);
 		kamera = Kamera("Main Camera", true);
 
-		GameObject go = new GameObject("GlavnaKontrola");
-		go.SetActive(false);
-		igra = go.AddComponent<glavnaKontrola>();
+		igra = Napravi<glavnaKontrola>("GlavnaKontrola", false);
 
-		igra.gameplayEkran = new GameObject("Gameplay");
-		igra.gameplayEkran.SetActive(false);
+		igra.gameplayEkran = Objekat("Gameplay", null, false);
 		PustajZombije pustaj = igra.gameplayEkran.AddComponent<PustajZombije>();
-		zombiji = new GameObject("HolderZombija").transform;
-		zombiji.SetParent(igra.gameplayEkran.transform);
+		zombiji = Objekat("HolderZombija", igra.gameplayEkran.transform).transform;
 		pustaj.holderZombija = zombiji;
 		igra.holderZombija = zombiji;
 		foreach (string ime in imenaZombija) {
-			GameObject z = Dugme(ime, 0f, 0f);
+			GameObject z = Dugme(ime, 0f, 0f, zombiji);
 			z.SetActive(false);
-			z.transform.SetParent(zombiji);
 			Popuni(z.AddComponent<kretanjeZombija>()).ObicniBrzi = !ime.Contains("Propus");
 			z.GetComponent<kretanjeZombija>().Propusti = ime.Contains("Propus");
 			new GameObject("Telo").transform.SetParent(z.transform);
@@ -38,16 +33,12 @@ public class SmashTests : MiniGameTestsBase {
 		blokadaDole = Dugme("BlokadaDole", 0f, -20f).GetComponent<Collider>();
 
 		igra.pocetniEkran = new GameObject("PocetniEkran");
-		Dugme("StartDugme", 3f, 0f).transform.SetParent(igra.pocetniEkran.transform);
-		igra.krajEkran = new GameObject("KrajEkran");
-		igra.krajEkran.SetActive(false);
-		Dugme("QuitDugme", 3f, 2f).transform.SetParent(igra.krajEkran.transform);
+		Dugme("StartDugme", 3f, 0f, igra.pocetniEkran.transform);
+		igra.krajEkran = Objekat("KrajEkran", null, false);
+		Dugme("QuitDugme", 3f, 2f, igra.krajEkran.transform);
 		igra.pustiZvuk = Popuni(new GameObject("Zvuci").AddComponent<KontrolaZvukaSmash>());
-		igra.Loader = new GameObject("Loader");
-		igra.Loader.SetActive(false);
-		igra.Loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
-		igra.revievEkran = new GameObject("ReviveEkran");
-		igra.revievEkran.SetActive(false);
+		igra.Loader = LoaderNazad();
+		igra.revievEkran = Objekat("ReviveEkran", null, false);
 		Popuni(igra);
 		foreach (GameObject srce in igra.srca) {
 			srce.AddComponent<Animation>();
@@ -55,7 +46,7 @@ public class SmashTests : MiniGameTestsBase {
 		SmashKrajEkranDoubleCoins dupli = Popuni(igra.krajEkran.AddComponent<SmashKrajEkranDoubleCoins>());
 		dupli.brojKoina = igra.BrojSakupljenihNovcicaTXT;
 
-		go.SetActive(true);
+		igra.gameObject.SetActive(true);
 		Engine.RunFrame();
 	}
 

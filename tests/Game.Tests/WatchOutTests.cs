@@ -14,9 +14,7 @@ public class WatchOutTests : MiniGameTestsBase {
 	void Scena() {
 		UScenu(7);
 		kamera = Kamera("Main Camera", true);
-		GameObject go = new GameObject("Kontrola");
-		go.SetActive(false);
-		igra = go.AddComponent<KontrolaWatchOut>();
+		igra = Napravi<KontrolaWatchOut>("Kontrola", false);
 		igra.Levo = new GameObject("Levo").transform;
 		Transform desnaStrana = new GameObject("DesnaStrana").transform;
 		desnaStrana.position = new Vector3(20f, 0f, 0f);
@@ -28,39 +26,27 @@ public class WatchOutTests : MiniGameTestsBase {
 		igra.Desno1 = igra.Delovi[2];
 		igra.Desno2 = igra.Delovi[3];
 		foreach (string ekran in new[] { "KrajEkran", "PauzaEkran", "revivveEkran" }) {
-			GameObject e = new GameObject(ekran);
-			e.SetActive(false);
-			typeof(KontrolaWatchOut).GetField(ekran).SetValue(igra, e);
+			typeof(KontrolaWatchOut).GetField(ekran).SetValue(igra, Objekat(ekran, null, false));
 		}
 		igra.novcic = new GameObject("Novcic");
 		new GameObject("Zlato").transform.SetParent(igra.novcic.transform);
 		Popuni(igra);
 
-		KrajIgrice kraj = igra.KrajEkran.AddComponent<KrajIgrice>();
-		kraj.loader = new GameObject("Loader");
-		kraj.loader.SetActive(false);
-		kraj.loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
-		kraj.brojKoina = igra.BrojkaCoinsFinal;
-		Popuni(kraj);
-		Dugme("QuitDugme", 0f, 4f).transform.SetParent(igra.KrajEkran.transform);
+		ZajednickiKraj(igra.KrajEkran, igra.BrojkaCoinsFinal, 0f, 4f);
 
 		GameObject efekti = new GameObject("PustiEfekat");
 		efekti.AddComponent<PustiEfekat>();
-		GameObject efekat = new GameObject("Efekat");
-		efekat.SetActive(false);
-		efekat.transform.SetParent(efekti.transform);
+		Objekat("Efekat", efekti.transform, false);
 
-		tutorijal = new GameObject("Objasnjenje");
-		tutorijal.SetActive(false);
-		tutorijal.AddComponent<ObjasnjenjeWatch>().Kontrola = go;
+		tutorijal = Objekat("Objasnjenje", null, false);
+		tutorijal.AddComponent<ObjasnjenjeWatch>().Kontrola = igra.gameObject;
 		Popuni(tutorijal.GetComponent<ObjasnjenjeWatch>());
 		tutorijal.SetActive(true);
 		Engine.RunFrame();
 	}
 
 	static GameObject Figura(string ime, Transform strana) {
-		GameObject f = Dugme(ime, 0f, 0f);
-		f.transform.SetParent(strana);
+		GameObject f = Dugme(ime, 0f, 0f, strana);
 		f.AddComponent<Animation>();
 		f.AddComponent<ZavrshioSkok>();
 		if (ime.Contains("Mali")) {
