@@ -42,8 +42,7 @@ public class FlappyTests : MiniGameTestsBase {
 	[Fact]
 	public void J42_FlightPointsArePaidAsCoinsAndTheBestIsKeptThenQuitGoesBackToThePet() {
 		Scena();
-		Komunikacija.imaVideoReklame = false;
-		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
+		int coinaPre = PocetakRunde(video: false);
 		Leti(3);
 		Assert.Equal("3", igra.Broj.text);
 
@@ -54,9 +53,7 @@ public class FlappyTests : MiniGameTestsBase {
 		Engine.RunSeconds(2f);
 		Assert.Equal("3", igra.Broj.text);
 
-		Tapni(kamera, GameObject.Find("QuitDugme"));
-		Engine.RunFrame();
-		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
+		Izlaz(kamera);
 		Assert.Equal(MainSetterController.babySanta_MainScene_Index, MedjuScenaLoader.sceneForLoadMedjuscena);
 		Assert.Empty(Engine.Exceptions);
 	}
@@ -64,10 +61,8 @@ public class FlappyTests : MiniGameTestsBase {
 	[Fact]
 	public void AfterTheVideoTheEndScreenPaysTheCoinsAgainAndShowsNoAd() {
 		Scena();
-		Komunikacija.imaVideoReklame = true;
-		global::PlayerPrefs.DeleteKey("KupioIgru");
+		int coinaPre = PocetakRunde(video: true);
 		KrajIgrice.BrojSmrti = 1;
-		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
 		Leti(2);
 
 		igra.KrajIgre();

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using Xunit;
 
 /// <summary>
 /// The engine's part the mini game, puzzle and tutorial tests share: the host bridge the start scene
@@ -80,6 +81,25 @@ public abstract class MiniGameTestsBase : EngineTest {
 		Popuni(kraj);
 		Dugme("QuitDugme", x, y, ekran.transform);
 		return kraj;
+	}
+
+	/// <summary>
+	/// A round's start: whether the host has a video ad to offer at its end (with one, the game counts as
+	/// not bought, so the revive offer comes); answers the coins before the round.
+	/// </summary>
+	protected static int PocetakRunde(bool video) {
+		Komunikacija.imaVideoReklame = video;
+		if (video) {
+			global::PlayerPrefs.DeleteKey("KupioIgru");
+		}
+		return CoinsDiamondsController.VratiBrojCoina();
+	}
+
+	/// <summary>The end screen's quit button: on the next frame the loader asks for the scene in between (12).</summary>
+	protected static void Izlaz(Camera kamera) {
+		Tapni(kamera, GameObject.Find("QuitDugme"));
+		Engine.RunFrame();
+		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
 	}
 
 	/// <summary>

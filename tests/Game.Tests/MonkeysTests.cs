@@ -46,8 +46,7 @@ public class MonkeysTests : MiniGameTestsBase {
 	public void J44_TheLostRoundPaysTheCoinsKeepsTheBestScoreAndShowsTheEndScreen() {
 		kontrolaMajmuni.restart = false;
 		Scena();
-		Komunikacija.imaVideoReklame = false;
-		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
+		int coinaPre = PocetakRunde(video: false);
 		Assert.Equal(new[] { 0 }, Upaljeni());
 		Assert.True(ekrani.pustiZvuk.Zvuci[0].GetComponent<AudioSource>().isPlaying);
 
@@ -60,9 +59,7 @@ public class MonkeysTests : MiniGameTestsBase {
 		Assert.Equal(new[] { 1 }, Upaljeni());
 		Assert.Equal("4", majmuni.BrojSakupljenihNovcicaTXT.text);
 
-		Tapni(kamera, GameObject.Find("QuitDugme"));
-		Engine.RunFrame();
-		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
+		Izlaz(kamera);
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -70,9 +67,7 @@ public class MonkeysTests : MiniGameTestsBase {
 	public void AfterTheVideoTheRoundEndsAndTheCoinsArePaidTwice() {
 		kontrolaMajmuni.restart = false;
 		Scena();
-		Komunikacija.imaVideoReklame = true;
-		global::PlayerPrefs.DeleteKey("KupioIgru");
-		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
+		int coinaPre = PocetakRunde(video: true);
 
 		Promasaj(7, 4);
 		Engine.RunSeconds(0.2f);
@@ -94,9 +89,7 @@ public class MonkeysTests : MiniGameTestsBase {
 		kontrolaMajmuni.restart = false;
 		global::PlayerPrefs.SetInt("HighScoreMajmuni", 20);
 		Scena();
-		Komunikacija.imaVideoReklame = true;
-		global::PlayerPrefs.DeleteKey("KupioIgru");
-		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
+		int coinaPre = PocetakRunde(video: true);
 
 		Promasaj(7, 4);
 		Engine.RunSeconds(0.2f);

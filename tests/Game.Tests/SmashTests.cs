@@ -71,8 +71,7 @@ public class SmashTests : MiniGameTestsBase {
 	[Fact]
 	public void J41_KillsPayCoinsAndTheBestKillCountIsKeptAtTheEnd() {
 		Scena("ZombiObican0", "ZombiObican1", "ZombiObican2", "ZombiObican3", "ZombiObican4", "ZombiObican5");
-		Komunikacija.imaVideoReklame = false;
-		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
+		int coinaPre = PocetakRunde(video: false);
 		Tapni(kamera, GameObject.Find("StartDugme"));
 		Assert.True(igra.gameplayEkran.activeSelf);
 
@@ -90,9 +89,7 @@ public class SmashTests : MiniGameTestsBase {
 		Assert.Equal(5, Handheld.vibrateCount);
 
 		Engine.RunSeconds(1f);
-		Tapni(kamera, GameObject.Find("QuitDugme"));
-		Engine.RunFrame();
-		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
+		Izlaz(kamera);
 		Assert.Equal(MainSetterController.babySanta_MainScene_Index, MedjuScenaLoader.sceneForLoadMedjuscena);
 		Assert.Empty(Engine.Exceptions);
 	}
@@ -100,9 +97,7 @@ public class SmashTests : MiniGameTestsBase {
 	[Fact]
 	public void AfterTheVideoTheCoinsArePaidTwice() {
 		Scena("ZombiObican0", "ZombiObican1", "ZombiObican2", "ZombiObican3", "ZombiObican4", "ZombiObican5");
-		Komunikacija.imaVideoReklame = true;
-		global::PlayerPrefs.DeleteKey("KupioIgru");
-		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
+		int coinaPre = PocetakRunde(video: true);
 		Tapni(kamera, GameObject.Find("StartDugme"));
 		Engine.RunSeconds(6.3f);
 		Udari(Zombi(5));

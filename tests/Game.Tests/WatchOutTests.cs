@@ -79,8 +79,7 @@ public class WatchOutTests : MiniGameTestsBase {
 	[Fact]
 	public void J43_AJumpOverTheBigOneScoresTwoAndTheCrashPaysThemAndKeepsTheBest() {
 		Scena();
-		Komunikacija.imaVideoReklame = false;
-		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
+		int coinaPre = PocetakRunde(video: false);
 		Pusti(4);
 		Assert.False(tutorijal.activeSelf);
 		Assert.True(igra.gameObject.activeSelf);
@@ -104,18 +103,14 @@ public class WatchOutTests : MiniGameTestsBase {
 		Engine.RunSeconds(1.1f);
 		Assert.True(igra.KrajEkran.activeSelf);
 
-		Tapni(kamera, GameObject.Find("QuitDugme"));
-		Engine.RunFrame();
-		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
+		Izlaz(kamera);
 		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]
 	public void AfterTheVideoTheEndScreenPaysTheCoinsAgain() {
 		Scena();
-		Komunikacija.imaVideoReklame = true;
-		global::PlayerPrefs.DeleteKey("KupioIgru");
-		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
+		int coinaPre = PocetakRunde(video: true);
 		Pusti(4);
 		Engine.RunSeconds(4f);
 		SkokLevo();
