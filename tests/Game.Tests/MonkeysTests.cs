@@ -11,7 +11,8 @@ public class MonkeysTests : MiniGameTestsBase {
 	// The monkeys scene (build index 9): the screens' controller named EkraniMajmuni as the host's callback
 	// finds it, five screens (0 intro, 1 end with the shared end screen, 3 play, 4 revive), the play state
 	// and the sounds. The shooting itself is not in the game's sources: the tests set its score and coins.
-	void Scena() {
+	void Scena(bool restart) {
+		kontrolaMajmuni.restart = restart;
 		UScenu(9);
 		kamera = Kamera("Main Camera", true);
 		ekrani = Napravi<kontrolaEkrana>("EkraniMajmuni", false);
@@ -44,8 +45,7 @@ public class MonkeysTests : MiniGameTestsBase {
 
 	[Fact]
 	public void J44_TheLostRoundPaysTheCoinsKeepsTheBestScoreAndShowsTheEndScreen() {
-		kontrolaMajmuni.restart = false;
-		Scena();
+		Scena(restart: false);
 		int coinaPre = PocetakRunde(video: false);
 		Assert.Equal(new[] { 0 }, Upaljeni());
 		Assert.True(ekrani.pustiZvuk.Zvuci[0].GetComponent<AudioSource>().isPlaying);
@@ -65,8 +65,7 @@ public class MonkeysTests : MiniGameTestsBase {
 
 	[Fact]
 	public void AfterTheVideoTheRoundEndsAndTheCoinsArePaidTwice() {
-		kontrolaMajmuni.restart = false;
-		Scena();
+		Scena(restart: false);
 		int coinaPre = PocetakRunde(video: true);
 
 		Promasaj(7, 4);
@@ -86,9 +85,8 @@ public class MonkeysTests : MiniGameTestsBase {
 
 	[Fact]
 	public void TheReviveIsOfferedOnceAndAWorseRoundKeepsTheBest() {
-		kontrolaMajmuni.restart = false;
 		global::PlayerPrefs.SetInt("HighScoreMajmuni", 20);
-		Scena();
+		Scena(restart: false);
 		int coinaPre = PocetakRunde(video: true);
 
 		Promasaj(7, 4);
@@ -103,8 +101,7 @@ public class MonkeysTests : MiniGameTestsBase {
 
 	[Fact]
 	public void ARestartSkipsTheIntroStraightIntoPlay() {
-		kontrolaMajmuni.restart = true;
-		Scena();
+		Scena(restart: true);
 
 		Assert.Equal(new[] { 3 }, Upaljeni());
 		Assert.True(kontrolaMajmuni.gamePlay);

@@ -9,6 +9,8 @@ public class SmashTests : MiniGameTestsBase {
 	Transform zombiji;
 	Collider blokadaDole;
 
+	static readonly string[] sestObicnih = { "ZombiObican0", "ZombiObican1", "ZombiObican2", "ZombiObican3", "ZombiObican4", "ZombiObican5" };
+
 	// The smash scene (build index 2) as it holds its objects: title, gameplay with the zombie holder and
 	// its releaser, end screen with the double-coins count-up, revive screen, loader back to the pet.
 	void Scena(params string[] imenaZombija) {
@@ -70,7 +72,7 @@ public class SmashTests : MiniGameTestsBase {
 
 	[Fact]
 	public void J41_KillsPayCoinsAndTheBestKillCountIsKeptAtTheEnd() {
-		Scena("ZombiObican0", "ZombiObican1", "ZombiObican2", "ZombiObican3", "ZombiObican4", "ZombiObican5");
+		Scena(sestObicnih);
 		int coinaPre = PocetakRunde(video: false);
 		Tapni(kamera, GameObject.Find("StartDugme"));
 		Assert.True(igra.gameplayEkran.activeSelf);
@@ -96,7 +98,7 @@ public class SmashTests : MiniGameTestsBase {
 
 	[Fact]
 	public void AfterTheVideoTheCoinsArePaidTwice() {
-		Scena("ZombiObican0", "ZombiObican1", "ZombiObican2", "ZombiObican3", "ZombiObican4", "ZombiObican5");
+		Scena(sestObicnih);
 		int coinaPre = PocetakRunde(video: true);
 		Tapni(kamera, GameObject.Find("StartDugme"));
 		Engine.RunSeconds(6.3f);

@@ -64,9 +64,11 @@ public class WatchOutTests : MiniGameTestsBase {
 		Engine.RunFrame();
 	}
 
+	// A press on the left half: the jump, then its 0.6 s.
 	void SkokLevo() {
 		Engine.MouseButtonDown(new Vector3(100f, 100f, 0f));
 		Engine.RunFrame();
+		Engine.RunSeconds(0.6f);
 	}
 
 	// The big figure runs into the small one (the engine's trigger on the small one).
@@ -87,7 +89,6 @@ public class WatchOutTests : MiniGameTestsBase {
 
 		Engine.RunSeconds(4f);
 		SkokLevo();
-		Engine.RunSeconds(0.6f);
 		Assert.Equal("2", igra.Brojka.text);
 		Assert.True(igra.novcic.activeSelf);
 
@@ -114,7 +115,6 @@ public class WatchOutTests : MiniGameTestsBase {
 		Pusti(4);
 		Engine.RunSeconds(4f);
 		SkokLevo();
-		Engine.RunSeconds(0.6f);
 
 		Sudar();
 		Assert.True(igra.revivveEkran.activeSelf);
@@ -137,7 +137,6 @@ public class WatchOutTests : MiniGameTestsBase {
 
 		Engine.RunSeconds(1f);
 		SkokLevo();
-		Engine.RunSeconds(0.6f);
 		Assert.NotEqual("2", igra.Brojka.text);
 
 		// The sides reach the trigger at the track's end: the next round starts from the sides' start.
