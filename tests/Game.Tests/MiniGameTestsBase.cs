@@ -41,8 +41,9 @@ public abstract class MiniGameTestsBase : EngineTest {
 	}
 
 	/// <summary>
-	/// The host bridge as the first scene leaves it (kept across loads, the host has set the
-	/// language), then the scene of that build index loaded, as the mini games menu loads it.
+	/// Without the first scene: only the host bridge, made as that scene leaves it (kept across loads,
+	/// the host has set the language), then the scene of that build index loaded, as the mini games menu
+	/// loads it.
 	/// </summary>
 	protected static Komunikacija MostIScena(int scena) {
 		GameObject go = new GameObject("Komunikacija");
