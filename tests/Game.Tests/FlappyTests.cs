@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class FlappyTests : EngineTest {
+public class FlappyTests : MiniGameTestsBase {
 
 	Camera kamera;
 	Kontrola igra;
@@ -11,30 +11,20 @@ public class FlappyTests : EngineTest {
 	// The flappy scene (build index 3): the controller named Kontrola as the host's callback finds it, the
 	// bird, ten poles, and the shared end screen with its loader back to the pet.
 	void Scena() {
-		MiniIgre.UScenu(3);
-		kamera = MiniIgre.Kamera("Main Camera", true);
-		GameObject go = new GameObject("Kontrola");
-		go.SetActive(false);
-		igra = go.AddComponent<Kontrola>();
+		UScenu(3);
+		kamera = Kamera("Main Camera", true);
+		igra = Napravi<Kontrola>("Kontrola", false);
 		igra.Ptica = new GameObject("Ptica");
 		igra.Ptica.AddComponent<Rigidbody>().isKinematic = true;
 		foreach (string ekran in new[] { "KrajEkran", "PauzaMeni", "revievEkran" }) {
-			GameObject e = new GameObject(ekran);
-			e.SetActive(false);
-			typeof(Kontrola).GetField(ekran).SetValue(igra, e);
+			typeof(Kontrola).GetField(ekran).SetValue(igra, Objekat(ekran, null, false));
 		}
-		MiniIgre.Popuni(igra);
+		Popuni(igra);
 
-		kraj = igra.KrajEkran.AddComponent<KrajIgrice>();
-		kraj.loader = new GameObject("Loader");
-		kraj.loader.SetActive(false);
-		kraj.loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
-		kraj.brojKoina = igra.coinsWon;
-		MiniIgre.Popuni(kraj);
-		MiniIgre.Dugme("QuitDugme", 3f, 2f).transform.SetParent(igra.KrajEkran.transform);
-		MiniIgre.Dugme("RestartDugme", 3f, 0f).transform.SetParent(igra.KrajEkran.transform);
+		kraj = ZajednickiKraj(igra.KrajEkran, igra.coinsWon, 3f, 2f);
+		Dugme("RestartDugme", 3f, 0f, igra.KrajEkran.transform);
 
-		go.SetActive(true);
+		igra.gameObject.SetActive(true);
 		Engine.RunFrame();
 	}
 
@@ -52,8 +42,7 @@ public class FlappyTests : EngineTest {
 	[Fact]
 	public void J42_FlightPointsArePaidAsCoinsAndTheBestIsKeptThenQuitGoesBackToThePet() {
 		Scena();
-		Komunikacija.imaVideoReklame = false;
-		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
+		int coinaPre = PocetakRunde(video: false);
 		Leti(3);
 		Assert.Equal("3", igra.Broj.text);
 
@@ -64,9 +53,7 @@ public class FlappyTests : EngineTest {
 		Engine.RunSeconds(2f);
 		Assert.Equal("3", igra.Broj.text);
 
-		MiniIgre.Klik(kamera, GameObject.Find("QuitDugme"));
-		Engine.RunFrame();
-		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
+		Izlaz(kamera);
 		Assert.Equal(MainSetterController.babySanta_MainScene_Index, MedjuScenaLoader.sceneForLoadMedjuscena);
 		Assert.Empty(Engine.Exceptions);
 	}
@@ -74,10 +61,8 @@ public class FlappyTests : EngineTest {
 	[Fact]
 	public void AfterTheVideoTheEndScreenPaysTheCoinsAgainAndShowsNoAd() {
 		Scena();
-		Komunikacija.imaVideoReklame = true;
-		global::PlayerPrefs.DeleteKey("KupioIgru");
+		int coinaPre = PocetakRunde(video: true);
 		KrajIgrice.BrojSmrti = 1;
-		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
 		Leti(2);
 
 		igra.KrajIgre();
@@ -108,7 +93,7 @@ public class FlappyTests : EngineTest {
 		Assert.Equal("9", igra.HighScoreText.text);
 		Assert.True(Reklama());
 
-		MiniIgre.Klik(kamera, GameObject.Find("RestartDugme"));
+		Tapni(kamera, GameObject.Find("RestartDugme"));
 		Assert.Equal(new[] { 3 }, Engine.RequestedScenes.ToArray());
 	}
 }

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class MonkeysTests : EngineTest {
+public class MonkeysTests : MiniGameTestsBase {
 
 	Camera kamera;
 	kontrolaEkrana ekrani;
@@ -11,33 +11,23 @@ public class MonkeysTests : EngineTest {
 	// The monkeys scene (build index 9): the screens' controller named EkraniMajmuni as the host's callback
 	// finds it, five screens (0 intro, 1 end with the shared end screen, 3 play, 4 revive), the play state
 	// and the sounds. The shooting itself is not in the game's sources: the tests set its score and coins.
-	void Scena() {
-		MiniIgre.UScenu(9);
-		kamera = MiniIgre.Kamera("Main Camera", true);
-		GameObject go = new GameObject("EkraniMajmuni");
-		go.SetActive(false);
-		ekrani = go.AddComponent<kontrolaEkrana>();
-		ekrani.ekraniSvi = Enumerable.Range(0, 5).Select(i => new GameObject("Ekran" + i)).ToArray();
-		foreach (GameObject e in ekrani.ekraniSvi) {
-			e.SetActive(false);
-		}
-		majmuni = MiniIgre.Popuni(new GameObject("Majmuni").AddComponent<kontrolaMajmuni>());
+	void Scena(bool restart) {
+		kontrolaMajmuni.restart = restart;
+		UScenu(9);
+		kamera = Kamera("Main Camera", true);
+		ekrani = Napravi<kontrolaEkrana>("EkraniMajmuni", false);
+		ekrani.ekraniSvi = Enumerable.Range(0, 5).Select(i => Objekat("Ekran" + i, null, false)).ToArray();
+		majmuni = Popuni(new GameObject("Majmuni").AddComponent<kontrolaMajmuni>());
 		ekrani.glavnaKontrola = majmuni;
-		ekrani.pustiZvuk = MiniIgre.Popuni(new GameObject("Zvuci").AddComponent<kontrolaZvukaMajmuni>(), 5);
+		ekrani.pustiZvuk = Popuni(new GameObject("Zvuci").AddComponent<kontrolaZvukaMajmuni>(), 5);
 		foreach (GameObject zvuk in ekrani.pustiZvuk.Zvuci) {
 			zvuk.AddComponent<AudioSource>();
 		}
-		MiniIgre.Popuni(ekrani);
+		Popuni(ekrani);
 
-		KrajIgrice kraj = ekrani.ekraniSvi[1].AddComponent<KrajIgrice>();
-		kraj.loader = new GameObject("Loader");
-		kraj.loader.SetActive(false);
-		kraj.loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
-		kraj.brojKoina = majmuni.BrojSakupljenihNovcicaTXT;
-		MiniIgre.Popuni(kraj);
-		MiniIgre.Dugme("QuitDugme", 0f, 4f).transform.SetParent(ekrani.ekraniSvi[1].transform);
+		ZajednickiKraj(ekrani.ekraniSvi[1], majmuni.BrojSakupljenihNovcicaTXT, 0f, 4f);
 
-		go.SetActive(true);
+		ekrani.gameObject.SetActive(true);
 		Engine.RunFrame();
 	}
 
@@ -55,10 +45,8 @@ public class MonkeysTests : EngineTest {
 
 	[Fact]
 	public void J44_TheLostRoundPaysTheCoinsKeepsTheBestScoreAndShowsTheEndScreen() {
-		kontrolaMajmuni.restart = false;
-		Scena();
-		Komunikacija.imaVideoReklame = false;
-		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
+		Scena(restart: false);
+		int coinaPre = PocetakRunde(video: false);
 		Assert.Equal(new[] { 0 }, Upaljeni());
 		Assert.True(ekrani.pustiZvuk.Zvuci[0].GetComponent<AudioSource>().isPlaying);
 
@@ -71,19 +59,14 @@ public class MonkeysTests : EngineTest {
 		Assert.Equal(new[] { 1 }, Upaljeni());
 		Assert.Equal("4", majmuni.BrojSakupljenihNovcicaTXT.text);
 
-		MiniIgre.Klik(kamera, GameObject.Find("QuitDugme"));
-		Engine.RunFrame();
-		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
+		Izlaz(kamera);
 		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]
 	public void AfterTheVideoTheRoundEndsAndTheCoinsArePaidTwice() {
-		kontrolaMajmuni.restart = false;
-		Scena();
-		Komunikacija.imaVideoReklame = true;
-		global::PlayerPrefs.DeleteKey("KupioIgru");
-		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
+		Scena(restart: false);
+		int coinaPre = PocetakRunde(video: true);
 
 		Promasaj(7, 4);
 		Engine.RunSeconds(0.2f);
@@ -102,12 +85,9 @@ public class MonkeysTests : EngineTest {
 
 	[Fact]
 	public void TheReviveIsOfferedOnceAndAWorseRoundKeepsTheBest() {
-		kontrolaMajmuni.restart = false;
 		global::PlayerPrefs.SetInt("HighScoreMajmuni", 20);
-		Scena();
-		Komunikacija.imaVideoReklame = true;
-		global::PlayerPrefs.DeleteKey("KupioIgru");
-		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
+		Scena(restart: false);
+		int coinaPre = PocetakRunde(video: true);
 
 		Promasaj(7, 4);
 		Engine.RunSeconds(0.2f);
@@ -121,8 +101,7 @@ public class MonkeysTests : EngineTest {
 
 	[Fact]
 	public void ARestartSkipsTheIntroStraightIntoPlay() {
-		kontrolaMajmuni.restart = true;
-		Scena();
+		Scena(restart: true);
 
 		Assert.Equal(new[] { 3 }, Upaljeni());
 		Assert.True(kontrolaMajmuni.gamePlay);

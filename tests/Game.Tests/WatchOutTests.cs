@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class WatchOutTests : EngineTest {
+public class WatchOutTests : MiniGameTestsBase {
 
 	Camera kamera;
 	KontrolaWatchOut igra;
@@ -12,11 +12,9 @@ public class WatchOutTests : EngineTest {
 	// Kontrola, the two sides with a big and a small figure each (the right side mirrored to x 20 so the
 	// sides meet in the middle), the effect player, and the shared end screen.
 	void Scena() {
-		MiniIgre.UScenu(7);
-		kamera = MiniIgre.Kamera("Main Camera", true);
-		GameObject go = new GameObject("Kontrola");
-		go.SetActive(false);
-		igra = go.AddComponent<KontrolaWatchOut>();
+		UScenu(7);
+		kamera = Kamera("Main Camera", true);
+		igra = Napravi<KontrolaWatchOut>("Kontrola", false);
 		igra.Levo = new GameObject("Levo").transform;
 		Transform desnaStrana = new GameObject("DesnaStrana").transform;
 		desnaStrana.position = new Vector3(20f, 0f, 0f);
@@ -28,43 +26,31 @@ public class WatchOutTests : EngineTest {
 		igra.Desno1 = igra.Delovi[2];
 		igra.Desno2 = igra.Delovi[3];
 		foreach (string ekran in new[] { "KrajEkran", "PauzaEkran", "revivveEkran" }) {
-			GameObject e = new GameObject(ekran);
-			e.SetActive(false);
-			typeof(KontrolaWatchOut).GetField(ekran).SetValue(igra, e);
+			typeof(KontrolaWatchOut).GetField(ekran).SetValue(igra, Objekat(ekran, null, false));
 		}
 		igra.novcic = new GameObject("Novcic");
 		new GameObject("Zlato").transform.SetParent(igra.novcic.transform);
-		MiniIgre.Popuni(igra);
+		Popuni(igra);
 
-		KrajIgrice kraj = igra.KrajEkran.AddComponent<KrajIgrice>();
-		kraj.loader = new GameObject("Loader");
-		kraj.loader.SetActive(false);
-		kraj.loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
-		kraj.brojKoina = igra.BrojkaCoinsFinal;
-		MiniIgre.Popuni(kraj);
-		MiniIgre.Dugme("QuitDugme", 0f, 4f).transform.SetParent(igra.KrajEkran.transform);
+		ZajednickiKraj(igra.KrajEkran, igra.BrojkaCoinsFinal, 0f, 4f);
 
 		GameObject efekti = new GameObject("PustiEfekat");
 		efekti.AddComponent<PustiEfekat>();
-		GameObject efekat = new GameObject("Efekat");
-		efekat.SetActive(false);
-		efekat.transform.SetParent(efekti.transform);
+		Objekat("Efekat", efekti.transform, false);
 
-		tutorijal = new GameObject("Objasnjenje");
-		tutorijal.SetActive(false);
-		tutorijal.AddComponent<ObjasnjenjeWatch>().Kontrola = go;
-		MiniIgre.Popuni(tutorijal.GetComponent<ObjasnjenjeWatch>());
+		tutorijal = Objekat("Objasnjenje", null, false);
+		tutorijal.AddComponent<ObjasnjenjeWatch>().Kontrola = igra.gameObject;
+		Popuni(tutorijal.GetComponent<ObjasnjenjeWatch>());
 		tutorijal.SetActive(true);
 		Engine.RunFrame();
 	}
 
 	static GameObject Figura(string ime, Transform strana) {
-		GameObject f = MiniIgre.Dugme(ime, 0f, 0f);
-		f.transform.SetParent(strana);
+		GameObject f = Dugme(ime, 0f, 0f, strana);
 		f.AddComponent<Animation>();
 		f.AddComponent<ZavrshioSkok>();
 		if (ime.Contains("Mali")) {
-			MiniIgre.Popuni(f.AddComponent<TriggerMali>()).Efekat.SetActive(false);
+			Popuni(f.AddComponent<TriggerMali>()).Efekat.SetActive(false);
 		}
 		return f;
 	}
@@ -78,9 +64,11 @@ public class WatchOutTests : EngineTest {
 		Engine.RunFrame();
 	}
 
+	// A press on the left half: the jump, then its 0.6 s.
 	void SkokLevo() {
 		Engine.MouseButtonDown(new Vector3(100f, 100f, 0f));
 		Engine.RunFrame();
+		Engine.RunSeconds(0.6f);
 	}
 
 	// The big figure runs into the small one (the engine's trigger on the small one).
@@ -93,8 +81,7 @@ public class WatchOutTests : EngineTest {
 	[Fact]
 	public void J43_AJumpOverTheBigOneScoresTwoAndTheCrashPaysThemAndKeepsTheBest() {
 		Scena();
-		Komunikacija.imaVideoReklame = false;
-		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
+		int coinaPre = PocetakRunde(video: false);
 		Pusti(4);
 		Assert.False(tutorijal.activeSelf);
 		Assert.True(igra.gameObject.activeSelf);
@@ -102,7 +89,6 @@ public class WatchOutTests : EngineTest {
 
 		Engine.RunSeconds(4f);
 		SkokLevo();
-		Engine.RunSeconds(0.6f);
 		Assert.Equal("2", igra.Brojka.text);
 		Assert.True(igra.novcic.activeSelf);
 
@@ -118,22 +104,17 @@ public class WatchOutTests : EngineTest {
 		Engine.RunSeconds(1.1f);
 		Assert.True(igra.KrajEkran.activeSelf);
 
-		MiniIgre.Klik(kamera, GameObject.Find("QuitDugme"));
-		Engine.RunFrame();
-		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
+		Izlaz(kamera);
 		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]
 	public void AfterTheVideoTheEndScreenPaysTheCoinsAgain() {
 		Scena();
-		Komunikacija.imaVideoReklame = true;
-		global::PlayerPrefs.DeleteKey("KupioIgru");
-		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
+		int coinaPre = PocetakRunde(video: true);
 		Pusti(4);
 		Engine.RunSeconds(4f);
 		SkokLevo();
-		Engine.RunSeconds(0.6f);
 
 		Sudar();
 		Assert.True(igra.revivveEkran.activeSelf);
@@ -156,7 +137,6 @@ public class WatchOutTests : EngineTest {
 
 		Engine.RunSeconds(1f);
 		SkokLevo();
-		Engine.RunSeconds(0.6f);
 		Assert.NotEqual("2", igra.Brojka.text);
 
 		// The sides reach the trigger at the track's end: the next round starts from the sides' start.
