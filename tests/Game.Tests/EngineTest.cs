@@ -1,13 +1,27 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts from a clean engine stand-in and a fresh data folder, as a new install would.
+/// Each test starts from a clean engine stand-in, a fresh data folder and the game's statics as a new
+/// run of the game has them, as a new install would.
 /// </summary>
 public abstract class EngineTest : IDisposable {
+
+	static readonly List<(FieldInfo polje, object vrednost)> pocetneStatike = new List<(FieldInfo, object)>();
+
+	static EngineTest() {
+		foreach (Type tip in typeof(Komunikacija).Assembly.GetTypes()) {
+			if (tip.ContainsGenericParameters) continue;
+			foreach (FieldInfo f in tip.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+				if (!f.IsLiteral && !f.IsInitOnly) pocetneStatike.Add((f, f.GetValue(null)));
+			}
+		}
+	}
 
 	protected readonly string DataFolder = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 
@@ -17,6 +31,7 @@ public abstract class EngineTest : IDisposable {
 		// machine unless a test starts the stand-in server and points it there.
 		Environment.SetEnvironmentVariable("GAME_WWW_BASE", "http://127.0.0.1:9");
 		Engine.Reset(DataFolder);
+		foreach (var (polje, vrednost) in pocetneStatike) polje.SetValue(null, vrednost);
 		UnityEngine.Random.InitState(1);
 		global::PlayerPrefs.listaItemaPrefs.Clear();
 	}
