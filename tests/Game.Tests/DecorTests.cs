@@ -20,7 +20,7 @@ public class DecorTests : EngineTest {
 		s.Misija(65);
 		s.DnevnaSoba();
 		d = s.DecorDnevna();
-		GameObject decorDugme = ScenaZaSobe.Dugme("DecorDugme", new Vector3(98f, 4f, 0f), s.dnevna.transform);
+		GameObject decorDugme = Dugme("DecorDugme", new Vector3(98f, 4f, 0f), s.dnevna.transform);
 		s.sobe2D[0].SetActive(true);
 		s.sobe3D[0].SetActive(true);
 		Engine.RunFrame();
@@ -142,7 +142,7 @@ public class DecorTests : EngineTest {
 			else if (f.Name == "PlaviDugmici") f.SetValue(ekran, plavi);
 			else if (f.Name == "MenjanjeBoja") f.SetValue(ekran, boja);
 			else if (f.Name == "slajder") f.SetValue(ekran, slajder);
-			else if (f.FieldType == typeof(TextMesh)) f.SetValue(ekran, ScenaZaSobe.Komponenta<TextMesh>(f.Name, go.transform));
+			else if (f.FieldType == typeof(TextMesh)) f.SetValue(ekran, Komponenta<TextMesh>(f.Name, go.transform));
 			else if (f.FieldType == typeof(GameObject)) f.SetValue(ekran, ScenaZaSobe.Znacka(f.Name, go.transform));
 		}
 		return dugmici;
@@ -152,7 +152,7 @@ public class DecorTests : EngineTest {
 		T zid = new T();
 		typeof(T).GetField("element_identifier").SetValue(zid, id);
 		zid.elementState = ItemModel.ElementState.ElementOwned;
-		GameObject go = ScenaZaSobe.Go(id.ToString(), roditelj, false);
+		GameObject go = Objekat(id.ToString(), roditelj, false);
 		go.AddComponent<MeshRenderer>();
 		zid.goReferences = new[] { new ItemModel.GameObjectReferences { gameObject = go } };
 		return zid;

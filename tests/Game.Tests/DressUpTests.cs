@@ -25,7 +25,7 @@ public class DressUpTests : EngineTest {
 		s.Misija(47);
 		s.DnevnaSoba();
 		d = s.DressUp();
-		GameObject dugme = ScenaZaSobe.Dugme("DressUpDugme", new Vector3(98f, 4f, 0f), s.dnevna.transform);
+		GameObject dugme = Dugme("DressUpDugme", new Vector3(98f, 4f, 0f), s.dnevna.transform);
 		s.sobe2D[0].SetActive(true);
 		s.sobe3D[0].SetActive(true);
 		Engine.RunFrame();

@@ -23,9 +23,81 @@ public abstract class EngineTest : IDisposable {
 
 	/// <summary>A new object holding the component T, as a scene would hold it.</summary>
 	protected static T Napravi<T>(string ime = null, bool aktivan = true) where T : Component {
-		GameObject go = new GameObject(ime ?? typeof(T).Name);
+		return Komponenta<T>(ime ?? typeof(T).Name, null, aktivan);
+	}
+
+	// The small pieces every test's scene is made of. Public, so the scene builders share them too.
+
+	/// <summary>A named object under roditelj (none: a root), switched on or off.</summary>
+	public static GameObject Objekat(string ime, Transform roditelj = null, bool aktivan = true) {
+		GameObject go = new GameObject(ime);
+		if (roditelj != null) {
+			go.transform.SetParent(roditelj);
+		}
 		go.SetActive(aktivan);
-		return go.AddComponent<T>();
+		return go;
+	}
+
+	/// <summary>Objects ime0, ime1... under roditelj, switched off, as a scene's rooms, screens and dialogs wait.</summary>
+	public static GameObject[] Objekti(string ime, int broj, Transform roditelj = null) {
+		GameObject[] niz = new GameObject[broj];
+		for (int i = 0; i < broj; i++) {
+			niz[i] = Objekat(ime + i, roditelj, false);
+		}
+		return niz;
+	}
+
+	/// <summary>A new object named ime holding T; switched on, T wakes as it is added.</summary>
+	public static T Komponenta<T>(string ime, Transform roditelj = null, bool aktivan = true) where T : Component {
+		return Objekat(ime, roditelj, aktivan).AddComponent<T>();
+	}
+
+	/// <summary>The object a component of the scene sits on, switched off so it neither wakes nor starts.</summary>
+	public static GameObject Iskljucen(string ime) {
+		return Objekat(ime, null, false);
+	}
+
+	public static T Iskljucen<T>(string ime) where T : Component {
+		return Komponenta<T>(ime, null, false);
+	}
+
+	/// <summary>A tappable object: a box collider of the given size at a world point.</summary>
+	public static GameObject Dugme(string ime, Vector3 pozicija, Transform roditelj = null, float velicina = 0.5f) {
+		GameObject go = Objekat(ime, roditelj);
+		go.transform.position = pozicija;
+		go.AddComponent<BoxCollider>().size = new Vector3(velicina, velicina, velicina);
+		return go;
+	}
+
+	/// <summary>A tappable object: a unit box collider at (x, y, 0).</summary>
+	public static GameObject Dugme(string ime, float x, float y, Transform roditelj = null) {
+		return Dugme(ime, new Vector3(x, y, 0f), roditelj, 1f);
+	}
+
+	/// <summary>An orthographic camera at z -10 looking along +z, with the frost overlay dialogs fade in.</summary>
+	public static Camera Kamera(string ime, bool glavna) {
+		GameObject go = new GameObject(ime);
+		if (glavna) {
+			go.tag = "MainCamera";
+		}
+		go.transform.position = new Vector3(0f, 0f, -10f);
+		Camera kamera = go.AddComponent<Camera>();
+		kamera.orthographic = true;
+		go.AddComponent<FrostAnimation>();
+		return kamera;
+	}
+
+	/// <summary>A press and, a frame later, a release at a screen point.</summary>
+	public static void Klik(Vector3 ekran) {
+		Engine.MouseButtonDown(ekran);
+		Engine.RunFrame();
+		Engine.MouseButtonUp(ekran);
+		Engine.RunFrame();
+	}
+
+	/// <summary>A tap (press, release a frame later) on the object as the camera sees it.</summary>
+	public static void Tapni(Camera kamera, GameObject sta) {
+		Klik(kamera.WorldToScreenPoint(sta.transform.position));
 	}
 
 	public void Dispose() {

@@ -12,7 +12,7 @@ public class FlappyTests : EngineTest {
 	// bird, ten poles, and the shared end screen with its loader back to the pet.
 	void Scena() {
 		MiniIgre.UScenu(3);
-		kamera = MiniIgre.Kamera("Main Camera", true);
+		kamera = Kamera("Main Camera", true);
 		GameObject go = new GameObject("Kontrola");
 		go.SetActive(false);
 		igra = go.AddComponent<Kontrola>();
@@ -31,8 +31,8 @@ public class FlappyTests : EngineTest {
 		kraj.loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
 		kraj.brojKoina = igra.coinsWon;
 		MiniIgre.Popuni(kraj);
-		MiniIgre.Dugme("QuitDugme", 3f, 2f).transform.SetParent(igra.KrajEkran.transform);
-		MiniIgre.Dugme("RestartDugme", 3f, 0f).transform.SetParent(igra.KrajEkran.transform);
+		Dugme("QuitDugme", 3f, 2f).transform.SetParent(igra.KrajEkran.transform);
+		Dugme("RestartDugme", 3f, 0f).transform.SetParent(igra.KrajEkran.transform);
 
 		go.SetActive(true);
 		Engine.RunFrame();
@@ -64,7 +64,7 @@ public class FlappyTests : EngineTest {
 		Engine.RunSeconds(2f);
 		Assert.Equal("3", igra.Broj.text);
 
-		MiniIgre.Klik(kamera, GameObject.Find("QuitDugme"));
+		Tapni(kamera, GameObject.Find("QuitDugme"));
 		Engine.RunFrame();
 		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
 		Assert.Equal(MainSetterController.babySanta_MainScene_Index, MedjuScenaLoader.sceneForLoadMedjuscena);
@@ -108,7 +108,7 @@ public class FlappyTests : EngineTest {
 		Assert.Equal("9", igra.HighScoreText.text);
 		Assert.True(Reklama());
 
-		MiniIgre.Klik(kamera, GameObject.Find("RestartDugme"));
+		Tapni(kamera, GameObject.Find("RestartDugme"));
 		Assert.Equal(new[] { 3 }, Engine.RequestedScenes.ToArray());
 	}
 }

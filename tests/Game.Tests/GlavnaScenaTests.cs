@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using static EngineTest;
 
 /// <summary>
 /// The engine's part for the main scene (one of the four by the pet's size): the objects
@@ -53,23 +54,8 @@ public class GlavnaScena {
 		EnergyController.odigraoBojankicu = false;
 	}
 
-	static GameObject Objekat(string ime, Transform roditelj) {
-		GameObject go = new GameObject(ime);
-		go.transform.SetParent(roditelj);
-		return go;
-	}
-
-	static GameObject[] Objekti(string ime, int broj, Transform roditelj) {
-		GameObject[] niz = new GameObject[broj];
-		for (int i = 0; i < broj; i++) {
-			niz[i] = Objekat(ime + i, roditelj);
-			niz[i].SetActive(false);
-		}
-		return niz;
-	}
-
 	T Ugasen<T>(string ime) where T : Component {
-		return Objekat(ime, ugaseni.transform).AddComponent<T>();
+		return Komponenta<T>(ime, ugaseni.transform);
 	}
 
 	// A bubble with its three children on child 0, as the bedroom's ad bubbles are.

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using UnityEngine;
+using static EngineTest;
 
 /// <summary>
 /// The engine's part for the main scene's shared controllers that its full screens and dialogs look up
@@ -79,17 +80,6 @@ public class HudScena {
 		return h;
 	}
 
-	/// <summary>The object a component of the scene sits on, switched off so it neither wakes nor starts.</summary>
-	public static T Iskljucen<T>(string ime) where T : Component {
-		return Iskljucen(ime).AddComponent<T>();
-	}
-
-	public static GameObject Iskljucen(string ime) {
-		GameObject go = new GameObject(ime);
-		go.SetActive(false);
-		return go;
-	}
-
 	/// <summary>
 	/// The host bridge as the first scene leaves it (awake, so it takes the host's messages), without its
 	/// start-up run; the host calls recorded so far are cleared.
@@ -105,21 +95,14 @@ public class HudScena {
 
 	/// <summary>A button named ime under roditelj, in its own place in front of the HUD camera.</summary>
 	public GameObject Dugme(string ime, Transform roditelj = null) {
-		GameObject go = new GameObject(ime);
-		if (roditelj != null) go.transform.SetParent(roditelj);
-		go.AddComponent<BoxCollider>().size = new Vector3(0.25f, 0.25f, 0.25f);
-		go.transform.position = new Vector3(-2.7f + (brojDugmadi % 19) * 0.3f, -4.8f + (brojDugmadi / 19) * 0.3f, 5f);
+		Vector3 mesto = new Vector3(-2.7f + (brojDugmadi % 19) * 0.3f, -4.8f + (brojDugmadi / 19) * 0.3f, 5f);
 		brojDugmadi++;
-		return go;
+		return EngineTest.Dugme(ime, mesto, roditelj, 0.25f);
 	}
 
 	/// <summary>Presses and releases on the button, one frame each.</summary>
 	public void Tapni(GameObject dugme) {
-		Vector3 tacka = Kamera.WorldToScreenPoint(dugme.transform.position);
-		Engine.MouseButtonDown(tacka);
-		Engine.RunFrame();
-		Engine.MouseButtonUp(tacka);
-		Engine.RunFrame();
+		EngineTest.Tapni(Kamera, dugme);
 	}
 
 	/// <summary>Every reorderable list of the component made empty, as a scene with no items of that kind.</summary>

@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
+using static EngineTest;
 
 /// <summary>
 /// The engine's part for the rooms of the main scene (baby size, build index 1): the objects the
@@ -88,21 +89,6 @@ public class KucaScena {
 		return k;
 	}
 
-	static GameObject Objekat(string ime, Transform roditelj, bool aktivan = true) {
-		GameObject go = new GameObject(ime);
-		go.transform.SetParent(roditelj);
-		go.SetActive(aktivan);
-		return go;
-	}
-
-	static GameObject[] Objekti(string ime, int broj, Transform roditelj) {
-		GameObject[] niz = new GameObject[broj];
-		for (int i = 0; i < broj; i++) {
-			niz[i] = Objekat(ime + i, roditelj, false);
-		}
-		return niz;
-	}
-
 	/// <summary>
 	/// A component as the scene holds it: Unity's serializer never leaves a serialized array,
 	/// list or serializable class field null, so those start empty.
@@ -139,21 +125,16 @@ public class KucaScena {
 	/// A HUD button: a collider in front of the HUD camera, each at its own place on the screen.
 	/// </summary>
 	public GameObject Dugme(string ime, Transform roditelj) {
-		GameObject go = Objekat(ime, roditelj);
-		go.transform.position = new Vector3(hudKamera.transform.position.x - 2f + (brojDugmadi % 5), 4f - (brojDugmadi / 5), 5f);
-		go.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 0.8f);
+		Vector3 mesto = new Vector3(hudKamera.transform.position.x - 2f + (brojDugmadi % 5), 4f - (brojDugmadi / 5), 5f);
 		brojDugmadi++;
-		return go;
+		return EngineTest.Dugme(ime, mesto, roditelj, 0.8f);
 	}
 
 	/// <summary>
 	/// A thing in a room that is tapped through the main camera.
 	/// </summary>
 	public GameObject Stvar(string ime, Transform roditelj, float x, float y) {
-		GameObject go = Objekat(ime, roditelj);
-		go.transform.position = new Vector3(x, y, 10f);
-		go.AddComponent<BoxCollider>();
-		return go;
+		return EngineTest.Dugme(ime, new Vector3(x, y, 10f), roditelj, 1f);
 	}
 
 	DugmeSoba DugmeSobe(string ime, Transform roditelj) {
@@ -321,8 +302,8 @@ public class KucaScena {
 		}
 
 		loaderi = Deo<LoaderController>("LoaderController", r);
-		loaderi.LoaderPranjeZuba = Loader("LoaderPranjeZuba", MainSetterController.babySanta_PranjeZubaScene_Index);
-		loaderi.LoaderKupanje = Loader("LoaderKupanje", MainSetterController.babySanta_TusiranjeScene_Index);
+		loaderi.LoaderPranjeZuba = ScenaZaSobe.Loader("LoaderPranjeZuba", r, MainSetterController.babySanta_PranjeZubaScene_Index);
+		loaderi.LoaderKupanje = ScenaZaSobe.Loader("LoaderKupanje", r, MainSetterController.babySanta_TusiranjeScene_Index);
 
 		// The item lists and things in the rooms the needs show or hide.
 		LivingRoomItemController dnevnaStvari = Ugasen<LivingRoomItemController>("LivingRoomItems");
@@ -415,16 +396,6 @@ public class KucaScena {
 		return go;
 	}
 
-	// A loader of the scene: off until the room asks for it.
-	GameObject Loader(string ime, int scena) {
-		GameObject go = Objekat(ime, koren.transform, false);
-		LoaderGlavna l = go.AddComponent<LoaderGlavna>();
-		l.sceneForLoad = scena;
-		l.loader_bar = Objekat("loader_bar", go.transform).transform;
-		l.logoi = Objekti("logo", 5, go.transform);
-		return go;
-	}
-
 	/// <summary>
 	/// The index of the one 2D room showing, or -1.
 	/// </summary>
@@ -440,7 +411,7 @@ public class KucaScena {
 	/// A tap (press, then release on the next frame) on a HUD button or a food.
 	/// </summary>
 	public void Tapni(GameObject dugme) {
-		Tapni(hudKamera.WorldToScreenPoint(dugme.transform.position));
+		EngineTest.Tapni(hudKamera, dugme);
 	}
 
 	public void Tapni(string imeDugmeta) {
@@ -451,13 +422,6 @@ public class KucaScena {
 	/// A tap on a thing in the room, through the main camera.
 	/// </summary>
 	public void Tapni3D(string imeStvari) {
-		Tapni(kamera3D.WorldToScreenPoint(GameObject.Find(imeStvari).transform.position));
-	}
-
-	static void Tapni(Vector3 ekran) {
-		Engine.MouseButtonDown(ekran);
-		Engine.RunFrame();
-		Engine.MouseButtonUp(ekran);
-		Engine.RunFrame();
+		EngineTest.Tapni(kamera3D, GameObject.Find(imeStvari));
 	}
 }

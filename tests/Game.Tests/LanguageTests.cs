@@ -25,13 +25,13 @@ public class LanguageTests : EngineTest {
 		tekst = Tekst("naslov");
 		TextMeshGroupLocalization grupa = new GameObject("grupa").AddComponent<TextMeshGroupLocalization>();
 		grupa.textMeshArray = new[] { new XmlParserController.XmlTextMeshElement { textMesh = tekst, indexInXML = 5 } };
-		GameObject xmlGO = HudScena.Iskljucen("XmlParserController");
+		GameObject xmlGO = Iskljucen("XmlParserController");
 		xml = xmlGO.AddComponent<XmlParserController>();
 		xml.listaZaPrevodjenje = new[] { grupa };
 		XmlParserController.xmlParserController = xml;
 		xmlGO.SetActive(true);
 
-		podesavanja = HudScena.Iskljucen<SettingsScreenController>("Settings");
+		podesavanja = Iskljucen<SettingsScreenController>("Settings");
 		podesavanja.checkMuzika = new GameObject("checkMuzika");
 		podesavanja.checkNotif = new GameObject("checkNotif");
 		podesavanja.zastaveDrzava = Enumerable.Range(0, 26).Select(i => new GameObject("zastava" + i)).ToArray();
@@ -91,19 +91,19 @@ public class LanguageTests : EngineTest {
 	public void TheOtherScenesParsersAndTheLanguageScreenShapeArabicToo() {
 		Scena();
 		global::PlayerPrefs.SetString("jezik", "Arapski");
-		xmlParserDrugeScene drugi = HudScena.Iskljucen<xmlParserDrugeScene>("xmlParserDrugeScene");
+		xmlParserDrugeScene drugi = Iskljucen<xmlParserDrugeScene>("xmlParserDrugeScene");
 		drugi.Tekstovi = new[] { Tekst("a"), Tekst("b") };
 		drugi.gameObject.SetActive(true);
 		Assert.Equal(ArabicFixer.Fix(Cvor("Interfejs", 101)), drugi.Tekstovi[0].text);
 
-		xmlParserSmash smash = HudScena.Iskljucen<xmlParserSmash>("xmlParserSmash");
+		xmlParserSmash smash = Iskljucen<xmlParserSmash>("xmlParserSmash");
 		smash.Tekstovi = new[] { Tekst("c") };
 		smash.gameObject.SetActive(true);
 		Engine.RunFrame();
 		Assert.Equal(ArabicFixer.Fix(Cvor("MiniIgrice", 4)), smash.Tekstovi[0].text);
 
 		global::PlayerPrefs.SetString("jezik", "Engleski");
-		JezikEkran ekran = HudScena.Iskljucen<JezikEkran>("JezikEkran");
+		JezikEkran ekran = Iskljucen<JezikEkran>("JezikEkran");
 		ekran.sliderHolder = new GameObject("slider").transform;
 		ekran.Obelezivac = new GameObject("Obelezivac").transform;
 		ekran.zastaveDrzava = Enumerable.Range(0, 7).Select(i => new GameObject("flag" + i).AddComponent<SpriteRenderer>().gameObject).ToArray();

@@ -52,10 +52,10 @@ public class LevelTests : EngineTest {
 		Assert.False(s.levelUp.unlock2ButtonLevelUp.activeSelf);
 
 		// Taps wait out the screen's sounds; then a tap goes back to the room, which celebrates.
-		ScenaZaSobe.Klik(new Vector3(10f, 10f, 0f));
+		Klik(new Vector3(10f, 10f, 0f));
 		Assert.True(s.levelUp.gameObject.activeSelf);
 		Engine.RunSeconds(4f);
-		ScenaZaSobe.Klik(new Vector3(10f, 10f, 0f));
+		Klik(new Vector3(10f, 10f, 0f));
 		Assert.False(s.levelUp.gameObject.activeSelf);
 		Assert.True(s.sobe2D[0].activeSelf);
 		Engine.RunSeconds(0.4f);

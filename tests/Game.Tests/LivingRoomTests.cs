@@ -11,8 +11,8 @@ public class LivingRoomTests : EngineTest {
 	void UdjiUDnevnu() {
 		s = ScenaZaSobe.Napravi();
 		s.DnevnaSoba();
-		glava = ScenaZaSobe.Dugme("GlavaKol", new Vector3(0f, 1f, 5f), s.model.transform);
-		stomak = ScenaZaSobe.Dugme("StomakKol", new Vector3(0f, 0f, 5f), s.model.transform);
+		glava = Dugme("GlavaKol", new Vector3(0f, 1f, 5f), s.model.transform);
+		stomak = Dugme("StomakKol", new Vector3(0f, 0f, 5f), s.model.transform);
 		s.sobe2D[0].SetActive(true);
 		Engine.RunFrame();
 	}
@@ -104,17 +104,17 @@ public class LivingRoomTests : EngineTest {
 		Assert.False(s.Ispunjena(1));
 
 		// Above the belly line (0 for the baby) a tap tickles, below it the belly is patted.
-		ScenaZaSobe.Klik(s.kamera3D.WorldToScreenPoint(stomak.transform.position + new Vector3(0f, 0.2f, 0f)));
+		Klik(s.kamera3D.WorldToScreenPoint(stomak.transform.position + new Vector3(0f, 0.2f, 0f)));
 		Assert.Equal(52, s.animacije.getTrenutnaAnimacija());
 		s.Stanje(new ReturnToIdlePatch(), "52.Igranje1_c", 0.3f, 0.4f);
-		ScenaZaSobe.Klik(s.kamera3D.WorldToScreenPoint(stomak.transform.position + new Vector3(0f, -0.2f, 0f)));
+		Klik(s.kamera3D.WorldToScreenPoint(stomak.transform.position + new Vector3(0f, -0.2f, 0f)));
 		Assert.Equal(33, s.animacije.getTrenutnaAnimacija());
 	}
 
 	[Fact]
 	public void TheFeatherTicklesWhileItMovesOverThePetAndLeavesWhenItStops() {
 		UdjiUDnevnu();
-		GameObject dugme = ScenaZaSobe.Dugme("GolickanjePercetomDugme", new Vector3(98f, -4f, 0f), s.dnevna.transform);
+		GameObject dugme = Dugme("GolickanjePercetomDugme", new Vector3(98f, -4f, 0f), s.dnevna.transform);
 		GameObject perce = s.dnevna.perceZaGolickanje;
 
 		s.KlikNaHud(dugme);
@@ -149,7 +149,7 @@ public class LivingRoomTests : EngineTest {
 	public void ASickPetShowsTheSickDialogForTheFeatherAndIgnoresPokes() {
 		UdjiUDnevnu();
 		EnergyController.bolestanJe = true;
-		GameObject dugme = ScenaZaSobe.Dugme("GolickanjePercetomDugme", new Vector3(98f, -4f, 0f), s.dnevna.transform);
+		GameObject dugme = Dugme("GolickanjePercetomDugme", new Vector3(98f, -4f, 0f), s.dnevna.transform);
 
 		s.KlikNaHud(dugme);
 		Assert.False(s.dnevna.perceZaGolickanje.activeSelf);

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The engine's part the mini game, puzzle and tutorial tests share: the host bridge the start scene
-/// leaves behind, cameras, buttons and taps on them.
+/// leaves behind (cameras, buttons and taps are EngineTest's).
 /// </summary>
 public abstract class MiniGameTestsBase : EngineTest {
 
@@ -30,39 +30,6 @@ public abstract class MiniGameTestsBase : EngineTest {
 		return k;
 	}
 
-	/// <summary>An orthographic camera at z -10 looking down +z, with the frost overlay script.</summary>
-	protected static Camera Kamera(string ime, bool glavna) {
-		GameObject go = new GameObject(ime);
-		if (glavna) {
-			go.tag = "MainCamera";
-		}
-		go.transform.position = new Vector3(0f, 0f, -10f);
-		Camera c = go.AddComponent<Camera>();
-		c.orthographic = true;
-		go.AddComponent<FrostAnimation>();
-		return c;
-	}
-
-	/// <summary>A tappable object (a unit box collider) at x, y.</summary>
-	protected static GameObject Dugme(string ime, float x, float y, Transform roditelj = null) {
-		GameObject go = new GameObject(ime);
-		if (roditelj != null) {
-			go.transform.SetParent(roditelj);
-		}
-		go.transform.position = new Vector3(x, y, 0f);
-		go.AddComponent<BoxCollider>();
-		return go;
-	}
-
-	protected static GameObject Objekat(string ime, Transform roditelj = null, bool aktivan = true) {
-		GameObject go = new GameObject(ime);
-		if (roditelj != null) {
-			go.transform.SetParent(roditelj);
-		}
-		go.SetActive(aktivan);
-		return go;
-	}
-
 	protected static TextMesh Tekst(string ime) {
 		return new GameObject(ime).AddComponent<TextMesh>();
 	}
@@ -70,15 +37,6 @@ public abstract class MiniGameTestsBase : EngineTest {
 	/// <summary>A sound table of n sources.</summary>
 	protected static AudioSource[] Zvuci(int n) {
 		return Enumerable.Range(0, n).Select(i => new GameObject("zvuk" + i).AddComponent<AudioSource>()).ToArray();
-	}
-
-	/// <summary>Press and release on the object as the camera sees it, one frame each.</summary>
-	protected static void Tapni(Camera kamera, GameObject objekat) {
-		Vector3 tacka = kamera.WorldToScreenPoint(objekat.transform.position);
-		Engine.MouseButtonDown(tacka);
-		Engine.RunFrame();
-		Engine.MouseButtonUp(tacka);
-		Engine.RunFrame();
 	}
 
 	/// <summary>The host activity's calls of that name, each call's first argument.</summary>

@@ -108,7 +108,7 @@ public class MiniGamesListTests : EngineTest {
 	[Fact]
 	public void TheUpdateNoticeSendsThePlayerToTheStoreAndCloses() {
 		MiniIgre.Most();
-		Camera hud = MiniIgre.Kamera("HudCamera", false);
+		Camera hud = Kamera("HudCamera", false);
 		Scene2dController.scene2DController = Napravi<Scene2dController>("Scene2dController", false);
 		Scene2dController.scene2DController.HudCamera = hud;
 		Scene3dController.scene3dController = Napravi<Scene3dController>("Scene3dController", false);
@@ -123,12 +123,12 @@ public class MiniGamesListTests : EngineTest {
 		Dialogs2DController.dialogs2DController = d;
 		GameObject dijalog = d.dijaloziSvi[(int)Dialogs2DController.dijalozi.UpdateDostupan];
 		SoftwareCheck obavestenje = MiniIgre.Popuni(dijalog.AddComponent<SoftwareCheck>());
-		GameObject dugme = MiniIgre.Dugme("DugmeUpdateGame", 0f, 0f);
+		GameObject dugme = Dugme("DugmeUpdateGame", 0f, 0f);
 		dugme.transform.SetParent(dijalog.transform);
 
 		dijalog.SetActive(true);
 		Assert.True(obavestenje.dijalogSlideAnim.GetBool("DijalogSpusten"));
-		MiniIgre.Klik(hud, dugme);
+		Tapni(hud, dugme);
 		Assert.Contains(AndroidJavaObject.Pozivi, p => p.Method == "RazneFunkcije" && (string)p.Args[0] == "RateUS");
 		Assert.False(obavestenje.dijalogSlideAnim.GetBool("DijalogSpusten"));
 		Engine.RunSeconds(1.1f);

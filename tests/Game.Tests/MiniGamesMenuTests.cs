@@ -14,7 +14,7 @@ public class MiniGamesMenuTests : EngineTest {
 	// The mini-games menu of the main scene, with the objects it uses there (HUD camera, sounds, the host bridge).
 	void Meni() {
 		MiniIgre.Most();
-		hud = MiniIgre.Kamera("HudCamera", false);
+		hud = Kamera("HudCamera", false);
 		Scene2dController scena2d = Napravi<Scene2dController>("Scene2dController", false);
 		scena2d.HudCamera = hud;
 		Scene2dController.scene2DController = scena2d;
@@ -44,15 +44,15 @@ public class MiniGamesMenuTests : EngineTest {
 		EnergyController.umoranJe = false;
 		EnergyController.odigraoMiniIgricu = false;
 		ScreenFlowController.izMiniIgrica = false;
-		GameObject flappy = MiniIgre.Dugme("MiniGamesDugme8", 0f, 0f);
-		GameObject masa = MiniIgre.Dugme("MiniGamesDugme14", 0f, 2f);
+		GameObject flappy = Dugme("MiniGamesDugme8", 0f, 0f);
+		GameObject masa = Dugme("MiniGamesDugme14", 0f, 2f);
 
-		MiniIgre.Klik(hud, masa);
+		Tapni(hud, masa);
 		Engine.RunSeconds(0.2f);
 		Assert.True(Pozvan("OtvoriExternuIgru", "com.mashathedog.myvirtualpet"));
 		Assert.Empty(Engine.RequestedScenes);
 
-		MiniIgre.Klik(hud, flappy);
+		Tapni(hud, flappy);
 		Engine.RunSeconds(0.2f);
 		Assert.Equal(new[] { 3 }, Engine.RequestedScenes.ToArray());
 		Assert.True(ScreenFlowController.izMiniIgrica);
@@ -75,7 +75,7 @@ public class MiniGamesMenuTests : EngineTest {
 		EnergyController.umoranJe = true;
 		ScreenFlowController.toTiredIzMiniGames = false;
 
-		MiniIgre.Klik(hud, MiniIgre.Dugme("MiniGamesDugme9", 0f, 0f));
+		Tapni(hud, Dugme("MiniGamesDugme9", 0f, 0f));
 		Engine.RunSeconds(0.2f);
 		Assert.Empty(Engine.RequestedScenes);
 		Assert.True(ScreenFlowController.toTiredIzMiniGames);
@@ -175,35 +175,5 @@ static class MiniIgre {
 			return go.transform;
 		}
 		return go.AddComponent(t);
-	}
-
-	/// <summary>An orthographic camera at z -10 looking along +z, with the frost overlay dialogs fade in.</summary>
-	public static Camera Kamera(string ime, bool glavna) {
-		GameObject go = new GameObject(ime);
-		if (glavna) {
-			go.tag = "MainCamera";
-		}
-		go.transform.position = new Vector3(0f, 0f, -10f);
-		Camera kamera = go.AddComponent<Camera>();
-		kamera.orthographic = true;
-		go.AddComponent<FrostAnimation>();
-		return kamera;
-	}
-
-	/// <summary>A tappable object: a unit box collider named ime at (x, y, 0).</summary>
-	public static GameObject Dugme(string ime, float x, float y) {
-		GameObject go = new GameObject(ime);
-		go.transform.position = new Vector3(x, y, 0f);
-		go.AddComponent<BoxCollider>();
-		return go;
-	}
-
-	/// <summary>A press and a release on the object as the camera sees it, one frame each.</summary>
-	public static void Klik(Camera kamera, GameObject sta) {
-		Vector3 tacka = kamera.WorldToScreenPoint(sta.transform.position);
-		Engine.MouseButtonDown(tacka);
-		Engine.RunFrame();
-		Engine.MouseButtonUp(tacka);
-		Engine.RunFrame();
 	}
 }

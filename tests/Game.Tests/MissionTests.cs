@@ -21,7 +21,7 @@ public class MissionTests : EngineTest {
 		if (cetvrta) {
 			misije.spisakZadataka.Add(new Zadaci { ime_zadatka = "zubi", idmisije = 41, samoJedanZadatak = true, brojMisijaKojeTrebaIzvrsiti = 1, brojDijamanata = 30 });
 		}
-		kontrola = HudScena.Iskljucen<KontrolaZadataka>("KontrolaZadatakaMisija");
+		kontrola = Iskljucen<KontrolaZadataka>("KontrolaZadatakaMisija");
 		kontrola.sliderHolder = new GameObject("sliderHolder").transform;
 		kontrola.sliderHolder.SetParent(h.Ekrani[(int)FullScreenController.uloga.MisijeEkran].transform);
 		znak = new GameObject("brojNeSakupljenih");

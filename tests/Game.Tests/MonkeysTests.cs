@@ -13,7 +13,7 @@ public class MonkeysTests : EngineTest {
 	// and the sounds. The shooting itself is not in the game's sources: the tests set its score and coins.
 	void Scena() {
 		MiniIgre.UScenu(9);
-		kamera = MiniIgre.Kamera("Main Camera", true);
+		kamera = Kamera("Main Camera", true);
 		GameObject go = new GameObject("EkraniMajmuni");
 		go.SetActive(false);
 		ekrani = go.AddComponent<kontrolaEkrana>();
@@ -35,7 +35,7 @@ public class MonkeysTests : EngineTest {
 		kraj.loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
 		kraj.brojKoina = majmuni.BrojSakupljenihNovcicaTXT;
 		MiniIgre.Popuni(kraj);
-		MiniIgre.Dugme("QuitDugme", 0f, 4f).transform.SetParent(ekrani.ekraniSvi[1].transform);
+		Dugme("QuitDugme", 0f, 4f).transform.SetParent(ekrani.ekraniSvi[1].transform);
 
 		go.SetActive(true);
 		Engine.RunFrame();
@@ -71,7 +71,7 @@ public class MonkeysTests : EngineTest {
 		Assert.Equal(new[] { 1 }, Upaljeni());
 		Assert.Equal("4", majmuni.BrojSakupljenihNovcicaTXT.text);
 
-		MiniIgre.Klik(kamera, GameObject.Find("QuitDugme"));
+		Tapni(kamera, GameObject.Find("QuitDugme"));
 		Engine.RunFrame();
 		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
 		Assert.Empty(Engine.Exceptions);

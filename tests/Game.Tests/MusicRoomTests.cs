@@ -10,8 +10,8 @@ public class MusicRoomTests : EngineTest {
 		s = ScenaZaSobe.Napravi();
 		s.DnevnaSoba();
 		s.KlavirSoba();
-		nazad = ScenaZaSobe.Dugme("BackDugme", new Vector3(98f, 4f, 0f), s.muzika.transform);
-		GameObject klavirDugme = ScenaZaSobe.Dugme("KlavirSobaDugme", new Vector3(101.5f, 4f, 0f), s.dnevna.transform);
+		nazad = Dugme("BackDugme", new Vector3(98f, 4f, 0f), s.muzika.transform);
+		GameObject klavirDugme = Dugme("KlavirSobaDugme", new Vector3(101.5f, 4f, 0f), s.dnevna.transform);
 		s.sobe2D[0].SetActive(true);
 		s.sobe3D[0].SetActive(true);
 		Engine.RunFrame();
@@ -60,9 +60,9 @@ public class MusicRoomTests : EngineTest {
 		Assert.Equal(50 + 3 * 5, CoinsDiamondsController.VratiBrojCoina());
 
 		Transform t = s.muzika.transform;
-		GameObject sledeca = ScenaZaSobe.Dugme("NextDugme", new Vector3(101f, -4f, 0f), t);
-		GameObject mute = ScenaZaSobe.Dugme("MuteDugme", new Vector3(102f, -4f, 0f), t);
-		GameObject pesma4 = ScenaZaSobe.Dugme("PesmaDugme4", new Vector3(100f, 2f, 0f), t);
+		GameObject sledeca = Dugme("NextDugme", new Vector3(101f, -4f, 0f), t);
+		GameObject mute = Dugme("MuteDugme", new Vector3(102f, -4f, 0f), t);
+		GameObject pesma4 = Dugme("PesmaDugme4", new Vector3(100f, 2f, 0f), t);
 		// A tap on the song playing would stop it.
 		if (Pesma() == 4) {
 			s.KlikNaHud(sledeca);

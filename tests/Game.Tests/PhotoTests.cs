@@ -25,13 +25,13 @@ public class PhotoTests : EngineTest {
 		kom.watermark = new Texture2D(8, 8, TextureFormat.ARGB32, false);
 		ScreenShotKontroler.screenShotKontroler = new GameObject("ScreenShotKontroler").AddComponent<ScreenShotKontroler>();
 		dugmeSobe = new GameObject("SlikajDugme");
-		LivingRoom2DController.livingRoom2DController = HudScena.Iskljucen<LivingRoom2DController>("LivingRoom2DController");
+		LivingRoom2DController.livingRoom2DController = Iskljucen<LivingRoom2DController>("LivingRoom2DController");
 		LivingRoom2DController.livingRoom2DController.dugmiciZaGasenjePriscreenShootu = new[] { dugmeSobe };
-		KitchenRoom2DController.kitchenRoom2DController = HudScena.Iskljucen<KitchenRoom2DController>("KitchenRoom2DController");
+		KitchenRoom2DController.kitchenRoom2DController = Iskljucen<KitchenRoom2DController>("KitchenRoom2DController");
 		KitchenRoom2DController.kitchenRoom2DController.dugmiciZaGasenjePriscreenShootu = new GameObject[0];
-		BedRoom2DController.bedRoom2DController = HudScena.Iskljucen<BedRoom2DController>("BedRoom2DController");
+		BedRoom2DController.bedRoom2DController = Iskljucen<BedRoom2DController>("BedRoom2DController");
 		BedRoom2DController.bedRoom2DController.dugmiciZaGasenjePriscreenShootu = new GameObject[0];
-		BathRoom2DController.bathRoom2DController = HudScena.Iskljucen<BathRoom2DController>("BathRoom2DController");
+		BathRoom2DController.bathRoom2DController = Iskljucen<BathRoom2DController>("BathRoom2DController");
 		BathRoom2DController.bathRoom2DController.dugmiciZaGasenjePriscreenShootu = new GameObject[0];
 
 		GameObject ekran = h.Ekrani[(int)FullScreenController.uloga.shareEkran];
@@ -115,9 +115,9 @@ public class PhotoTests : EngineTest {
 		SoundController zvuci = new GameObject("SoundController").AddComponent<SoundController>();
 		zvuci.Zvuci = Enumerable.Range(0, 30).Select(i => new GameObject("zvuk" + i).AddComponent<AudioSource>()).ToArray();
 		SoundController.soundController = zvuci;
-		GameObject go = HudScena.Iskljucen("TakeScreenShotDrugeScene");
+		GameObject go = Iskljucen("TakeScreenShotDrugeScene");
 		ScreenShotKontrolerDrugeScene kontroler = go.AddComponent<ScreenShotKontrolerDrugeScene>();
-		kontroler.ShareScreenZaSlike = HudScena.Iskljucen("ShareScreenZaSlike");
+		kontroler.ShareScreenZaSlike = Iskljucen("ShareScreenZaSlike");
 		kontroler.slika = new GameObject("slika");
 		kontroler.SlikanaSlika1 = new Material();
 		kontroler.Kamera = new GameObject("Kamera");

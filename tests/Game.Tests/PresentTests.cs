@@ -85,8 +85,8 @@ public class PresentTests : HudEkranTest, IDisposable {
 		MutualItems2DRoomsController hud = Napravi<MutualItems2DRoomsController>();
 		MutualItems2DRoomsController.mutualItems2DRoomsController = hud;
 		hud.aktivnaSobaKupatilo = new GameObject("aktivnaSobaKupatilo");
-		hud.notifDressUp = Znacka("notifDressUp");
-		hud.notifDecor = Znacka("notifDecor");
+		hud.notifDressUp = ScenaZaSobe.Znacka("notifDressUp", null);
+		hud.notifDecor = ScenaZaSobe.Znacka("notifDecor", null);
 		hud.dugmiciEnergije = new GameObject("dugmiciEnergije");
 		hud.dugmiciEnergije.AddComponent<DugmiciSredina>().dugmiciEnergija = Enumerable.Range(0, 5).Select(i => new GameObject("energija" + i).transform).ToArray();
 
@@ -111,22 +111,6 @@ public class PresentTests : HudEkranTest, IDisposable {
 		return b;
 	}
 
-	// A new-items badge: the number goes on its second child.
-	static GameObject Znacka(string ime) {
-		GameObject znacka = new GameObject(ime);
-		new GameObject("pozadina").transform.SetParent(znacka.transform);
-		new GameObject("broj").AddComponent<TextMesh>().transform.SetParent(znacka.transform);
-		return znacka;
-	}
-
-	void TapniU3D(string ime) {
-		Vector3 tacka = Scene3dController.scene3dController.mainCamera.WorldToScreenPoint(GameObject.Find(ime).transform.position);
-		Engine.MouseButtonDown(tacka);
-		Engine.RunFrame();
-		Engine.MouseButtonUp(tacka);
-		Engine.RunFrame();
-	}
-
 	[Fact]
 	public void J38_OnChristmasThePetHoldsOutAPresentAndTappingItGivesAThousandCoins() {
 		CoinsDiamondsController.PostaviBrojCoina(100);
@@ -144,7 +128,7 @@ public class PresentTests : HudEkranTest, IDisposable {
 		Assert.False(dodaciKupatilo.activeSelf);
 
 		Engine.RunFrame();
-		TapniU3D("Poklonce:Poklon");
+		Tapni(Scene3dController.scene3dController.mainCamera, GameObject.Find("Poklonce:Poklon"));
 
 		Assert.Empty(Engine.Exceptions);
 		Assert.Equal(1100, CoinsDiamondsController.VratiBrojCoina());

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using static EngineTest;
 
 /// <summary>
 /// The engine's part for the main scene's rooms: the objects the rooms' scripts reach through the
@@ -44,50 +45,38 @@ public class ScenaZaSobe {
 	public GameObject[] sobe3D = new GameObject[7];
 	public Color[] paleta = { Color.white, new Color(1f, 0f, 0f), new Color(0f, 1f, 0f), new Color(0f, 0f, 1f) };
 
-	public static GameObject Go(string ime, Transform roditelj = null, bool aktivan = true) {
-		GameObject go = new GameObject(ime);
-		go.SetActive(aktivan);
-		if (roditelj != null) {
-			go.transform.SetParent(roditelj);
-		}
-		return go;
-	}
-
-	/// <summary>A tappable object: a collider of the given size at a world point.</summary>
-	public static GameObject Dugme(string ime, Vector3 pozicija, Transform roditelj = null, float velicina = 0.5f) {
-		GameObject go = Go(ime, roditelj);
-		go.transform.position = pozicija;
-		go.AddComponent<BoxCollider>().size = new Vector3(velicina, velicina, velicina);
-		return go;
-	}
-
 	/// <summary>An object with a TextMesh on its child 1, as the new-item badges are.</summary>
 	public static GameObject Znacka(string ime, Transform roditelj) {
-		GameObject go = Go(ime, roditelj, false);
-		Go("pozadina", go.transform);
-		Go("broj", go.transform).AddComponent<TextMesh>();
+		GameObject go = Objekat(ime, roditelj, false);
+		Objekat("pozadina", go.transform);
+		Objekat("broj", go.transform).AddComponent<TextMesh>();
 		return go;
 	}
 
-	public static T Komponenta<T>(string ime, Transform roditelj = null, bool aktivan = true) where T : Component {
-		return Go(ime, roditelj, aktivan).AddComponent<T>();
+	/// <summary>A coin flying to the counter: switched off, its picture on child 0.</summary>
+	public static GameObject Novcic(string ime, Transform roditelj) {
+		GameObject go = Objekat(ime, roditelj, false);
+		Objekat("slika", go.transform);
+		return go;
 	}
 
-	/// <summary>A press and, a frame later, a release at a screen point.</summary>
-	public static void Klik(Vector3 ekran) {
-		Engine.MouseButtonDown(ekran);
-		Engine.RunFrame();
-		Engine.MouseButtonUp(ekran);
-		Engine.RunFrame();
+	/// <summary>A loader of the scene of that build index, off until a room asks for it.</summary>
+	public static GameObject Loader(string ime, Transform roditelj, int scena) {
+		GameObject go = Objekat(ime, roditelj, false);
+		LoaderGlavna l = go.AddComponent<LoaderGlavna>();
+		l.sceneForLoad = scena;
+		l.loader_bar = Objekat("loader_bar", go.transform).transform;
+		l.logoi = Objekti("logo", 5, go.transform);
+		return go;
 	}
 
 	/// <summary>A tap on a HUD object.</summary>
 	public void KlikNaHud(GameObject dugme) {
-		Klik(hud.WorldToScreenPoint(dugme.transform.position));
+		Tapni(hud, dugme);
 	}
 
 	public void KlikNa3D(GameObject deo) {
-		Klik(kamera3D.WorldToScreenPoint(deo.transform.position));
+		Tapni(kamera3D, deo);
 	}
 
 	/// <summary>The engine entering an animator state: its behaviour's OnStateEnter, then one
@@ -107,7 +96,7 @@ public class ScenaZaSobe {
 		deo.element_identifier = id;
 		deo.elementState = stanje;
 		deo.elementPriceInCoins = cena;
-		deo.goReferences = new[] { new ItemModel.GameObjectReferences { gameObject = Go(id.ToString(), roditelj, false) } };
+		deo.goReferences = new[] { new ItemModel.GameObjectReferences { gameObject = Objekat(id.ToString(), roditelj, false) } };
 		return deo;
 	}
 
@@ -116,7 +105,7 @@ public class ScenaZaSobe {
 		stvar.element_identifier = id;
 		stvar.elementState = stanje;
 		stvar.elementPriceInCoins = cena;
-		GameObject go = Go(id.ToString(), roditelj, false);
+		GameObject go = Objekat(id.ToString(), roditelj, false);
 		go.AddComponent<MeshRenderer>();
 		stvar.goReferences = new[] { new ItemModel.GameObjectReferences { gameObject = go } };
 		return stvar;
@@ -153,8 +142,8 @@ public class ScenaZaSobe {
 		global::PlayerPrefs.SetInt("PoklonZaBozicDat", 1);
 		global::PlayerPrefs.SetInt("PoklonZaNovuGodinuDat", 1);
 
-		prefabi = Go("Prefabi", null, false).transform;
-		kontroleri = Go("Kontroleri", null, false).transform;
+		prefabi = Objekat("Prefabi", null, false).transform;
+		kontroleri = Objekat("Kontroleri", null, false).transform;
 
 		hud = Komponenta<Camera>("HudCamera");
 		hud.orthographic = true;
@@ -170,7 +159,7 @@ public class ScenaZaSobe {
 		}
 		SoundController.soundController = zvuci;
 
-		GameObject xml = Go("xmlObjekat", null, false);
+		GameObject xml = Objekat("xmlObjekat", null, false);
 		XmlParserController.xmlParserController = xml.AddComponent<XmlParserController>();
 
 		misije = Komponenta<MisijeGlavnaKontrola>("Misije", null, false);
@@ -197,13 +186,13 @@ public class ScenaZaSobe {
 	/// <summary>SceneMainController with the scene's objects, switched on: it publishes them and
 	/// sets the rooms up. What the rooms' tests don't use is a plain object.</summary>
 	void NapraviSceneMainController(GameObject xml) {
-		GameObject go = Go("SceneMainController", null, false);
+		GameObject go = Objekat("SceneMainController", null, false);
 		SceneMainController scena = go.AddComponent<SceneMainController>();
 		GameObject k = kontroleri.gameObject;
-		Transform prazni = Go("Prazni", null, false).transform;
+		Transform prazni = Objekat("Prazni", null, false).transform;
 		scena.mainModel = model;
 		scena.mainModelParrent = scena3D.mainModelRotationGO;
-		scena.WholeSceneParrent = Go("WholeSceneParrent", null, false);
+		scena.WholeSceneParrent = Objekat("WholeSceneParrent", null, false);
 		scena.LivingRoomItemsControllerGO = dnevnaStvari.gameObject;
 		scena.KitchenRoomItemsControllerGO = kuhinjaStvari.gameObject;
 		scena.bathRoomItemController = kupatiloStvari;
@@ -235,14 +224,14 @@ public class ScenaZaSobe {
 		scena.levelUpEkranRaste = levelUpRaste;
 		scena.levelUpEkranPosleMaxLevela = levelUpNovi;
 		scena.colourPalette = paleta;
-		scena.ItemsStateControllerGO = Go("ItemsStateController", prazni);
-		scena.ShareScreenControllerGO = Go("ShareScreenController", prazni);
-		scena.RewardDijalogControllerGO = Go("RewardDijalogController", prazni);
-		scena.SaveGameEkranControllerGO = Go("SaveGameEkranController", prazni);
-		scena.LoadGameEkranControllerGO = Go("LoadGameEkranController", prazni);
-		scena.ScreenShotKontrolerGO = Go("ScreenShotKontroler", prazni);
-		scena.EveryPlayControllerGO = Go("EveryPlayController", prazni);
-		scena.SettingsScreenControllerGO = Go("SettingsScreenController", prazni);
+		scena.ItemsStateControllerGO = Objekat("ItemsStateController", prazni);
+		scena.ShareScreenControllerGO = Objekat("ShareScreenController", prazni);
+		scena.RewardDijalogControllerGO = Objekat("RewardDijalogController", prazni);
+		scena.SaveGameEkranControllerGO = Objekat("SaveGameEkranController", prazni);
+		scena.LoadGameEkranControllerGO = Objekat("LoadGameEkranController", prazni);
+		scena.ScreenShotKontrolerGO = Objekat("ScreenShotKontroler", prazni);
+		scena.EveryPlayControllerGO = Objekat("EveryPlayController", prazni);
+		scena.SettingsScreenControllerGO = Objekat("SettingsScreenController", prazni);
 		go.SetActive(true);
 		// The saved choices on the pet and in the rooms, as the decor and dress-up rooms leave them when
 		// the scene's first room change switches them off.
@@ -262,9 +251,8 @@ public class ScenaZaSobe {
 	/// </summary>
 	public void KlavirSoba() {
 		klavir = sobe3D[5].AddComponent<SviranjeKlaviraSoba>();
-		klavir.novcic = Go("novcic", sobe3D[5].transform, false);
-		Go("slika", klavir.novcic.transform);
-		klavir.zvezdiceEfekat = Go("zvezdice", prefabi);
+		klavir.novcic = Novcic("novcic", sobe3D[5].transform);
+		klavir.zvezdiceEfekat = Objekat("zvezdice", prefabi);
 
 		GameObject go = sobe2D[9];
 		go.name = "SlushanjeMuzike2D";
@@ -275,21 +263,20 @@ public class ScenaZaSobe {
 		muzika.avatarAnim = animator;
 		muzika.HudCamera = hud;
 		muzika.kontrolaProtokaKrozEkrane = tokEkrana;
-		muzika.soundOfIco = Go("soundOfIco", t, false);
+		muzika.soundOfIco = Objekat("soundOfIco", t, false);
 		muzika.playDugme = Dugme("PlayDugme", new Vector3(99f, -4f, 0f), t);
 		muzika.stopDugme = Dugme("StopDugme", new Vector3(99.6f, -4f, 0f), t);
 		muzika.playlistAnim = Komponenta<Animator>("playlist", t);
 		muzika.trenutnaPesmaText = Komponenta<TextMesh>("trenutnaPesma", t);
-		muzika.novcic = Go("novcic", t, false);
-		Go("slika", muzika.novcic.transform);
+		muzika.novcic = Novcic("novcic", t);
 		muzika.zvezdiceEfekat = klavir.zvezdiceEfekat;
 		muzika.ikonicePlay = new GameObject[5];
 		muzika.ikoniceStop = new GameObject[5];
 		muzika.imenaPesama = new GameObject[5];
 		muzika.pesmeAudio = new AudioSource[5];
 		for (int i = 0; i < 5; i++) {
-			muzika.ikonicePlay[i] = Go("play" + i, t, false);
-			muzika.ikoniceStop[i] = Go("stop" + i, t, false);
+			muzika.ikonicePlay[i] = Objekat("play" + i, t, false);
+			muzika.ikoniceStop[i] = Objekat("stop" + i, t, false);
 			muzika.imenaPesama[i] = Komponenta<TextMesh>("pesma" + i, t).gameObject;
 			muzika.pesmeAudio[i] = go.AddComponent<AudioSource>();
 			muzika.pesmeAudio[i].clip = AudioClip.Create("pesma" + i, 60 * 100, 1, 100, false);
@@ -337,21 +324,21 @@ public class ScenaZaSobe {
 		d.zatvori = Dugme("CloseDuggme", new Vector3(102f, 4f, 0f), t);
 		plavi = new GameObject[brojKategorija];
 		for (int i = 0; i < brojKategorija; i++) {
-			Transform kategorija = Go("Kategorija" + i, Go("Kategorije", t).transform).transform;
-			plavi[i] = Go("plavo" + i, kategorija, false);
+			Transform kategorija = Objekat("Kategorija" + i, Objekat("Kategorije", t).transform).transform;
+			plavi[i] = Objekat("plavo" + i, kategorija, false);
 		}
 		// The category slider and the colour wheel do their own drawing; they wait inactive here.
-		Transform slajderi = Go("Slajderi", t, false).transform;
+		Transform slajderi = Objekat("Slajderi", t, false).transform;
 		slajder = Komponenta<Slajder_i_Kliker>("slajder", slajderi).transform;
-		menjanjeBoja = Go("MenjanjeBoja", t, false);
+		menjanjeBoja = Objekat("MenjanjeBoja", t, false);
 		SliderClickerRotational tocak = Komponenta<SliderClickerRotational>("MenjanjeBojaSlider", menjanjeBoja.transform);
 		tocak.InterfejsSkripta = t;
-		tocak.parent_od_dugmica = Go("dugmici", tocak.transform).transform;
+		tocak.parent_od_dugmica = Objekat("dugmici", tocak.transform).transform;
 		tocak.objekat_koji_se_rotira = tocak.parent_od_dugmica;
 		for (int i = 0; i <= paleta.Length; i++) {
-			GameObject boja = Go("boja" + i, tocak.parent_od_dugmica);
+			GameObject boja = Objekat("boja" + i, tocak.parent_od_dugmica);
 			boja.AddComponent<Animation>();
-			Komponenta<SpriteRenderer>("sprite", Go("okvir", boja.transform).transform);
+			Komponenta<SpriteRenderer>("sprite", Objekat("okvir", boja.transform).transform);
 		}
 		return d;
 	}
@@ -367,7 +354,7 @@ public class ScenaZaSobe {
 		Transform t = go.transform;
 		DugmiciIzbora d = EkranIzbora(t, out decorDnevna.DugmiciSelect, out decorDnevna.PlaviDugmici, out decorDnevna.MenjanjeBoja, out decorDnevna.slajder, 5);
 		decorDnevna.coinsNumberTextMesh = Komponenta<TextMesh>("coins", t);
-		decorDnevna.NewStuff = Go("NewStuff", t, false);
+		decorDnevna.NewStuff = Objekat("NewStuff", t, false);
 		decorDnevna.unlocksAtLevelText = Komponenta<TextMesh>("unlocksAt", t);
 		decorDnevna.cenaItemaOtkljucanoText = Komponenta<TextMesh>("cena", t);
 		decorDnevna.imeDelaText = Komponenta<TextMesh>("ime", t);
@@ -391,8 +378,8 @@ public class ScenaZaSobe {
 		Transform t = go.transform;
 		DugmiciIzbora d = EkranIzbora(t, out dressUp.DugmiciSelect, out dressUp.PlaviDugmici, out dressUp.MenjanjeBoja, out dressUp.slajder, 7);
 		dressUp.coinsNumberTextMesh = Komponenta<TextMesh>("coins", t);
-		dressUp.MaskForChristmasAndNewYearElements = Go("Mask", t, false);
-		dressUp.NewStuff = Go("NewStuff", t, false);
+		dressUp.MaskForChristmasAndNewYearElements = Objekat("Mask", t, false);
+		dressUp.NewStuff = Objekat("NewStuff", t, false);
 		dressUp.imeDelaText = Komponenta<TextMesh>("ime", t);
 		dressUp.unlocksAtText = Komponenta<TextMesh>("unlocksAt", t);
 		dressUp.cenaItemaText = Komponenta<TextMesh>("cena", t);
@@ -421,18 +408,18 @@ public class ScenaZaSobe {
 		dnevna = go.AddComponent<LivingRoom2DController>();
 		LivingRoom2DController.livingRoom2DController = dnevna;
 		Transform t = go.transform;
-		dnevna.notyNiceDugme = Go("NaughtyOrNiceDugme", t, false);
-		dnevna.skipSleepDugme = Go("SkipSleepDugme", t, false);
+		dnevna.notyNiceDugme = Objekat("NaughtyOrNiceDugme", t, false);
+		dnevna.skipSleepDugme = Objekat("SkipSleepDugme", t, false);
 		dnevna.potionDugmeText = Komponenta<TextMesh>("potionDugmeText", t);
-		dnevna.partikliMalihSrca = Go("partikliMalihSrca", t, false);
+		dnevna.partikliMalihSrca = Objekat("partikliMalihSrca", t, false);
 		dnevna.perceZaGolickanje = Dugme("PerceZaGolickanje", new Vector3(101.5f, -3f, 0f), t);
-		usta = Go("usta", t);
+		usta = Objekat("usta", t);
 		usta.transform.position = new Vector3(100.5f, 0f, 0f);
-		dnevna.pozicijaUsta = Go("pozicijaUsta", usta.transform).transform;
-		dnevna.pozicijaGrudi = Go("pozicijaGrudi", usta.transform).transform;
-		dnevna.srce = Go("srce", t, false);
-		dnevna.srcePartikle = Go("srcePartikle", t, false);
-		dnevna.kovceg = Go("kovceg", t, false);
+		dnevna.pozicijaUsta = Objekat("pozicijaUsta", usta.transform).transform;
+		dnevna.pozicijaGrudi = Objekat("pozicijaGrudi", usta.transform).transform;
+		dnevna.srce = Objekat("srce", t, false);
+		dnevna.srcePartikle = Objekat("srcePartikle", t, false);
+		dnevna.kovceg = Objekat("kovceg", t, false);
 		return dnevna;
 	}
 
@@ -464,27 +451,27 @@ public class ScenaZaSobe {
 	}
 
 	void NapraviModel() {
-		model = Go("MainModel", null, false);
+		model = Objekat("MainModel", null, false);
 		animator = model.AddComponent<Animator>();
 		modelKontroler = model.AddComponent<MainModelController>();
 		MainModelController.mainModelController = modelKontroler;
 		Transform t = model.transform;
-		modelKontroler.senkaNormalna = Go("senkaNormalna", t);
-		modelKontroler.senkaPadaUdarac2 = Go("senkaPadaUdarac2", t);
-		Go("nos", modelKontroler.senkaPadaUdarac2.transform);
-		modelKontroler.senkaPadaUdarac3 = Go("senkaPadaUdarac3", t);
-		Go("nos", modelKontroler.senkaPadaUdarac3.transform);
-		modelKontroler.AnimZvezdice = Go("AnimZvezdice", t, false);
-		modelKontroler.Duvaljka = Go("Duvaljka", t, false);
-		modelKontroler.Grudva = Go("Grudva", t);
+		modelKontroler.senkaNormalna = Objekat("senkaNormalna", t);
+		modelKontroler.senkaPadaUdarac2 = Objekat("senkaPadaUdarac2", t);
+		Objekat("nos", modelKontroler.senkaPadaUdarac2.transform);
+		modelKontroler.senkaPadaUdarac3 = Objekat("senkaPadaUdarac3", t);
+		Objekat("nos", modelKontroler.senkaPadaUdarac3.transform);
+		modelKontroler.AnimZvezdice = Objekat("AnimZvezdice", t, false);
+		modelKontroler.Duvaljka = Objekat("Duvaljka", t, false);
+		modelKontroler.Grudva = Objekat("Grudva", t);
 		modelKontroler.Grudva.transform.position = new Vector3(0.5f, 0f, 5f);
-		GameObject grudvaPrefab = Go("GrudvaPrefab", prefabi);
+		GameObject grudvaPrefab = Objekat("GrudvaPrefab", prefabi);
 		grudvaPrefab.AddComponent<Grudva>();
 		modelKontroler.GrudvaPrefab = grudvaPrefab;
-		modelKontroler.GrudvaPartikli1 = Go("GrudvaPartikli1", prefabi);
-		modelKontroler.GrudvaPartikli2 = Go("GrudvaPartikli2", prefabi);
+		modelKontroler.GrudvaPartikli1 = Objekat("GrudvaPartikli1", prefabi);
+		modelKontroler.GrudvaPartikli2 = Objekat("GrudvaPartikli2", prefabi);
 
-		Transform delovi = Go("Delovi", t).transform;
+		Transform delovi = Objekat("Delovi", t).transform;
 		modelKontroler.Hats.Add(DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts.NoneSelected, delovi));
 		modelKontroler.Eyes.Add(DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts.classic_eyes, delovi));
 		modelKontroler.Glasses.Add(DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts.NoneSelected, delovi));
@@ -495,7 +482,7 @@ public class ScenaZaSobe {
 		modelKontroler.Outfits.Add(odelo);
 		modelKontroler.Beards.Add(DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts.NoneSelected, delovi));
 
-		GameObject animacijeGo = Go("AnimationController", null, false);
+		GameObject animacijeGo = Objekat("AnimationController", null, false);
 		animacije = animacijeGo.AddComponent<AnimationController>();
 		AnimationController.animationControler = animacije;
 		animacije.niz_animacija = new AnimationController.Animacija[80];
@@ -508,7 +495,7 @@ public class ScenaZaSobe {
 			animacije.niz_animacija[idle].blokirajKlik = false;
 			animacije.niz_animacija[idle].vraca_se_u_idle = false;
 		}
-		objekatZaSlushanje = Go("objekatZaSlushanje", null, false);
+		objekatZaSlushanje = Objekat("objekatZaSlushanje", null, false);
 		animacije.objekatZaSlushanje = objekatZaSlushanje;
 	}
 
@@ -516,10 +503,10 @@ public class ScenaZaSobe {
 		dnevnaStvari = Komponenta<LivingRoomItemController>("LivingRoomItems", null, false);
 		LivingRoomItemController.livingRoomItemController = dnevnaStvari;
 		Transform t = dnevnaStvari.transform;
-		dnevnaStvari.AdditionalThings = Go("AdditionalThings", t);
-		dnevnaStvari.ConsolesParent = Go("ConsolesParent", t);
-		dnevnaStvari.EaselsParrent = Go("EaselsParrent", t);
-		dnevnaStvari.AdditionalBackgroundElementsParrent = Go("AdditionalBackgroundElementsParrent", t);
+		dnevnaStvari.AdditionalThings = Objekat("AdditionalThings", t);
+		dnevnaStvari.ConsolesParent = Objekat("ConsolesParent", t);
+		dnevnaStvari.EaselsParrent = Objekat("EaselsParrent", t);
+		dnevnaStvari.AdditionalBackgroundElementsParrent = Objekat("AdditionalBackgroundElementsParrent", t);
 		dnevnaStvari.backgrounds.Add(StvarDnevne(LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom.santas_home_wall_lr, t));
 		dnevnaStvari.floors.Add(StvarDnevne(LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom.wooden_floor, t));
 		dnevnaStvari.carpets.Add(StvarDnevne(LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom.cute_rug, t));
@@ -528,44 +515,44 @@ public class ScenaZaSobe {
 
 		kuhinjaStvari = Komponenta<KitchenRoomItemController>("KitchenRoomItems");
 		KitchenRoomItemController.kitchenRoomItemController = kuhinjaStvari;
-		kuhinjaStvari.AdditionalThings = Go("AdditionalThings", kuhinjaStvari.transform);
+		kuhinjaStvari.AdditionalThings = Objekat("AdditionalThings", kuhinjaStvari.transform);
 		kupatiloStvari = Komponenta<BathRoomItemController>("BathRoomItems");
 		BathRoomItemController.bathRoomItemController = kupatiloStvari;
-		kupatiloStvari.AdditionalThings = Go("AdditionalThings", kupatiloStvari.transform);
+		kupatiloStvari.AdditionalThings = Objekat("AdditionalThings", kupatiloStvari.transform);
 		spavacaStvari = Komponenta<BedRoomItemController>("BedRoomItems");
 		BedRoomItemController.bedRoomItemController = spavacaStvari;
-		spavacaStvari.AdditionalThings = Go("AdditionalThings", spavacaStvari.transform);
+		spavacaStvari.AdditionalThings = Objekat("AdditionalThings", spavacaStvari.transform);
 	}
 
 	void NapraviHud() {
 		scena2D = Komponenta<Scene2dController>("Scene2dController", kontroleri);
 		Scene2dController.scene2DController = scena2D;
 		scena2D.HudCamera = hud;
-		scena2D.zajednickoZaSobe = Go("zajednickoZaSobe");
+		scena2D.zajednickoZaSobe = Objekat("zajednickoZaSobe");
 		for (int i = 0; i < sobe2D.Length; i++) {
-			sobe2D[i] = Go("soba2D" + i, null, false);
+			sobe2D[i] = Objekat("soba2D" + i, null, false);
 		}
 		scena2D.sobe2D = sobe2D;
 
 		scena3D = Komponenta<Scene3dController>("Scene3dController", kontroleri);
 		Scene3dController.scene3dController = scena3D;
 		scena3D.mainCamera = kamera3D;
-		scena3D.sve3D = Go("sve3D");
+		scena3D.sve3D = Objekat("sve3D");
 		for (int i = 0; i < sobe3D.Length; i++) {
-			sobe3D[i] = Go("soba3D" + i, scena3D.sve3D.transform, false);
+			sobe3D[i] = Objekat("soba3D" + i, scena3D.sve3D.transform, false);
 		}
 		scena3D.sobe3D = sobe3D;
-		scena3D.poljubac = Go("poljubac", null, false);
-		scena3D.mainModelPositionGO = Go("mainModelPosition");
-		scena3D.mainModelScaleGO = Go("mainModelScale", scena3D.mainModelPositionGO.transform);
-		scena3D.mainModelRotationGO = Go("mainModelRotation", scena3D.mainModelScaleGO.transform);
+		scena3D.poljubac = Objekat("poljubac", null, false);
+		scena3D.mainModelPositionGO = Objekat("mainModelPosition");
+		scena3D.mainModelScaleGO = Objekat("mainModelScale", scena3D.mainModelPositionGO.transform);
+		scena3D.mainModelRotationGO = Objekat("mainModelRotation", scena3D.mainModelScaleGO.transform);
 		model.transform.SetParent(scena3D.mainModelRotationGO.transform);
 
 		bubbles = Komponenta<Bubbles2DController>("Bubbles", kontroleri);
 		Bubbles2DController.bubbles2DController = bubbles;
 		bubbles.bubbles = new GameObject[14];
 		for (int i = 0; i < bubbles.bubbles.Length; i++) {
-			bubbles.bubbles[i] = Go("bubble" + i, null, false);
+			bubbles.bubbles[i] = Objekat("bubble" + i, null, false);
 		}
 		NativeAdKontroler4OurGames promo = bubbles.bubbles[13].AddComponent<NativeAdKontroler4OurGames>();
 		promo.slika = Komponenta<SpriteRenderer>("slika", promo.transform);
@@ -575,14 +562,14 @@ public class ScenaZaSobe {
 		zajednicko = Komponenta<MutualItems2DRoomsController>("MutualItems2DRooms", kontroleri);
 		MutualItems2DRoomsController.mutualItems2DRoomsController = zajednicko;
 		Transform z = zajednicko.transform;
-		zajednicko.aktivnaSobaDnevna = Go("aktivnaSobaDnevna", null, false);
-		zajednicko.aktivnaSobaKuhinja = Go("aktivnaSobaKuhinja", null, false);
-		zajednicko.aktivnaSobaKupatilo = Go("aktivnaSobaKupatilo", null, false);
-		zajednicko.aktivnaSobaSpavanje = Go("aktivnaSobaSpavanje", null, false);
+		zajednicko.aktivnaSobaDnevna = Objekat("aktivnaSobaDnevna", null, false);
+		zajednicko.aktivnaSobaKuhinja = Objekat("aktivnaSobaKuhinja", null, false);
+		zajednicko.aktivnaSobaKupatilo = Objekat("aktivnaSobaKupatilo", null, false);
+		zajednicko.aktivnaSobaSpavanje = Objekat("aktivnaSobaSpavanje", null, false);
 		zajednicko.notifDressUp = Znacka("notifDressUp", null);
 		zajednicko.notifDecor = Znacka("notifDecor", null);
-		zajednicko.disccountDugme = Go("disccountDugme", null, false);
-		zajednicko.disccountDugmeKupatilo = Go("disccountDugmeKupatilo", null, false);
+		zajednicko.disccountDugme = Objekat("disccountDugme", null, false);
+		zajednicko.disccountDugmeKupatilo = Objekat("disccountDugmeKupatilo", null, false);
 		zajednicko.LevelNumberGlavaScenaTXT = Komponenta<TextMesh>("LevelNumberGlavaScenaTXT", z);
 		zajednicko.LevelNumberGlavaScenaTXTSenka = Komponenta<TextMesh>("LevelNumberGlavaScenaTXTSenka", z);
 		zajednicko.ZvezdicaAnim = Komponenta<Animator>("ZvezdicaAnim", z);
@@ -592,7 +579,7 @@ public class ScenaZaSobe {
 		DugmiciSredina dugmici = Komponenta<DugmiciSredina>("dugmiciEnergije", z);
 		dugmici.dugmiciEnergija = new Transform[5];
 		for (int i = 0; i < 5; i++) {
-			dugmici.dugmiciEnergija[i] = Go("dugmeEnergije" + i, dugmici.transform).transform;
+			dugmici.dugmiciEnergija[i] = Objekat("dugmeEnergije" + i, dugmici.transform).transform;
 		}
 		zajednicko.dugmiciEnergije = dugmici.gameObject;
 
@@ -600,14 +587,14 @@ public class ScenaZaSobe {
 		FullScreenController.fullScreenController = ekrani;
 		ekrani.ekraniFullScreen = new GameObject[20];
 		for (int i = 0; i < ekrani.ekraniFullScreen.Length; i++) {
-			ekrani.ekraniFullScreen[i] = Go(((FullScreenController.uloga)i).ToString(), null, false);
+			ekrani.ekraniFullScreen[i] = Objekat(((FullScreenController.uloga)i).ToString(), null, false);
 		}
 
 		dijalozi = Komponenta<Dialogs2DController>("Dialogs2D", kontroleri);
 		Dialogs2DController.dialogs2DController = dijalozi;
 		dijalozi.dijaloziSvi = new GameObject[30];
 		for (int i = 0; i < dijalozi.dijaloziSvi.Length; i++) {
-			dijalozi.dijaloziSvi[i] = Go("dijalog" + i, null, false);
+			dijalozi.dijaloziSvi[i] = Objekat("dijalog" + i, null, false);
 		}
 	}
 
@@ -621,17 +608,17 @@ public class ScenaZaSobe {
 		MiniGamesScreenController.miniGamesScreenController = kontroleri.gameObject.AddComponent<MiniGamesScreenController>();
 		MiniGamesScreenController.miniGamesScreenController.externalGames = new MiniGamesScreenController.ExternalGame[0];
 		KontrolaDnevnihNagrada.kontroladnevnihnagrada = kontroleri.gameObject.AddComponent<KontrolaDnevnihNagrada>();
-		KontrolaDnevnihNagrada.kontroladnevnihnagrada.DugmeNagrade = Go("DugmeNagrade", null, false);
+		KontrolaDnevnihNagrada.kontroladnevnihnagrada.DugmeNagrade = Objekat("DugmeNagrade", null, false);
 
 		PotionsEffectController efekti = Komponenta<PotionsEffectController>("PotionsEffects", kontroleri);
 		PotionsEffectController.potionsEffectController = efekti;
-		efekti.SkipSleepEffectDnevna = Go("SkipSleepEffectDnevna", efekti.transform);
-		efekti.SkipSleepEffectKuhinja = Go("SkipSleepEffectKuhinja", efekti.transform);
-		efekti.SkipSleepEffectKupatilo = Go("SkipSleepEffectKupatilo", efekti.transform);
-		efekti.SkipSleepEffectSpavaca = Go("SkipSleepEffectSpavaca", efekti.transform);
-		efekti.HungryEffectKuhinja = Go("HungryEffectKuhinja", efekti.transform);
-		efekti.SmanjivanjeEffectKuhinja = Go("SmanjivanjeEffectKuhinja", efekti.transform);
-		efekti.HealthEffectKuhinja = Go("HealthEffectKuhinja", efekti.transform);
+		efekti.SkipSleepEffectDnevna = Objekat("SkipSleepEffectDnevna", efekti.transform);
+		efekti.SkipSleepEffectKuhinja = Objekat("SkipSleepEffectKuhinja", efekti.transform);
+		efekti.SkipSleepEffectKupatilo = Objekat("SkipSleepEffectKupatilo", efekti.transform);
+		efekti.SkipSleepEffectSpavaca = Objekat("SkipSleepEffectSpavaca", efekti.transform);
+		efekti.HungryEffectKuhinja = Objekat("HungryEffectKuhinja", efekti.transform);
+		efekti.SmanjivanjeEffectKuhinja = Objekat("SmanjivanjeEffectKuhinja", efekti.transform);
+		efekti.HealthEffectKuhinja = Objekat("HealthEffectKuhinja", efekti.transform);
 
 		KitchenRoom2DController.kitchenRoom2DController = Komponenta<KitchenRoom2DController>("KitchenRoom2D", kontroleri);
 		BathRoom2DController.bathRoom2DController = Komponenta<BathRoom2DController>("BathRoom2D", kontroleri);
@@ -640,10 +627,10 @@ public class ScenaZaSobe {
 
 		loaderi = kontroleri.gameObject.AddComponent<LoaderController>();
 		LoaderController.loaderController = loaderi;
-		loaderi.LoaderPovecavanje = Go("LoaderPovecavanje", null, false);
+		loaderi.LoaderPovecavanje = Objekat("LoaderPovecavanje", null, false);
 		loaderi.LoaderPovecavanje.AddComponent<LoaderZAPovecavanje>().slika = Komponenta<Image>("slika", loaderi.LoaderPovecavanje.transform);
-		loaderi.LoaderJelka = Go("LoaderJelka", null, false);
-		loaderi.LoaderBojanke = Go("LoaderBojanke", null, false);
+		loaderi.LoaderJelka = Objekat("LoaderJelka", null, false);
+		loaderi.LoaderBojanke = Objekat("LoaderBojanke", null, false);
 	}
 
 	void NapraviLevelUp() {
@@ -663,9 +650,9 @@ public class ScenaZaSobe {
 		levelUp.LevelUpEkranTekst1 = Komponenta<TextMesh>("tekst1", t);
 		levelUp.LevelUpEkranTekst2 = Komponenta<TextMesh>("tekst2", t);
 		levelUp.LevelUpEkranTekst3 = Komponenta<TextMesh>("tekst3", t);
-		levelUp.unlock1ButtonLevelUp = Go("unlock1", t, false);
-		levelUp.unlock2ButtonLevelUp = Go("unlock2", t, false);
-		levelUp.unlock3ButtonLevelUp = Go("unlock3", t, false);
+		levelUp.unlock1ButtonLevelUp = Objekat("unlock1", t, false);
+		levelUp.unlock2ButtonLevelUp = Objekat("unlock2", t, false);
+		levelUp.unlock3ButtonLevelUp = Objekat("unlock3", t, false);
 		levelUp.NovacTekst = Komponenta<TextMesh>("novac", t);
 		levelUp.LevelNumberLevelUpDesnoTxt = Komponenta<TextMesh>("level", t);
 
@@ -678,9 +665,9 @@ public class ScenaZaSobe {
 		levelUpRaste.LevelUpEkranRasteTekst1 = Komponenta<TextMesh>("tekst1", t);
 		levelUpRaste.LevelUpEkranRasteTekst2 = Komponenta<TextMesh>("tekst2", t);
 		levelUpRaste.LevelUpEkranRasteTekst3 = Komponenta<TextMesh>("tekst3", t);
-		levelUpRaste.unlock1ButtonLevelUpRaste = Go("unlock1", t, false);
-		levelUpRaste.unlock2ButtonLevelUpRaste = Go("unlock2", t, false);
-		levelUpRaste.unlock3ButtonLevelUpRaste = Go("unlock3", t, false);
+		levelUpRaste.unlock1ButtonLevelUpRaste = Objekat("unlock1", t, false);
+		levelUpRaste.unlock2ButtonLevelUpRaste = Objekat("unlock2", t, false);
+		levelUpRaste.unlock3ButtonLevelUpRaste = Objekat("unlock3", t, false);
 		levelUpRaste.NovacTekstRaste = Komponenta<TextMesh>("novac", t);
 		levelUpRaste.LevelNumberLevelUpRasteDesnoTxt = Komponenta<TextMesh>("level", t);
 		levelUpRaste.podesiAvataraKadNeRaste = Komponenta<PodesiAvataraKadNeRaste>("avatar", t, false);
@@ -691,10 +678,10 @@ public class ScenaZaSobe {
 	}
 
 	static GameObject[] Ikonice(string ime, Transform roditelj) {
-		Transform holder = Go(ime, roditelj).transform;
+		Transform holder = Objekat(ime, roditelj).transform;
 		GameObject[] ikonice = new GameObject[32];
 		for (int i = 0; i < ikonice.Length; i++) {
-			ikonice[i] = Go(((LevelController.Ikonica)i).ToString(), holder, false);
+			ikonice[i] = Objekat(((LevelController.Ikonica)i).ToString(), holder, false);
 		}
 		return ikonice;
 	}

@@ -25,7 +25,7 @@ public class SettingsTests : EngineTest {
 		GameObject drzac = new GameObject("DrawerHolder");
 		drzac.transform.SetParent(nivo.transform);
 		new GameObject("LevelDugme").transform.SetParent(nivo.transform);
-		GameObject drawerGO = HudScena.Iskljucen("Drawer");
+		GameObject drawerGO = Iskljucen("Drawer");
 		drawerGO.transform.SetParent(drzac.transform);
 		drawer = drawerGO.AddComponent<Drawer>();
 		drawer.input = new GameObject("input").AddComponent<UnityEngine.UI.InputField>();
@@ -47,8 +47,8 @@ public class SettingsTests : EngineTest {
 			h.Dugme(ime, legal.transform);
 		}
 
-		LoaderController.loaderController = HudScena.Iskljucen<LoaderController>("LoaderController");
-		GameObject tutorijal = HudScena.Iskljucen("LoaderTutorijal");
+		LoaderController.loaderController = Iskljucen<LoaderController>("LoaderController");
+		GameObject tutorijal = Iskljucen("LoaderTutorijal");
 		Loader loader = tutorijal.AddComponent<Loader>();
 		loader.sceneForLoad = 11;
 		loader.loader_bar = new GameObject("loader_bar").transform;

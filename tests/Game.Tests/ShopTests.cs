@@ -52,7 +52,7 @@ public class ShopTests : EngineTest {
 		h.Dugme("DugmeKovceg1", shop.kovceg1Zatvoren.transform);
 		h.Dugme("DugmeKovceg2", shop.kovceg2Zatvoren.transform);
 
-		GameObject soba = HudScena.Iskljucen("KovceziSoba");
+		GameObject soba = Iskljucen("KovceziSoba");
 		kovceg = soba.AddComponent<KovceziSoba>();
 		shop.dodelaNagradaEkran = soba;
 		kovceg.kartaAnim = soba.AddComponent<Animator>();

@@ -1,4 +1,5 @@
 using UnityEngine;
+using static EngineTest;
 using Xunit;
 
 /// <summary>
@@ -19,19 +20,6 @@ public class TusScena {
 	public GameObject loader;
 	public GameObject zatvori;
 	public TextMesh brojNovcica;
-
-	static GameObject Objekat(string ime, Transform roditelj, bool aktivan = true) {
-		GameObject go = new GameObject(ime);
-		go.transform.SetParent(roditelj);
-		go.SetActive(aktivan);
-		return go;
-	}
-
-	static GameObject Novcic(string ime, Transform roditelj) {
-		GameObject go = Objekat(ime, roditelj, false);
-		Objekat("slika", go.transform);
-		return go;
-	}
 
 	public static TusScena Napravi() {
 		KucaScena.NovoPokretanje();
@@ -107,20 +95,13 @@ public class TusScena {
 		soba.ProjektorStrokaDete = Objekat("ProjektorStrokaDete", soba.transform, false);
 		soba.ProjektorStrokaDedaGlava = Objekat("ProjektorStrokaDedaGlava", soba.transform, false);
 		soba.ProjektorStrokaDedaTelo = Objekat("ProjektorStrokaDedaTelo", soba.transform, false);
-		soba.novcic = Novcic("novcic", soba.transform);
-		soba.novcic2 = Novcic("novcic2", soba.transform);
-		soba.novcic3 = Novcic("novcic3", soba.transform);
+		soba.novcic = ScenaZaSobe.Novcic("novcic", soba.transform);
+		soba.novcic2 = ScenaZaSobe.Novcic("novcic2", soba.transform);
+		soba.novcic3 = ScenaZaSobe.Novcic("novcic3", soba.transform);
 		soba.zvezdiceEfekat = Objekat("zvezdice", prefabi.transform);
 		soba.zvezdiceEfekat.AddComponent<KretanjeZvezdica>();
 
-		t.loader = soba.LoaderZaSobuKupatilo = Objekat("LoaderZaSobuKupatilo", cela.transform, false);
-		LoaderGlavna l = t.loader.AddComponent<LoaderGlavna>();
-		l.sceneForLoad = MainSetterController.babySanta_MainScene_Index;
-		l.loader_bar = Objekat("loader_bar", t.loader.transform).transform;
-		l.logoi = new GameObject[5];
-		for (int i = 0; i < 5; i++) {
-			l.logoi[i] = Objekat("logo" + i, t.loader.transform);
-		}
+		t.loader = soba.LoaderZaSobuKupatilo = ScenaZaSobe.Loader("LoaderZaSobuKupatilo", cela.transform, MainSetterController.babySanta_MainScene_Index);
 		t.zatvori = Objekat("CloseDuggme", cela.transform);
 		t.zatvori.transform.position = new Vector3(1002f, 4f, 5f);
 		t.zatvori.AddComponent<BoxCollider>();
@@ -191,10 +172,7 @@ public class ShowerTests : EngineTest {
 		Engine.RunSeconds(1.5f);
 		Assert.Equal(120, CoinsDiamondsController.VratiBrojCoina());
 
-		Engine.MouseButtonDown(t.hudKamera.WorldToScreenPoint(t.zatvori.transform.position));
-		Engine.RunFrame();
-		Engine.MouseButtonUp(t.hudKamera.WorldToScreenPoint(t.zatvori.transform.position));
-		Engine.RunFrame();
+		Tapni(t.hudKamera, t.zatvori);
 		Assert.True(global::PlayerPrefs.HasKey("UsaoUSobuZaTusiranje"));
 		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
 		Assert.Equal(MainSetterController.babySanta_MainScene_Index, MedjuScenaLoader.sceneForLoadMedjuscena);

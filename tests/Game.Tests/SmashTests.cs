@@ -13,7 +13,7 @@ public class SmashTests : EngineTest {
 	// its releaser, end screen with the double-coins count-up, revive screen, loader back to the pet.
 	void Scena(params string[] imenaZombija) {
 		MiniIgre.UScenu(2);
-		kamera = MiniIgre.Kamera("Main Camera", true);
+		kamera = Kamera("Main Camera", true);
 
 		GameObject go = new GameObject("GlavnaKontrola");
 		go.SetActive(false);
@@ -27,7 +27,7 @@ public class SmashTests : EngineTest {
 		pustaj.holderZombija = zombiji;
 		igra.holderZombija = zombiji;
 		foreach (string ime in imenaZombija) {
-			GameObject z = MiniIgre.Dugme(ime, 0f, 0f);
+			GameObject z = Dugme(ime, 0f, 0f);
 			z.SetActive(false);
 			z.transform.SetParent(zombiji);
 			MiniIgre.Popuni(z.AddComponent<kretanjeZombija>()).ObicniBrzi = !ime.Contains("Propus");
@@ -35,13 +35,13 @@ public class SmashTests : EngineTest {
 			new GameObject("Telo").transform.SetParent(z.transform);
 			z.transform.GetChild(0).gameObject.AddComponent<Animation>();
 		}
-		blokadaDole = MiniIgre.Dugme("BlokadaDole", 0f, -20f).GetComponent<Collider>();
+		blokadaDole = Dugme("BlokadaDole", 0f, -20f).GetComponent<Collider>();
 
 		igra.pocetniEkran = new GameObject("PocetniEkran");
-		MiniIgre.Dugme("StartDugme", 3f, 0f).transform.SetParent(igra.pocetniEkran.transform);
+		Dugme("StartDugme", 3f, 0f).transform.SetParent(igra.pocetniEkran.transform);
 		igra.krajEkran = new GameObject("KrajEkran");
 		igra.krajEkran.SetActive(false);
-		MiniIgre.Dugme("QuitDugme", 3f, 2f).transform.SetParent(igra.krajEkran.transform);
+		Dugme("QuitDugme", 3f, 2f).transform.SetParent(igra.krajEkran.transform);
 		igra.pustiZvuk = MiniIgre.Popuni(new GameObject("Zvuci").AddComponent<KontrolaZvukaSmash>());
 		igra.Loader = new GameObject("Loader");
 		igra.Loader.SetActive(false);
@@ -82,7 +82,7 @@ public class SmashTests : EngineTest {
 		Scena("ZombiObican0", "ZombiObican1", "ZombiObican2", "ZombiObican3", "ZombiObican4", "ZombiObican5");
 		Komunikacija.imaVideoReklame = false;
 		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
-		MiniIgre.Klik(kamera, GameObject.Find("StartDugme"));
+		Tapni(kamera, GameObject.Find("StartDugme"));
 		Assert.True(igra.gameplayEkran.activeSelf);
 
 		Engine.RunSeconds(6.3f);
@@ -99,7 +99,7 @@ public class SmashTests : EngineTest {
 		Assert.Equal(5, Handheld.vibrateCount);
 
 		Engine.RunSeconds(1f);
-		MiniIgre.Klik(kamera, GameObject.Find("QuitDugme"));
+		Tapni(kamera, GameObject.Find("QuitDugme"));
 		Engine.RunFrame();
 		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
 		Assert.Equal(MainSetterController.babySanta_MainScene_Index, MedjuScenaLoader.sceneForLoadMedjuscena);
@@ -112,7 +112,7 @@ public class SmashTests : EngineTest {
 		Komunikacija.imaVideoReklame = true;
 		global::PlayerPrefs.DeleteKey("KupioIgru");
 		int coinaPre = CoinsDiamondsController.VratiBrojCoina();
-		MiniIgre.Klik(kamera, GameObject.Find("StartDugme"));
+		Tapni(kamera, GameObject.Find("StartDugme"));
 		Engine.RunSeconds(6.3f);
 		Udari(Zombi(5));
 		Engine.RunSeconds(0.6f);
@@ -135,7 +135,7 @@ public class SmashTests : EngineTest {
 		Scena("ZombiPropus0");
 		Komunikacija.imaVideoReklame = false;
 		global::PlayerPrefs.SetInt("Score", 5);
-		MiniIgre.Klik(kamera, GameObject.Find("StartDugme"));
+		Tapni(kamera, GameObject.Find("StartDugme"));
 		Engine.RunSeconds(1.1f);
 
 		Udari(Zombi(0));
@@ -149,7 +149,7 @@ public class SmashTests : EngineTest {
 	[Fact]
 	public void PauseStopsTheZombiesAndResumeGoesOn() {
 		Scena("ZombiObican0", "ZombiObican1", "ZombiObican2");
-		MiniIgre.Klik(kamera, GameObject.Find("StartDugme"));
+		Tapni(kamera, GameObject.Find("StartDugme"));
 		Engine.RunSeconds(1.1f);
 		Assert.True(Zombi(0).activeSelf);
 

@@ -69,7 +69,7 @@ public class TalkTests : EngineTest {
 	[Fact]
 	public void ATapInTheRoomStopsTheListeningAndASleepingPetDoesNotListen() {
 		ScenaZaSobe s = UdjiUDnevnuSaUhom();
-		ScenaZaSobe.Klik(new Vector3(10f, 10f, 0f));
+		Klik(new Vector3(10f, 10f, 0f));
 		Assert.False(s.objekatZaSlushanje.activeSelf);
 
 		BedRoom2DController.spavaAvatar = true;

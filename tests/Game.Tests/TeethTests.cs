@@ -1,4 +1,5 @@
 using UnityEngine;
+using static EngineTest;
 using Xunit;
 
 /// <summary>
@@ -16,26 +17,6 @@ public class ZubiScena {
 	public GameObject cetkica;
 	public Transform pena;
 	public TextMesh brojNovcica;
-
-	static GameObject Objekat(string ime, Transform roditelj, bool aktivan = true) {
-		GameObject go = new GameObject(ime);
-		go.transform.SetParent(roditelj);
-		go.SetActive(aktivan);
-		return go;
-	}
-
-	static GameObject Novcic(string ime, Transform roditelj) {
-		GameObject go = Objekat(ime, roditelj, false);
-		Objekat("slika", go.transform);
-		return go;
-	}
-
-	static GameObject Kolajder(string ime, Transform roditelj, Vector3 pozicija) {
-		GameObject go = Objekat(ime, roditelj);
-		go.transform.position = pozicija;
-		go.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 0.8f);
-		return go;
-	}
 
 	public static ZubiScena Napravi() {
 		KucaScena.NovoPokretanje();
@@ -74,7 +55,7 @@ public class ZubiScena {
 		foreach (string red in new[] { "Dole", "Gore" }) {
 			string[] strane = { "Levo", "Sredina", "Desno" };
 			for (int i = 0; i < 3; i++) {
-				Kolajder("UstaKol" + red + strane[i], z.model.transform, new Vector3(i - 1f, red == "Dole" ? -1f : 1f, 0f));
+				Dugme("UstaKol" + red + strane[i], new Vector3(i - 1f, red == "Dole" ? -1f : 1f, 0f), z.model.transform, 0.8f);
 			}
 		}
 
@@ -89,7 +70,7 @@ public class ZubiScena {
 		Transform cetkicaCela = Objekat("CetkicaCela", casa.transform).transform;
 		cetkicaCela.localPosition = new Vector3(0.5f, 0f, 0f);
 		casa.cetkica = cetkicaCela;
-		z.cetkica = Kolajder("Cetkica", cetkicaCela, cetkicaCela.position);
+		z.cetkica = Dugme("Cetkica", cetkicaCela.position, cetkicaCela, 0.8f);
 
 		KontrolaPranjaZuba p = z.pranje = KucaScena.Deo<KontrolaPranjaZuba>("KontrolaPranjaZuba", cela);
 		animacije.kontrolaPranjaZuba = p;
@@ -102,9 +83,9 @@ public class ZubiScena {
 		p.penaPasta = Objekat("penaPasta", prefabi.transform);
 		p.penaPasta.AddComponent<CapsuleCollider>().enabled = false;
 		p.Hand = Objekat("Hand", p.transform, false);
-		p.novcic = Novcic("novcic", p.transform);
-		p.novcic2 = Novcic("novcic2", p.transform);
-		p.novcic3 = Novcic("novcic3", p.transform);
+		p.novcic = ScenaZaSobe.Novcic("novcic", p.transform);
+		p.novcic2 = ScenaZaSobe.Novcic("novcic2", p.transform);
+		p.novcic3 = ScenaZaSobe.Novcic("novcic3", p.transform);
 		p.zvezdiceEfekat = Objekat("zvezdice", prefabi.transform);
 		p.zvezdiceEfekat.AddComponent<KretanjeZvezdica>();
 		p.coinsSetter = novcici;
@@ -112,15 +93,8 @@ public class ZubiScena {
 		PranjeZubaSobaPosebnaScena soba = KucaScena.Deo<PranjeZubaSobaPosebnaScena>("PranjeZubaSoba", cela);
 		soba.HudCamera = z.kamera;
 		soba.animacijePranjeZuba = animacije;
-		soba.LoaderZaSobuKupatilo = Objekat("LoaderZaSobuKupatilo", cela, false);
-		LoaderGlavna l = soba.LoaderZaSobuKupatilo.AddComponent<LoaderGlavna>();
-		l.sceneForLoad = MainSetterController.babySanta_MainScene_Index;
-		l.loader_bar = Objekat("loader_bar", l.transform).transform;
-		l.logoi = new GameObject[5];
-		for (int i = 0; i < 5; i++) {
-			l.logoi[i] = Objekat("logo" + i, l.transform);
-		}
-		Kolajder("CloseDugme", cela, new Vector3(2f, 4f, -10f));
+		soba.LoaderZaSobuKupatilo = ScenaZaSobe.Loader("LoaderZaSobuKupatilo", cela, MainSetterController.babySanta_MainScene_Index);
+		Dugme("CloseDugme", new Vector3(2f, 4f, -10f), cela, 0.8f);
 
 		koren.SetActive(true);
 		Engine.RunFrame();
@@ -149,10 +123,7 @@ public class ZubiScena {
 	}
 
 	public void Tapni(string ime) {
-		Engine.MouseButtonDown(Ekran(ime));
-		Engine.RunFrame();
-		Engine.MouseButtonUp(Ekran(ime));
-		Engine.RunFrame();
+		EngineTest.Klik(Ekran(ime));
 	}
 }
 

@@ -16,151 +16,147 @@ public class TreeTests : EngineTest {
 	GameObject loader, svetiljke, nemaPara, lampioniDugme;
 	MisijeGlavnaKontrola misije;
 
-	static GameObject Go(string ime, Transform roditelj = null, bool aktivan = true) {
-		return ScenaZaSobe.Go(ime, roditelj, aktivan);
-	}
-
 	/// <summary>One tree slot: the element it shows (ornament models, accessory models), the cube
 	/// that takes a tap, and its remove button at child 3, at a point in front of the camera.</summary>
 	Transform Slot(int broj, Vector3 pozicija) {
-		Transform slot = Go("Lokacija" + broj, slotovi).transform;
+		Transform slot = Objekat("Lokacija" + broj, slotovi).transform;
 		slot.position = pozicija;
-		GameObject pozicijaGo = Go("Pozicija", slot);
+		GameObject pozicijaGo = Objekat("Pozicija", slot);
 		pozicijaGo.transform.localPosition = Vector3.zero;
 		JednaPozicijaJelka jedna = pozicijaGo.AddComponent<JednaPozicijaJelka>();
-		GameObject element = Go("Element", pozicijaGo.transform, false);
-		ScenaZaSobe.Dugme("CubeLokacija", pozicija, pozicijaGo.transform, 0.1f);
-		Go("Senka", pozicijaGo.transform);
-		Go("RemoveLokacijaDugme(Clone)", pozicijaGo.transform, false);
+		GameObject element = Objekat("Element", pozicijaGo.transform, false);
+		Dugme("CubeLokacija", pozicija, pozicijaGo.transform, 0.1f);
+		Objekat("Senka", pozicijaGo.transform);
+		Objekat("RemoveLokacijaDugme(Clone)", pozicijaGo.transform, false);
 		jedna.kugleObjekti = new GameObject[6];
 		for (int i = 0; i < 6; i++) {
-			jedna.kugleObjekti[i] = Go("kugla" + i, element.transform, false);
+			jedna.kugleObjekti[i] = Objekat("kugla" + i, element.transform, false);
 			jedna.kugleObjekti[i].AddComponent<MeshRenderer>();
 		}
 		jedna.dodaciObjekti = new GameObject[20];
 		for (int i = 0; i < 20; i++) {
-			jedna.dodaciObjekti[i] = Go("dodatak" + i, element.transform, false);
+			jedna.dodaciObjekti[i] = Objekat("dodatak" + i, element.transform, false);
 		}
 		return slot;
 	}
 
 	/// <summary>A menu item: its button, and at child 1 the price holder with its text deep inside.</summary>
 	static void Stavka(Transform grupa, int i) {
-		Transform stavka = Go("stavka" + i, grupa).transform;
-		Go("ikona", stavka);
-		Transform t = Go("cena", stavka).transform;
+		Transform stavka = Objekat("stavka" + i, grupa).transform;
+		Objekat("ikona", stavka);
+		Transform t = Objekat("cena", stavka).transform;
 		for (int k = 0; k < 3; k++) {
-			t = Go("n" + k, t).transform;
+			t = Objekat("n" + k, t).transform;
 		}
-		Go("novcic", t);
-		Go("tekst", t).AddComponent<TextMesh>();
+		Objekat("novcic", t);
+		Objekat("tekst", t).AddComponent<TextMesh>();
 	}
 
 	void NapraviJelku() {
 		CoinsDiamondsController.coinsDiamondsController = null;
 		MisijeGlavnaKontrola.kontrolaMisija = null;
 
-		GameObject scena2d = Go("Scene2D");
-		hud = Go("HudCamera", scena2d.transform).AddComponent<Camera>();
+		GameObject scena2d = Objekat("Scene2D");
+		hud = Objekat("HudCamera", scena2d.transform).AddComponent<Camera>();
 		hud.orthographic = true;
 		hud.transform.position = new Vector3(100f, 0f, -10f);
 		scena2d.AddComponent<Scene2dController>().HudCamera = hud;
-		GameObject zvuci = Go("Sounds");
+		GameObject zvuci = Objekat("Sounds");
 		zvuci.AddComponent<SoundController>();
 
-		misije = Go("Misije").AddComponent<MisijeGlavnaKontrola>();
+		misije = Objekat("Misije").AddComponent<MisijeGlavnaKontrola>();
 		misije.spisakZadataka.Add(new MisijeGlavnaKontrola.Zadaci { ime_zadatka = "nijedna", idmisije = -1 });
 		misije.spisakZadataka.Add(new MisijeGlavnaKontrola.Zadaci { ime_zadatka = "jelka", idmisije = 84, viseIstihZadataka = true, brojMisijaKojeTrebaIzvrsiti = 1, aktivnaMisija = true });
 
-		GameObject cela = Go("CelaScena", null, false);
-		PodesiKicenje podesi = Go("PodesiKicenje", null, false).AddComponent<PodesiKicenje>();
+		GameObject cela = Objekat("CelaScena", null, false);
+		PodesiKicenje podesi = Objekat("PodesiKicenje", null, false).AddComponent<PodesiKicenje>();
 		podesi.scene2d = scena2d;
 		podesi.sounds = zvuci;
 		podesi.celaScena = cela;
 		Transform c = cela.transform;
 
-		kamera = Go("Main Camera", c).AddComponent<Camera>();
+		kamera = Objekat("Main Camera", c).AddComponent<Camera>();
 		kamera.gameObject.tag = "MainCamera";
 
-		drag = Go("DragControll", c).AddComponent<DragControllJelka>();
+		drag = Objekat("DragControll", c).AddComponent<DragControllJelka>();
 		drag.MainCamera = kamera;
 		drag.bojeUkrasi = new Color[33];
 		for (int i = 0; i < drag.bojeUkrasi.Length; i++) {
 			drag.bojeUkrasi[i] = new Color(i / 33f, 0.5f, 0.5f);
 		}
 		drag.bojeDodaci = new Color[10];
-		slotovi = Go("LokacijeNaJelki", c).transform;
+		slotovi = Objekat("LokacijeNaJelki", c).transform;
 		drag.holderLokacijaNaJelku = slotovi;
 		for (int i = 0; i < 4; i++) {
 			Slot(i + 1, new Vector3(-0.6f + 0.4f * i, 0.3f, dubinaUkrasa));
 		}
-		drag.objekatZaJelku = Go("ObjekatZaJelku", c);
+		drag.objekatZaJelku = Objekat("ObjekatZaJelku", c);
 		drag.objekatZaJelku.AddComponent<JednaPozicijaJelka>();
-		Go("Element", drag.objekatZaJelku.transform, false);
+		Objekat("Element", drag.objekatZaJelku.transform, false);
 		drag.objekatZaJelku.GetComponent<JednaPozicijaJelka>().kugleObjekti = new GameObject[0];
 		drag.objekatZaJelku.GetComponent<JednaPozicijaJelka>().dodaciObjekti = new GameObject[0];
-		drag.lokatorZaJelku = Go("lokator", drag.objekatZaJelku.transform).transform;
-		drag.objekatZaKutije = Go("ObjekatZaKutije", c);
+		drag.lokatorZaJelku = Objekat("lokator", drag.objekatZaJelku.transform).transform;
+		drag.objekatZaKutije = Objekat("ObjekatZaKutije", c);
 		for (int i = 0; i < 22; i++) {
-			Go("kutija" + i, drag.objekatZaKutije.transform, false);
+			Objekat("kutija" + i, drag.objekatZaKutije.transform, false);
 		}
-		drag.lokatorZakutije = Go("lokatorKutije", c).transform;
-		drag.zvezdaObjekat = Go("Zvezda", c, false);
+		drag.lokatorZakutije = Objekat("lokatorKutije", c).transform;
+		drag.zvezdaObjekat = Objekat("Zvezda", c, false);
 		tipoviKutija = new Transform[8];
 		for (int tip = 0; tip < 8; tip++) {
-			tipoviKutija[tip] = Go("Tip" + (tip + 1), c).transform;
+			tipoviKutija[tip] = Objekat("Tip" + (tip + 1), c).transform;
 			for (int j = 0; j < 5; j++) {
-				Transform slot = Go("KolonaKutije_" + j, tipoviKutija[tip], false).transform;
+				Transform slot = Objekat("KolonaKutije_" + j, tipoviKutija[tip], false).transform;
 				slot.position = kamera.ScreenToWorldPoint(new Vector3(100f + 120f * j, 100f + 60f * tip, dubinaKutija));
 				for (int k = 0; k < 22; k++) {
-					Go("Kutije" + k, slot, false);
+					Objekat("Kutije" + k, slot, false);
 				}
-				Go("RemoveLokacijaBoxDugme(Clone)", slot, false);
+				Objekat("RemoveLokacijaBoxDugme(Clone)", slot, false);
 			}
 		}
 		drag.holderiLokacijaKutije = tipoviKutija;
 
-		muzika = Go("Muzika", c).AddComponent<PustiMuziku>();
+		muzika = Objekat("Muzika", c).AddComponent<PustiMuziku>();
 		muzika.gameObject.AddComponent<AudioSource>();
-		muzika.MusicOffIcon = Go("MusicOff", c, false);
+		muzika.MusicOffIcon = Objekat("MusicOff", c, false);
 		muzika.muzika = new AudioClip[5];
 		for (int i = 0; i < 5; i++) {
 			muzika.muzika[i] = AudioClip.Create("pesma" + i, 100, 1, 100, false);
 		}
 
-		meni = Go("Meni", c).AddComponent<OdaberiDekoraciju>();
+		meni = Objekat("Meni", c).AddComponent<OdaberiDekoraciju>();
 		meni.dragControll = drag;
 		meni.muzikaControll = muzika;
 		meni.kojiZvuk = zvuci.GetComponent<SoundController>();
-		meni.stanjeCoinaText = Go("coins", c).AddComponent<TextMesh>();
+		meni.stanjeCoinaText = Objekat("coins", c).AddComponent<TextMesh>();
 		meni.obeleziAktivniDugmici = new GameObject[4];
 		meni.grupeDekoracija = new GameObject[4];
 		int[] brojStavki = { 33, 30, 22, 5 };
 		for (int k = 0; k < 4; k++) {
-			meni.obeleziAktivniDugmici[k] = Go("aktivna" + k, c, false);
-			meni.grupeDekoracija[k] = Go("grupa" + k, c, false);
-			Transform grupa = Go("stavke", meni.grupeDekoracija[k].transform).transform;
+			meni.obeleziAktivniDugmici[k] = Objekat("aktivna" + k, c, false);
+			meni.grupeDekoracija[k] = Objekat("grupa" + k, c, false);
+			Transform grupa = Objekat("stavke", meni.grupeDekoracija[k].transform).transform;
 			for (int i = 0; i < brojStavki[k]; i++) {
 				Stavka(grupa, i);
 			}
 		}
-		loader = Go("Loader", c, false);
+		loader = Objekat("Loader", c, false);
 		Loader l = loader.AddComponent<Loader>();
-		l.loader_bar = Go("bar", loader.transform).transform;
+		l.loader_bar = Objekat("bar", loader.transform).transform;
 		l.sceneForLoad = MainSetterController.babySanta_MainScene_Index;
-		nemaPara = Go("NotEnoughCoins", c, false);
+		nemaPara = Objekat("NotEnoughCoins", c, false);
 		meni.loader = loader;
 		meni.DijalogNotEnoughCoins = nemaPara;
-		svetiljke = Go("Svetiljke", c, false);
+		svetiljke = Objekat("Svetiljke", c, false);
 		meni.svetiljke = svetiljke;
-		meni.svetiljkeDugmeOn = Go("SvetiljkeOn", c, false);
-		meni.svetiljkeDugmeOff = Go("SvetiljkeOff", c);
-		ScenaZaSobe.Dugme("SvetiljkeDuggme", new Vector3(98f, 4f, 0f), c);
-		ScenaZaSobe.Dugme("MuzikaDuggme", new Vector3(99f, 4f, 0f), c);
-		ScenaZaSobe.Dugme("CloseDuggme", new Vector3(102f, 4f, 0f), c);
-		lampioniDugme = ScenaZaSobe.Dugme("LampioniDuggme", new Vector3(101f, 4f, 0f), c);
+		meni.svetiljkeDugmeOn = Objekat("SvetiljkeOn", c, false);
+		meni.svetiljkeDugmeOff = Objekat("SvetiljkeOff", c);
+		Dugme("SvetiljkeDuggme", new Vector3(98f, 4f, 0f), c);
+		Dugme("MuzikaDuggme", new Vector3(99f, 4f, 0f), c);
+		Dugme("CloseDuggme", new Vector3(102f, 4f, 0f), c);
+		lampioniDugme = Dugme("LampioniDuggme", new Vector3(101f, 4f, 0f), c);
 
-		KontrolaKlikaNaJelku klikNaJelku = Go("KlikNaJelku", c).AddComponent<KontrolaKlikaNaJelku>();
+		KontrolaKlikaNaJelku klikNaJelku = Objekat("KlikNaJelku", c).AddComponent<KontrolaKlikaNaJelku>();
 		klikNaJelku.dragControll = drag;
 		klikNaJelku.holderLokacija = slotovi;
 
@@ -169,7 +165,7 @@ public class TreeTests : EngineTest {
 	}
 
 	void KlikNaHud(string ime) {
-		ScenaZaSobe.Klik(hud.WorldToScreenPoint(GameObject.Find(ime).transform.position));
+		Tapni(hud, GameObject.Find(ime));
 	}
 
 	/// <summary>The item dragged up from the menu strip, carried to a screen point and let go.</summary>
@@ -258,7 +254,7 @@ public class TreeTests : EngineTest {
 		Prevuci(0, NaSlot(1));
 		Assert.False(SlotPrazan(1));
 
-		ScenaZaSobe.Klik(NaSlot(1));
+		Klik(NaSlot(1));
 		Assert.True(SlotPrazan(1));
 		Engine.KeyUp(KeyCode.Escape);
 		Engine.RunFrames(3);
@@ -320,26 +316,26 @@ public class TreeTests : EngineTest {
 
 	[Fact]
 	public void ABallHeldAFifthOfASecondIsCarriedToTheNearestPlaceAndABellAfterItLeavesTheBallThere() {
-		GameObject kameraGo = Go("Main Camera");
+		GameObject kameraGo = Objekat("Main Camera");
 		kamera = kameraGo.AddComponent<Camera>();
-		hud = Go("HudCamera").AddComponent<Camera>();
+		hud = Objekat("HudCamera").AddComponent<Camera>();
 		hud.orthographic = true;
 		hud.transform.position = new Vector3(100f, 0f, -10f);
-		MoveDecorations pomeranje = Go("MoveDecorations", null, false).AddComponent<MoveDecorations>();
+		MoveDecorations pomeranje = Objekat("MoveDecorations", null, false).AddComponent<MoveDecorations>();
 		pomeranje.MainCamera = kamera;
 		pomeranje.HudCamera = hud;
 		pomeranje.bojeKugli = new Color32[] { new Color32(255, 0, 0, 255), new Color32(0, 0, 255, 255) };
 		pomeranje.aktivnaBoja = 1;
 		pomeranje.aktivnaKugla = true;
-		pomeranje.kuglaHolder = ScenaZaSobe.Dugme("HolderKuglaDugme", new Vector3(0f, -0.8f, dubinaUkrasa), null, 0.2f).transform;
-		pomeranje.kuglaLokator = Go("lokator", pomeranje.kuglaHolder).transform;
-		pomeranje.holderLokacija = Go("Lokacije").transform;
+		pomeranje.kuglaHolder = Dugme("HolderKuglaDugme", new Vector3(0f, -0.8f, dubinaUkrasa), null, 0.2f).transform;
+		pomeranje.kuglaLokator = Objekat("lokator", pomeranje.kuglaHolder).transform;
+		pomeranje.holderLokacija = Objekat("Lokacije").transform;
 		for (int i = 0; i < 3; i++) {
-			Transform mesto = Go("mesto" + i, pomeranje.holderLokacija).transform;
+			Transform mesto = Objekat("mesto" + i, pomeranje.holderLokacija).transform;
 			mesto.position = new Vector3(-0.5f + 0.5f * i, 0.5f, dubinaUkrasa);
-			Transform pozicija = Go("pozicija", mesto).transform;
-			Go("kugla", pozicija, false).AddComponent<MeshRenderer>();
-			Go("zvonce", pozicija, false);
+			Transform pozicija = Objekat("pozicija", mesto).transform;
+			Objekat("kugla", pozicija, false).AddComponent<MeshRenderer>();
+			Objekat("zvonce", pozicija, false);
 		}
 		pomeranje.gameObject.SetActive(true);
 		Engine.RunFrame();

@@ -13,7 +13,7 @@ public class WatchOutTests : EngineTest {
 	// sides meet in the middle), the effect player, and the shared end screen.
 	void Scena() {
 		MiniIgre.UScenu(7);
-		kamera = MiniIgre.Kamera("Main Camera", true);
+		kamera = Kamera("Main Camera", true);
 		GameObject go = new GameObject("Kontrola");
 		go.SetActive(false);
 		igra = go.AddComponent<KontrolaWatchOut>();
@@ -42,7 +42,7 @@ public class WatchOutTests : EngineTest {
 		kraj.loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
 		kraj.brojKoina = igra.BrojkaCoinsFinal;
 		MiniIgre.Popuni(kraj);
-		MiniIgre.Dugme("QuitDugme", 0f, 4f).transform.SetParent(igra.KrajEkran.transform);
+		Dugme("QuitDugme", 0f, 4f).transform.SetParent(igra.KrajEkran.transform);
 
 		GameObject efekti = new GameObject("PustiEfekat");
 		efekti.AddComponent<PustiEfekat>();
@@ -59,7 +59,7 @@ public class WatchOutTests : EngineTest {
 	}
 
 	static GameObject Figura(string ime, Transform strana) {
-		GameObject f = MiniIgre.Dugme(ime, 0f, 0f);
+		GameObject f = Dugme(ime, 0f, 0f);
 		f.transform.SetParent(strana);
 		f.AddComponent<Animation>();
 		f.AddComponent<ZavrshioSkok>();
@@ -118,7 +118,7 @@ public class WatchOutTests : EngineTest {
 		Engine.RunSeconds(1.1f);
 		Assert.True(igra.KrajEkran.activeSelf);
 
-		MiniIgre.Klik(kamera, GameObject.Find("QuitDugme"));
+		Tapni(kamera, GameObject.Find("QuitDugme"));
 		Engine.RunFrame();
 		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
 		Assert.Empty(Engine.Exceptions);
