@@ -55,7 +55,7 @@ public class PresentTests : HudEkranTest, IDisposable {
 		base.Dispose();
 	}
 
-	// The bathroom as the main scene holds it (its HUD, 3D camera, potion effects and reward dialog),
+	// The bathroom as the main scene holds it (its HUD, 3D camera and potion effects; the reward dialog is HudScena's),
 	// still switched off, and the present the pet holds out, in front of the 3D camera.
 	BathRoom2DController Kupatilo() {
 		GameObject efekti = new GameObject("PotionsEffectController");
@@ -82,8 +82,7 @@ public class PresentTests : HudEkranTest, IDisposable {
 		poklon.transform.localPosition = new Vector3(0f, 0f, 10f);
 		poklon.AddComponent<BoxCollider>();
 
-		MutualItems2DRoomsController hud = Napravi<MutualItems2DRoomsController>();
-		MutualItems2DRoomsController.mutualItems2DRoomsController = hud;
+		MutualItems2DRoomsController hud = MutualItems2DRoomsController.mutualItems2DRoomsController;
 		hud.aktivnaSobaKupatilo = new GameObject("aktivnaSobaKupatilo");
 		hud.notifDressUp = ScenaZaSobe.Znacka("notifDressUp", null);
 		hud.notifDecor = ScenaZaSobe.Znacka("notifDecor", null);
@@ -93,11 +92,6 @@ public class PresentTests : HudEkranTest, IDisposable {
 		BathRoomItemController.bathRoomItemController.WcSign = new GameObject("WcSign");
 		BathRoomItemController.bathRoomItemController.WcSign.AddComponent<Animator>();
 		BathRoomItemController.bathRoomItemController.AnimTusParrent = new GameObject("AnimTusParrent");
-
-		GameObject reward = Dijalozi.dijaloziSvi[(int)Dialogs2DController.dijalozi.Reward];
-		Dialogs2DController.rewardDialogController = reward.AddComponent<RewardDijalogController>();
-		Dialogs2DController.rewardDialogController.rewardObjekti = new[] { new GameObject("coin") };
-		Dialogs2DController.rewardDialogController.RewardTextMesh = new GameObject("RewardText").AddComponent<TextMesh>();
 
 		GameObject go = new GameObject("BathRoom2DController");
 		go.SetActive(false);
