@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -50,6 +51,34 @@ public abstract class EngineTest : IDisposable {
 	/// <summary>A new object named ime holding T; switched on, T wakes as it is added.</summary>
 	public static T Komponenta<T>(string ime, Transform roditelj = null, bool aktivan = true) where T : Component {
 		return Objekat(ime, roditelj, aktivan).AddComponent<T>();
+	}
+
+	/// <summary>
+	/// A component as the scene holds it: Unity's serializer never leaves a serialized array,
+	/// list or serializable class field null, so those start empty.
+	/// </summary>
+	public static T Deo<T>(string ime, Transform roditelj) where T : Component {
+		T c = Objekat(ime, roditelj).AddComponent<T>();
+		Serijalizuj(c);
+		return c;
+	}
+
+	public static void Serijalizuj(object c) {
+		for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType) {
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+				if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.GetValue(c) != null) {
+					continue;
+				}
+				if (f.FieldType.IsArray) {
+					f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+				} else if (f.FieldType == typeof(string)) {
+					f.SetValue(c, "");
+				} else if (f.FieldType.IsClass && !f.FieldType.IsAbstract && !typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType)
+					&& (f.FieldType.GetCustomAttribute<SerializableAttribute>() != null || f.FieldType.Namespace == "UnityEngine") && f.FieldType.GetConstructor(Type.EmptyTypes) != null) {
+					f.SetValue(c, Activator.CreateInstance(f.FieldType));
+				}
+			}
+		}
 	}
 
 	/// <summary>The object a component of the scene sits on, switched off so it neither wakes nor starts.</summary>

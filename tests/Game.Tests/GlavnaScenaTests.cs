@@ -58,25 +58,6 @@ public class GlavnaScena {
 		return Komponenta<T>(ime, ugaseni.transform);
 	}
 
-	// A bubble with its three children on child 0, as the bedroom's ad bubbles are.
-	GameObject Oblacic(string ime) {
-		GameObject go = Objekat(ime, ugaseni.transform);
-		Objekti("deo", 3, Objekat("sadrzaj", go.transform).transform);
-		return go;
-	}
-
-	DugmeSoba DugmeSobe(string ime) {
-		DugmeSoba d = Ugasen<DugmeSoba>(ime);
-		d.energijaText = Objekat("energijaText", d.transform).AddComponent<TextMesh>();
-		d.particle = Objekat("particle", d.transform);
-		d.crvenoSve = Objekat("crvenoSve", d.transform);
-		d.crvenoSve.SetActive(false);
-		d.progressGame = Objekat("progressGame", d.transform).transform;
-		d.progressGame.gameObject.AddComponent<Image>();
-		d.gradColor = new Gradient();
-		return d;
-	}
-
 	void Sagradi(bool saEnergijom) {
 		GameObject koren = new GameObject("SceneMainController");
 		koren.SetActive(false);
@@ -92,23 +73,12 @@ public class GlavnaScena {
 		scena.mainModel = model.gameObject;
 		scena.mainModelParrent = Objekat("mainModelParrent", ugaseni.transform);
 
-		LivingRoomItemController dnevna = Ugasen<LivingRoomItemController>("LivingRoomItems");
-		dnevna.musiceDnevna = Objekat("musiceDnevna", dnevna.transform);
-		dnevna.AdditionalThings = Objekat("AdditionalThings", dnevna.transform);
-		scena.LivingRoomItemsControllerGO = dnevna.gameObject;
-		KitchenRoomItemController kuhinja = Ugasen<KitchenRoomItemController>("KitchenRoomItems");
-		kuhinja.musiceKuhinja = Objekat("musiceKuhinja", kuhinja.transform);
-		scena.KitchenRoomItemsControllerGO = kuhinja.gameObject;
-		scena.bathRoomItemController = Ugasen<BathRoomItemController>("BathRoomItems");
-		scena.bathRoomItemController.musiceKupatilo = Objekat("musiceKupatilo", scena.bathRoomItemController.transform);
-		scena.bathRoomItemController.WcSign = Objekat("WcSign", scena.bathRoomItemController.transform);
-		scena.bathRoomItemController.WcSign.AddComponent<Animator>();
-		scena.bathRoomItemController.AnimTusParrent = Objekat("AnimTusParrent", scena.bathRoomItemController.transform);
-		scena.bathRoomItemController.AdditionalThings = Objekat("AdditionalThings", scena.bathRoomItemController.transform);
-		scena.bedRoomItemController = Ugasen<BedRoomItemController>("BedRoomItems");
-		scena.bedRoomItemController.musiceSpavaca = Objekat("musiceSpavaca", scena.bedRoomItemController.transform);
-		scena.changeDressUpItemController = Ugasen<ChangeDressUpItemController>("ChangeDressUpItems");
-		scena.changeDressUpItemController.musiceDressUp = Objekat("musiceDressUp", scena.changeDressUpItemController.transform);
+		var stvari = ScenaZaSobe.StvariSoba(ugaseni.transform);
+		scena.LivingRoomItemsControllerGO = stvari.dnevna.gameObject;
+		scena.KitchenRoomItemsControllerGO = stvari.kuhinja.gameObject;
+		scena.bathRoomItemController = stvari.kupatilo;
+		scena.bedRoomItemController = stvari.spavaca;
+		scena.changeDressUpItemController = stvari.dressUp;
 
 		scena.kontroladnevnihnagrada = Ugasen<KontrolaDnevnihNagrada>("KontrolaDnevnihNagrada");
 		scena.kontroladnevnihnagrada.DugmeNagrade = Objekat("DugmeNagrade", scena.kontroladnevnihnagrada.transform);
@@ -153,16 +123,11 @@ public class GlavnaScena {
 		scena.Bubbles2DControllerGO = Ugasen<Bubbles2DController>("Bubbles2DController").gameObject;
 
 		MutualItems2DRoomsController zajednicko = Ugasen<MutualItems2DRoomsController>("MutualItems2DRooms");
-		DugmiciSredina dugmici = Objekat("dugmiciEnergije", zajednicko.transform).AddComponent<DugmiciSredina>();
-		dugmici.dugmiciEnergija = new Transform[5];
-		for (int i = 0; i < 5; i++) {
-			dugmici.dugmiciEnergija[i] = Objekat("dugme" + i, dugmici.transform).transform;
-		}
-		zajednicko.dugmiciEnergije = dugmici.gameObject;
-		zajednicko.duggmeDnevna = DugmeSobe("duggmeDnevna");
-		zajednicko.duggmeKuhinja = DugmeSobe("duggmeKuhinja");
-		zajednicko.duggmeKupatilo = DugmeSobe("duggmeKupatilo");
-		zajednicko.duggmeSpavaca = DugmeSobe("duggmeSpavaca");
+		zajednicko.dugmiciEnergije = ScenaZaSobe.DugmiciEnergije(zajednicko.transform);
+		zajednicko.duggmeDnevna = ScenaZaSobe.DugmeSobe("duggmeDnevna", ugaseni.transform);
+		zajednicko.duggmeKuhinja = ScenaZaSobe.DugmeSobe("duggmeKuhinja", ugaseni.transform);
+		zajednicko.duggmeKupatilo = ScenaZaSobe.DugmeSobe("duggmeKupatilo", ugaseni.transform);
+		zajednicko.duggmeSpavaca = ScenaZaSobe.DugmeSobe("duggmeSpavaca", ugaseni.transform);
 		zajednicko.disccountDugme = Objekat("disccountDugme", zajednicko.transform);
 		zajednicko.disccountDugmeKupatilo = Objekat("disccountDugmeKupatilo", zajednicko.transform);
 		zajednicko.ZvezdicaAnim = Objekat("ZvezdicaAnim", zajednicko.transform).AddComponent<Animator>();
@@ -180,8 +145,8 @@ public class GlavnaScena {
 		BedRoom2DController spavaca2d = Ugasen<BedRoom2DController>("BedRoom2DController");
 		spavaca2d.skipSleepDugme = Objekat("skipSleepDugme", spavaca2d.transform);
 		spavaca2d.OvciceSve = Objekat("OvciceSve", spavaca2d.transform);
-		spavaca2d.NativeAd = Oblacic("NativeAd");
-		spavaca2d.OurNativeAd = Oblacic("OurNativeAd");
+		spavaca2d.NativeAd = ScenaZaSobe.Oblacic("NativeAd", ugaseni.transform);
+		spavaca2d.OurNativeAd = ScenaZaSobe.Oblacic("OurNativeAd", ugaseni.transform);
 		scena.BedRoom2DControllerGO = spavaca2d.gameObject;
 
 		// The scripts below are the scene's but none of these jobs runs them: their statics are set
@@ -200,16 +165,8 @@ public class GlavnaScena {
 		// What runs with the scene.
 		scena.ScreenFlowControllerGO = Objekat("ScreenFlowController", celaScena.transform);
 		scena.ScreenFlowControllerGO.AddComponent<ScreenFlowController>();
-		GameObject energijaGO = Objekat("EnergyController", saEnergijom ? celaScena.transform : ugaseni.transform);
-		energija = energijaGO.AddComponent<EnergyController>();
-		energija.strokaMat = new Material();
-		energija.strokaMatDedaGlava = new Material();
-		energija.strokaMatDedaTelo = new Material();
-		energija.strokaMatZubi = new Material();
-		energija.ProjektorStrokaDete = Objekat("ProjektorStrokaDete", energijaGO.transform);
-		energija.ProjektorStrokaDedaGlava = Objekat("ProjektorStrokaDedaGlava", energijaGO.transform);
-		energija.ProjektorStrokaDedaTelo = Objekat("ProjektorStrokaDedaTelo", energijaGO.transform);
-		scena.EnergyControllerGO = energijaGO;
+		energija = ScenaZaSobe.Energija(saEnergijom ? celaScena.transform : ugaseni.transform);
+		scena.EnergyControllerGO = energija.gameObject;
 
 		koren.SetActive(true);
 	}

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using static EngineTest;
@@ -89,34 +88,6 @@ public class KucaScena {
 		return k;
 	}
 
-	/// <summary>
-	/// A component as the scene holds it: Unity's serializer never leaves a serialized array,
-	/// list or serializable class field null, so those start empty.
-	/// </summary>
-	public static T Deo<T>(string ime, Transform roditelj) where T : Component {
-		T c = Objekat(ime, roditelj).AddComponent<T>();
-		Serijalizuj(c);
-		return c;
-	}
-
-	public static void Serijalizuj(object c) {
-		for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType) {
-			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-				if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.GetValue(c) != null) {
-					continue;
-				}
-				if (f.FieldType.IsArray) {
-					f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
-				} else if (f.FieldType == typeof(string)) {
-					f.SetValue(c, "");
-				} else if (f.FieldType.IsClass && !f.FieldType.IsAbstract && !typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType)
-					&& (f.FieldType.GetCustomAttribute<SerializableAttribute>() != null || f.FieldType.Namespace == "UnityEngine") && f.FieldType.GetConstructor(Type.EmptyTypes) != null) {
-					f.SetValue(c, Activator.CreateInstance(f.FieldType));
-				}
-			}
-		}
-	}
-
 	T Ugasen<T>(string ime) where T : Component {
 		return Deo<T>(ime, ugaseni.transform);
 	}
@@ -135,16 +106,6 @@ public class KucaScena {
 	/// </summary>
 	public GameObject Stvar(string ime, Transform roditelj, float x, float y) {
 		return EngineTest.Dugme(ime, new Vector3(x, y, 10f), roditelj, 1f);
-	}
-
-	DugmeSoba DugmeSobe(string ime, Transform roditelj) {
-		DugmeSoba d = Deo<DugmeSoba>(ime, roditelj);
-		d.energijaText = Objekat("energijaText", d.transform).AddComponent<TextMesh>();
-		d.particle = Objekat("particle", d.transform);
-		d.crvenoSve = Objekat("crvenoSve", d.transform, false);
-		d.progressGame = Objekat("progressGame", d.transform).transform;
-		d.progressGame.gameObject.AddComponent<Image>();
-		return d;
 	}
 
 	void Sagradi() {
@@ -243,8 +204,8 @@ public class KucaScena {
 		spavaca.skipSleepDugme = Dugme("SkipSleepDugme", sobe2D[3].transform);
 		spavaca.potionDugmeText = Objekat("potionDugmeText", sobe2D[3].transform).AddComponent<TextMesh>();
 		spavaca.OvciceSve = Objekat("OvciceSve", sobe2D[3].transform, false);
-		spavaca.NativeAd = Oblacic("NativeAd", sobe2D[3].transform);
-		spavaca.OurNativeAd = Oblacic("OurNativeAd", sobe2D[3].transform);
+		spavaca.NativeAd = ScenaZaSobe.Oblacic("NativeAd", sobe2D[3].transform);
+		spavaca.OurNativeAd = ScenaZaSobe.Oblacic("OurNativeAd", sobe2D[3].transform);
 
 		klonja = sobe2D[10].AddComponent<KlonjaRoom2DController>();
 		Serijalizuj(klonja);
@@ -258,34 +219,22 @@ public class KucaScena {
 		SoundController zvuci = Deo<SoundController>("SoundController", r);
 
 		hud = Deo<MutualItems2DRoomsController>("MutualItems2DRooms", r);
-		DugmiciSredina dugmici = Deo<DugmiciSredina>("dugmiciEnergije", hud.transform);
-		dugmici.dugmiciEnergija = new Transform[5];
-		for (int i = 0; i < 5; i++) {
-			dugmici.dugmiciEnergija[i] = Objekat("dugme" + i, dugmici.transform).transform;
-		}
-		hud.dugmiciEnergije = dugmici.gameObject;
+		hud.dugmiciEnergije = ScenaZaSobe.DugmiciEnergije(hud.transform);
 		hud.aktivnaSobaDnevna = Objekat("aktivnaSobaDnevna", hud.transform, false);
 		hud.aktivnaSobaKuhinja = Objekat("aktivnaSobaKuhinja", hud.transform, false);
 		hud.aktivnaSobaKupatilo = Objekat("aktivnaSobaKupatilo", hud.transform, false);
 		hud.aktivnaSobaSpavanje = Objekat("aktivnaSobaSpavanje", hud.transform, false);
-		hud.duggmeDnevna = DugmeSobe("duggmeDnevna", hud.transform);
-		hud.duggmeKuhinja = DugmeSobe("duggmeKuhinja", hud.transform);
-		hud.duggmeKupatilo = DugmeSobe("duggmeKupatilo", hud.transform);
-		hud.duggmeSpavaca = DugmeSobe("duggmeSpavaca", hud.transform);
+		hud.duggmeDnevna = ScenaZaSobe.DugmeSobe("duggmeDnevna", hud.transform);
+		hud.duggmeKuhinja = ScenaZaSobe.DugmeSobe("duggmeKuhinja", hud.transform);
+		hud.duggmeKupatilo = ScenaZaSobe.DugmeSobe("duggmeKupatilo", hud.transform);
+		hud.duggmeSpavaca = ScenaZaSobe.DugmeSobe("duggmeSpavaca", hud.transform);
 		hud.notifDressUp = Objekat("notifDressUp", hud.transform, false);
 		hud.notifDecor = Objekat("notifDecor", hud.transform, false);
 		hud.disccountDugme = Objekat("disccountDugme", hud.transform, false);
 		hud.disccountDugmeKupatilo = Objekat("disccountDugmeKupatilo", hud.transform, false);
 		hud.ZvezdicaAnim = Objekat("ZvezdicaAnim", hud.transform).AddComponent<Animator>();
 
-		efekti = Deo<PotionsEffectController>("PotionsEffects", r);
-		efekti.SkipSleepEffectDnevna = Objekat("SkipSleepEffectDnevna", efekti.transform, false);
-		efekti.SkipSleepEffectKuhinja = Objekat("SkipSleepEffectKuhinja", efekti.transform, false);
-		efekti.SkipSleepEffectKupatilo = Objekat("SkipSleepEffectKupatilo", efekti.transform, false);
-		efekti.SkipSleepEffectSpavaca = Objekat("SkipSleepEffectSpavaca", efekti.transform, false);
-		efekti.HungryEffectKuhinja = Objekat("HungryEffectKuhinja", efekti.transform, false);
-		efekti.SmanjivanjeEffectKuhinja = Objekat("SmanjivanjeEffectKuhinja", efekti.transform, false);
-		efekti.HealthEffectKuhinja = Objekat("HealthEffectKuhinja", efekti.transform, false);
+		efekti = ScenaZaSobe.Efekti(r);
 
 		AnimationController animacije = Deo<AnimationController>("AnimationController", r);
 		animacije.objekatZaSlushanje = Objekat("objekatZaSlushanje", animacije.transform, false);
@@ -306,21 +255,7 @@ public class KucaScena {
 		loaderi.LoaderKupanje = ScenaZaSobe.Loader("LoaderKupanje", r, MainSetterController.babySanta_TusiranjeScene_Index);
 
 		// The item lists and things in the rooms the needs show or hide.
-		LivingRoomItemController dnevnaStvari = Ugasen<LivingRoomItemController>("LivingRoomItems");
-		dnevnaStvari.musiceDnevna = Objekat("musiceDnevna", dnevnaStvari.transform);
-		dnevnaStvari.AdditionalThings = Objekat("AdditionalThings", dnevnaStvari.transform);
-		KitchenRoomItemController kuhinjaStvari = Ugasen<KitchenRoomItemController>("KitchenRoomItems");
-		kuhinjaStvari.musiceKuhinja = Objekat("musiceKuhinja", kuhinjaStvari.transform);
-		BathRoomItemController kupatiloStvari = Ugasen<BathRoomItemController>("BathRoomItems");
-		kupatiloStvari.musiceKupatilo = Objekat("musiceKupatilo", kupatiloStvari.transform);
-		kupatiloStvari.WcSign = Objekat("WcSign", kupatiloStvari.transform);
-		kupatiloStvari.WcSign.AddComponent<Animator>();
-		kupatiloStvari.AnimTusParrent = Objekat("AnimTusParrent", kupatiloStvari.transform);
-		kupatiloStvari.AdditionalThings = Objekat("AdditionalThings", kupatiloStvari.transform);
-		BedRoomItemController spavacaStvari = Ugasen<BedRoomItemController>("BedRoomItems");
-		spavacaStvari.musiceSpavaca = Objekat("musiceSpavaca", spavacaStvari.transform);
-		ChangeDressUpItemController dressUpStvari = Ugasen<ChangeDressUpItemController>("ChangeDressUpItems");
-		dressUpStvari.musiceDressUp = Objekat("musiceDressUp", dressUpStvari.transform);
+		var stvari = ScenaZaSobe.StvariSoba(ugaseni.transform);
 		klonjaStvari = Ugasen<KlonjaSobaItemController>("KlonjaSobaItems");
 		klonjaStvari.hoklica = Objekat("hoklica", klonjaStvari.transform);
 		klonjaStvari.VrataWc = Objekat("VrataWc", klonjaStvari.transform);
@@ -337,22 +272,15 @@ public class KucaScena {
 
 		// What runs with the scene.
 		tok = Deo<ScreenFlowController>("ScreenFlowController", r);
-		energija = Deo<EnergyController>("EnergyController", r);
-		energija.strokaMat = new Material();
-		energija.strokaMatDedaGlava = new Material();
-		energija.strokaMatDedaTelo = new Material();
-		energija.strokaMatZubi = new Material();
-		energija.ProjektorStrokaDete = Objekat("ProjektorStrokaDete", energija.transform);
-		energija.ProjektorStrokaDedaGlava = Objekat("ProjektorStrokaDedaGlava", energija.transform);
-		energija.ProjektorStrokaDedaTelo = Objekat("ProjektorStrokaDedaTelo", energija.transform);
+		energija = ScenaZaSobe.Energija(r);
 
 		// The statics, as SceneMainController's OnEnable publishes them.
 		MainModelController.mainModelController = model;
-		LivingRoomItemController.livingRoomItemController = dnevnaStvari;
-		KitchenRoomItemController.kitchenRoomItemController = kuhinjaStvari;
-		BathRoomItemController.bathRoomItemController = kupatiloStvari;
-		BedRoomItemController.bedRoomItemController = spavacaStvari;
-		ChangeDressUpItemController.changeDressUpItemController = dressUpStvari;
+		LivingRoomItemController.livingRoomItemController = stvari.dnevna;
+		KitchenRoomItemController.kitchenRoomItemController = stvari.kuhinja;
+		BathRoomItemController.bathRoomItemController = stvari.kupatilo;
+		BedRoomItemController.bedRoomItemController = stvari.spavaca;
+		ChangeDressUpItemController.changeDressUpItemController = stvari.dressUp;
 		KlonjaRoom2DController.klonjaRoom2DController = klonja;
 		KlonjaSobaItemController.klonjaSobaItemController = klonjaStvari;
 		FrizideriSvi.frizideriSvi = frizideri;
@@ -387,13 +315,6 @@ public class KucaScena {
 		koren.SetActive(true);
 		// The items the pet wears, as the dress-up room leaves them.
 		model.SetItemsToSelected();
-	}
-
-	// A bubble with its three parts on child 0, as the bedroom's ad bubbles are.
-	GameObject Oblacic(string ime, Transform roditelj) {
-		GameObject go = Objekat(ime, roditelj, false);
-		Objekti("deo", 3, Objekat("sadrzaj", go.transform).transform);
-		return go;
 	}
 
 	/// <summary>

@@ -70,6 +70,86 @@ public class ScenaZaSobe {
 		return go;
 	}
 
+	// The main scene's parts that its other builders (KucaScena, GlavnaScena) and the HUD tests hold
+	// as this one does.
+
+	/// <summary>The holder of the five need buttons the middle of the HUD spreads out.</summary>
+	public static GameObject DugmiciEnergije(Transform roditelj) {
+		DugmiciSredina dugmici = Komponenta<DugmiciSredina>("dugmiciEnergije", roditelj);
+		dugmici.dugmiciEnergija = new Transform[5];
+		for (int i = 0; i < 5; i++) {
+			dugmici.dugmiciEnergija[i] = Objekat("dugme" + i, dugmici.transform).transform;
+		}
+		return dugmici.gameObject;
+	}
+
+	/// <summary>A room's HUD button: its need's number, particles, red warning (off) and progress bar.</summary>
+	public static DugmeSoba DugmeSobe(string ime, Transform roditelj) {
+		DugmeSoba d = Komponenta<DugmeSoba>(ime, roditelj);
+		d.energijaText = Komponenta<TextMesh>("energijaText", d.transform);
+		d.particle = Objekat("particle", d.transform);
+		d.crvenoSve = Objekat("crvenoSve", d.transform, false);
+		d.progressGame = Komponenta<Image>("progressGame", d.transform).transform;
+		d.gradColor = new Gradient();
+		return d;
+	}
+
+	/// <summary>A bubble, switched off, with its three parts on child 0, as the bedroom's ad bubbles are.</summary>
+	public static GameObject Oblacic(string ime, Transform roditelj) {
+		GameObject go = Objekat(ime, roditelj, false);
+		Objekti("deo", 3, Objekat("sadrzaj", go.transform).transform);
+		return go;
+	}
+
+	/// <summary>The potions' effects in the rooms, each switched off until a potion shows it.</summary>
+	public static PotionsEffectController Efekti(Transform roditelj, bool aktivan = true) {
+		PotionsEffectController e = Komponenta<PotionsEffectController>("PotionsEffects", roditelj, aktivan);
+		e.SkipSleepEffectDnevna = Objekat("SkipSleepEffectDnevna", e.transform, false);
+		e.SkipSleepEffectKuhinja = Objekat("SkipSleepEffectKuhinja", e.transform, false);
+		e.SkipSleepEffectKupatilo = Objekat("SkipSleepEffectKupatilo", e.transform, false);
+		e.SkipSleepEffectSpavaca = Objekat("SkipSleepEffectSpavaca", e.transform, false);
+		e.HungryEffectKuhinja = Objekat("HungryEffectKuhinja", e.transform, false);
+		e.SmanjivanjeEffectKuhinja = Objekat("SmanjivanjeEffectKuhinja", e.transform, false);
+		e.HealthEffectKuhinja = Objekat("HealthEffectKuhinja", e.transform, false);
+		return e;
+	}
+
+	/// <summary>The needs with the stroke materials and projectors it marks the pet's state with.</summary>
+	public static EnergyController Energija(Transform roditelj) {
+		EnergyController e = Deo<EnergyController>("EnergyController", roditelj);
+		e.strokaMat = new Material();
+		e.strokaMatDedaGlava = new Material();
+		e.strokaMatDedaTelo = new Material();
+		e.strokaMatZubi = new Material();
+		e.ProjektorStrokaDete = Objekat("ProjektorStrokaDete", e.transform);
+		e.ProjektorStrokaDedaGlava = Objekat("ProjektorStrokaDedaGlava", e.transform);
+		e.ProjektorStrokaDedaTelo = Objekat("ProjektorStrokaDedaTelo", e.transform);
+		return e;
+	}
+
+	/// <summary>
+	/// The four rooms' and the dress-up room's item controllers with their music notes and the things
+	/// the needs show or hide (no items listed).
+	/// </summary>
+	public static (LivingRoomItemController dnevna, KitchenRoomItemController kuhinja, BathRoomItemController kupatilo, BedRoomItemController spavaca, ChangeDressUpItemController dressUp) StvariSoba(Transform roditelj) {
+		LivingRoomItemController dnevna = Deo<LivingRoomItemController>("LivingRoomItems", roditelj);
+		dnevna.musiceDnevna = Objekat("musiceDnevna", dnevna.transform);
+		dnevna.AdditionalThings = Objekat("AdditionalThings", dnevna.transform);
+		KitchenRoomItemController kuhinja = Deo<KitchenRoomItemController>("KitchenRoomItems", roditelj);
+		kuhinja.musiceKuhinja = Objekat("musiceKuhinja", kuhinja.transform);
+		BathRoomItemController kupatilo = Deo<BathRoomItemController>("BathRoomItems", roditelj);
+		kupatilo.musiceKupatilo = Objekat("musiceKupatilo", kupatilo.transform);
+		kupatilo.WcSign = Objekat("WcSign", kupatilo.transform);
+		kupatilo.WcSign.AddComponent<Animator>();
+		kupatilo.AnimTusParrent = Objekat("AnimTusParrent", kupatilo.transform);
+		kupatilo.AdditionalThings = Objekat("AdditionalThings", kupatilo.transform);
+		BedRoomItemController spavaca = Deo<BedRoomItemController>("BedRoomItems", roditelj);
+		spavaca.musiceSpavaca = Objekat("musiceSpavaca", spavaca.transform);
+		ChangeDressUpItemController dressUp = Deo<ChangeDressUpItemController>("ChangeDressUpItems", roditelj);
+		dressUp.musiceDressUp = Objekat("musiceDressUp", dressUp.transform);
+		return (dnevna, kuhinja, kupatilo, spavaca, dressUp);
+	}
+
 	/// <summary>A tap on a HUD object.</summary>
 	public void KlikNaHud(GameObject dugme) {
 		Tapni(hud, dugme);
@@ -576,12 +656,7 @@ public class ScenaZaSobe {
 		zajednicko.levelAnim = Komponenta<Animator>("levelAnim", z);
 		zajednicko.progressFillImage = Komponenta<Image>("progressFill", z);
 		zajednicko.radialFillImage = Komponenta<Image>("radialFill", z);
-		DugmiciSredina dugmici = Komponenta<DugmiciSredina>("dugmiciEnergije", z);
-		dugmici.dugmiciEnergija = new Transform[5];
-		for (int i = 0; i < 5; i++) {
-			dugmici.dugmiciEnergija[i] = Objekat("dugmeEnergije" + i, dugmici.transform).transform;
-		}
-		zajednicko.dugmiciEnergije = dugmici.gameObject;
+		zajednicko.dugmiciEnergije = DugmiciEnergije(z);
 
 		ekrani = Komponenta<FullScreenController>("FullScreen", kontroleri);
 		FullScreenController.fullScreenController = ekrani;
@@ -610,15 +685,7 @@ public class ScenaZaSobe {
 		KontrolaDnevnihNagrada.kontroladnevnihnagrada = kontroleri.gameObject.AddComponent<KontrolaDnevnihNagrada>();
 		KontrolaDnevnihNagrada.kontroladnevnihnagrada.DugmeNagrade = Objekat("DugmeNagrade", null, false);
 
-		PotionsEffectController efekti = Komponenta<PotionsEffectController>("PotionsEffects", kontroleri);
-		PotionsEffectController.potionsEffectController = efekti;
-		efekti.SkipSleepEffectDnevna = Objekat("SkipSleepEffectDnevna", efekti.transform);
-		efekti.SkipSleepEffectKuhinja = Objekat("SkipSleepEffectKuhinja", efekti.transform);
-		efekti.SkipSleepEffectKupatilo = Objekat("SkipSleepEffectKupatilo", efekti.transform);
-		efekti.SkipSleepEffectSpavaca = Objekat("SkipSleepEffectSpavaca", efekti.transform);
-		efekti.HungryEffectKuhinja = Objekat("HungryEffectKuhinja", efekti.transform);
-		efekti.SmanjivanjeEffectKuhinja = Objekat("SmanjivanjeEffectKuhinja", efekti.transform);
-		efekti.HealthEffectKuhinja = Objekat("HealthEffectKuhinja", efekti.transform);
+		PotionsEffectController.potionsEffectController = Efekti(kontroleri);
 
 		KitchenRoom2DController.kitchenRoom2DController = Komponenta<KitchenRoom2DController>("KitchenRoom2D", kontroleri);
 		BathRoom2DController.bathRoom2DController = Komponenta<BathRoom2DController>("BathRoom2D", kontroleri);

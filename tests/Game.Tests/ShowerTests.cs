@@ -40,26 +40,26 @@ public class TusScena {
 		t.hudKamera = Objekat("HudCamera", cela.transform).AddComponent<Camera>();
 		t.hudKamera.orthographic = true;
 		t.hudKamera.transform.position = new Vector3(1000f, 0f, 0f);
-		glavna.scene2dController = KucaScena.Deo<Scene2dController>("Scene2dController", cela.transform);
+		glavna.scene2dController = Deo<Scene2dController>("Scene2dController", cela.transform);
 		glavna.scene2dController.HudCamera = t.hudKamera;
-		glavna.soundController = KucaScena.Deo<SoundController>("SoundController", cela.transform);
-		glavna.coinsSetter = KucaScena.Deo<CoinsSetter>("CoinsSetter", cela.transform);
+		glavna.soundController = Deo<SoundController>("SoundController", cela.transform);
+		glavna.coinsSetter = Deo<CoinsSetter>("CoinsSetter", cela.transform);
 		t.brojNovcica = glavna.coinsSetter.brojCoinaTXT = Objekat("brojCoina", glavna.coinsSetter.transform).AddComponent<TextMesh>();
 		GameObject grafike = Objekat("GrafikeCoinsHolderDugme", cela.transform);
 		Objekat("ikonica", Objekat("grafika", grafike.transform).transform).transform.position = new Vector3(1002f, 4f, 5f);
 
-		MainModelController_Tusiranje model = glavna.mainModelControllerTusiranje = KucaScena.Deo<MainModelController_Tusiranje>("MainModel", cela.transform);
+		MainModelController_Tusiranje model = glavna.mainModelControllerTusiranje = Deo<MainModelController_Tusiranje>("MainModel", cela.transform);
 		model.gameObject.AddComponent<Animator>();
 		t.pena = model.drzacPene = Objekat("drzacPene", model.transform).transform;
 		t.pena.position = new Vector3(0f, 0f, 70f);
 
-		KontrolaAnimacijaTusiranje animacije = glavna.kontrolaAnimacija_Tusiranje = KucaScena.Deo<KontrolaAnimacijaTusiranje>("Animacije", cela.transform);
+		KontrolaAnimacijaTusiranje animacije = glavna.kontrolaAnimacija_Tusiranje = Deo<KontrolaAnimacijaTusiranje>("Animacije", cela.transform);
 		animacije.kojiZvuk = glavna.soundController;
 		animacije.ObjekatZaSlusanje = Objekat("ObjekatZaSlusanje", animacije.transform, false);
 		animacije.parentRukeZaTut = Objekat("parentRukeZaTut", animacije.transform);
 		animacije.ShareEkran = Objekat("ShareEkran", animacije.transform, false);
 
-		TusiranjeSoba soba = t.soba = KucaScena.Deo<TusiranjeSoba>("TusiranjeSoba", cela.transform);
+		TusiranjeSoba soba = t.soba = Deo<TusiranjeSoba>("TusiranjeSoba", cela.transform);
 		animacije.tusiranjeSoba = soba;
 		soba.animacije = animacije;
 		soba.HudCamera = t.hudKamera;

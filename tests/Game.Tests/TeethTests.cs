@@ -33,17 +33,17 @@ public class ZubiScena {
 		z.kamera = Objekat("HudCamera", cela).AddComponent<Camera>();
 		z.kamera.orthographic = true;
 		z.kamera.transform.position = new Vector3(0f, 0f, -20f);
-		glavna.scene2dController = KucaScena.Deo<Scene2dController>("Scene2dController", cela);
+		glavna.scene2dController = Deo<Scene2dController>("Scene2dController", cela);
 		glavna.scene2dController.HudCamera = z.kamera;
-		glavna.soundController = KucaScena.Deo<SoundController>("SoundController", cela);
-		glavna.cetkiCaAnimatorScript = KucaScena.Deo<CetkicaAnimatorScript>("CetkicaAnimator", cela);
+		glavna.soundController = Deo<SoundController>("SoundController", cela);
+		glavna.cetkiCaAnimatorScript = Deo<CetkicaAnimatorScript>("CetkicaAnimator", cela);
 		glavna.cetkiCaAnimatorScript.gameObject.AddComponent<Animator>();
-		CoinsSetter novcici = KucaScena.Deo<CoinsSetter>("CoinsSetter", cela);
+		CoinsSetter novcici = Deo<CoinsSetter>("CoinsSetter", cela);
 		z.brojNovcica = novcici.brojCoinaTXT = Objekat("brojCoina", novcici.transform).AddComponent<TextMesh>();
 		GameObject grafike = Objekat("GrafikeCoinsHolderDugme", cela);
 		Objekat("ikonica", Objekat("grafika", grafike.transform).transform).transform.position = new Vector3(2f, 4f, -10f);
 
-		z.model = glavna.mainModelControllerPranjeZuba = KucaScena.Deo<MainModelController_PranjeZuba>("MainModel", cela);
+		z.model = glavna.mainModelControllerPranjeZuba = Deo<MainModelController_PranjeZuba>("MainModel", cela);
 		z.model.gameObject.AddComponent<Animator>();
 		z.model.efekatKadOpereZube = Objekat("efekatKadOpereZube", z.model.transform, false);
 		z.pena = z.model.drzacPene = Objekat("drzacPene", z.model.transform).transform;
@@ -59,12 +59,12 @@ public class ZubiScena {
 			}
 		}
 
-		KontrolaAnimacija_PranjeZuba animacije = glavna.kontrolaAnimacija_PranjeZuba = KucaScena.Deo<KontrolaAnimacija_PranjeZuba>("Animacije", cela);
+		KontrolaAnimacija_PranjeZuba animacije = glavna.kontrolaAnimacija_PranjeZuba = Deo<KontrolaAnimacija_PranjeZuba>("Animacije", cela);
 		animacije.ObjekatZaSlusanje = Objekat("ObjekatZaSlusanje", animacije.transform, false);
 		animacije.parentRukeZaTut = Objekat("parentRukeZaTut", animacije.transform);
 		animacije.ShareEkran = Objekat("ShareEkran", animacije.transform, false);
 
-		zalepiLevoCasa casa = KucaScena.Deo<zalepiLevoCasa>("Casa", cela);
+		zalepiLevoCasa casa = Deo<zalepiLevoCasa>("Casa", cela);
 		casa.transform.position = new Vector3(0f, -3f, -10f);
 		casa.GlavnaKamera = z.kamera;
 		Transform cetkicaCela = Objekat("CetkicaCela", casa.transform).transform;
@@ -72,7 +72,7 @@ public class ZubiScena {
 		casa.cetkica = cetkicaCela;
 		z.cetkica = Dugme("Cetkica", cetkicaCela.position, cetkicaCela, 0.8f);
 
-		KontrolaPranjaZuba p = z.pranje = KucaScena.Deo<KontrolaPranjaZuba>("KontrolaPranjaZuba", cela);
+		KontrolaPranjaZuba p = z.pranje = Deo<KontrolaPranjaZuba>("KontrolaPranjaZuba", cela);
 		animacije.kontrolaPranjaZuba = p;
 		p.HudCamera = z.kamera;
 		p.animacijePranjeZuba = animacije;
@@ -90,7 +90,7 @@ public class ZubiScena {
 		p.zvezdiceEfekat.AddComponent<KretanjeZvezdica>();
 		p.coinsSetter = novcici;
 
-		PranjeZubaSobaPosebnaScena soba = KucaScena.Deo<PranjeZubaSobaPosebnaScena>("PranjeZubaSoba", cela);
+		PranjeZubaSobaPosebnaScena soba = Deo<PranjeZubaSobaPosebnaScena>("PranjeZubaSoba", cela);
 		soba.HudCamera = z.kamera;
 		soba.animacijePranjeZuba = animacije;
 		soba.LoaderZaSobuKupatilo = ScenaZaSobe.Loader("LoaderZaSobuKupatilo", cela, MainSetterController.babySanta_MainScene_Index);
