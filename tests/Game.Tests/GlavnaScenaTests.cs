@@ -32,28 +32,6 @@ public class GlavnaScena {
 		return g;
 	}
 
-	/// <summary>
-	/// The statics the main scene reads on entry, at the values a new run of the game starts with.
-	/// </summary>
-	public static void NovoPokretanje() {
-		Komunikacija.prviUlazUGlavnuScenu = true;
-		Komunikacija.upaliShopIzBojanke = false;
-		Komunikacija.upaliShopIzJelku = false;
-		Komunikacija.upaliMikrofonGlavnaScena = false;
-		Komunikacija.upaliVolumeEkran = false;
-		Komunikacija.updateDostupan = false;
-		Komunikacija.moguNotifikacije = true;
-		Komunikacija.notifDozvojene = true;
-		Komunikacija.mozeDisable = true;
-		ScreenFlowController.izMiniIgrica = false;
-		BedRoom2DController.spavaAvatar = false;
-		LivingRoom2DController.mazisGa = false;
-		LivingRoom2DController.golickasGaPercetom = false;
-		MisijeGlavnaKontrola.kontrolaMisija = null;
-		EnergyController.odigraoMiniIgricu = false;
-		EnergyController.odigraoBojankicu = false;
-	}
-
 	T Ugasen<T>(string ime) where T : Component {
 		return Komponenta<T>(ime, ugaseni.transform);
 	}

@@ -117,7 +117,7 @@ public class HostTests : EngineTest {
 		k.SendMessage("PodesiJezik", "Engleski");
 		Engine.RunFrame();
 		Application.LoadLevel(MainSetterController.babySanta_MainScene_Index);
-		GlavnaScena.NovoPokretanje();
+		ScenaZaSobe.NovoPokretanje();
 		GlavnaScena g = GlavnaScena.Napravi();
 		Engine.RunFrame();
 		CoinsDiamondsController.PostaviBrojCoina(100);

@@ -47,29 +47,7 @@ public class KucaScena {
 	/// the holiday presents already given (their present game blocks the bathroom's taps).
 	/// </summary>
 	public static void NovoPokretanje() {
-		Komunikacija.Chartboost = false;
-		Komunikacija.mainComunication = null;
-		Komunikacija.upaliShopIzBojanke = false;
-		Komunikacija.upaliShopIzJelku = false;
-		Komunikacija.upaliMikrofonGlavnaScena = false;
-		Komunikacija.upaliVolumeEkran = false;
-		Komunikacija.updateDostupan = false;
-		Komunikacija.blokirajSlusanjeZbogVidea = false;
-		Komunikacija.notifTest = false;
-		Komunikacija.ImaNet = false;
-		ScreenFlowController.izMiniIgrica = false;
-		ScreenFlowController.MainModelEyesMaterialSceneTusiranjaPranjaZuba = null;
-		EnergyController.odigraoMiniIgricu = false;
-		EnergyController.odigraoBojankicu = false;
-		EnergyController.bolestanJe = false;
-		LivingRoom2DController.mazisGa = false;
-		LivingRoom2DController.golickasGaPercetom = false;
-		AnimationController.PromenioOutfit = false;
-		AnimationController.RadujeSeZbogPromeneDekora = false;
-		LevelUpEkran.posleLevelUp = false;
-		NativeAdKontroler.ad_loaded = false;
-		Dialogs2DController.aktivanDijalog = false;
-		FrizideriSvi.shopIzFrizidera = false;
+		ScenaZaSobe.NovoPokretanje();
 		global::PlayerPrefs.SetInt("PoklonZaBozicDat", 1);
 		global::PlayerPrefs.SetInt("PoklonZaNovuGodinuDat", 1);
 	}

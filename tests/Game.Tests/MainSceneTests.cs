@@ -5,7 +5,7 @@ using Xunit;
 public class MainSceneTests : EngineTest {
 
 	public MainSceneTests() {
-		GlavnaScena.NovoPokretanje();
+		ScenaZaSobe.NovoPokretanje();
 		global::PlayerPrefs.SetInt("Sesija", 2);
 	}
 
@@ -53,7 +53,7 @@ public class MainSceneTests : EngineTest {
 		};
 		foreach (var slucaj in slucajevi) {
 			Engine.Reset(DataFolder);
-			GlavnaScena.NovoPokretanje();
+			ScenaZaSobe.NovoPokretanje();
 			global::PlayerPrefs.DeleteAll();
 			OdsutanDana(11);
 			slucaj.priprema();
@@ -81,7 +81,7 @@ public class MainSceneTests : EngineTest {
 		// The volume screen once per install, and while the host asks for it the update notice waits.
 		for (int ulaz = 0; ulaz < 2; ulaz++) {
 			Engine.Reset(DataFolder);
-			GlavnaScena.NovoPokretanje();
+			ScenaZaSobe.NovoPokretanje();
 			Komunikacija.upaliVolumeEkran = true;
 			Komunikacija.updateDostupan = true;
 			g = GlavnaScena.Napravi();
@@ -92,7 +92,7 @@ public class MainSceneTests : EngineTest {
 		}
 
 		Engine.Reset(DataFolder);
-		GlavnaScena.NovoPokretanje();
+		ScenaZaSobe.NovoPokretanje();
 		Komunikacija.updateDostupan = true;
 		g = GlavnaScena.Napravi();
 		Engine.RunFrame();

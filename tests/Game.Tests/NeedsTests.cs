@@ -6,7 +6,7 @@ using Xunit;
 public class NeedsTests : EngineTest {
 
 	public NeedsTests() {
-		GlavnaScena.NovoPokretanje();
+		ScenaZaSobe.NovoPokretanje();
 		Komunikacija.prikaziSpecial = false;
 	}
 

@@ -217,7 +217,7 @@ public class ScenaZaSobe {
 	}
 
 	void NapraviSve(System.Action<ScenaZaSobe> uSceni) {
-		ResetujStatike();
+		NovoPokretanje();
 		// Both holiday presents were given on an earlier run, so no present game starts in a room.
 		global::PlayerPrefs.SetInt("PoklonZaBozicDat", 1);
 		global::PlayerPrefs.SetInt("PoklonZaNovuGodinuDat", 1);
@@ -503,21 +503,45 @@ public class ScenaZaSobe {
 		return dnevna;
 	}
 
-	static void ResetujStatike() {
-		EnergyController.umoranJe = EnergyController.prljavJe = EnergyController.pishkiMuSe = EnergyController.gladanJe = false;
-		EnergyController.smorenJe = EnergyController.bolestanJe = EnergyController.prljaviZubi = false;
-		BedRoom2DController.spavaAvatar = false;
+	/// <summary>
+	/// The statics that survive a scene load and that the main scene reads, at the values a new run of
+	/// the game starts with.
+	/// </summary>
+	public static void NovoPokretanje() {
+		Komunikacija.prviUlazUGlavnuScenu = true;
 		Komunikacija.Chartboost = false;
+		Komunikacija.mainComunication = null;
+		Komunikacija.upaliShopIzBojanke = false;
+		Komunikacija.upaliShopIzJelku = false;
+		Komunikacija.upaliMikrofonGlavnaScena = false;
+		Komunikacija.upaliVolumeEkran = false;
+		Komunikacija.updateDostupan = false;
 		Komunikacija.blokirajSlusanjeZbogVidea = false;
 		Komunikacija.prikaziSpecial = false;
+		Komunikacija.notifTest = false;
+		Komunikacija.ImaNet = false;
+		Komunikacija.moguNotifikacije = true;
+		Komunikacija.notifDozvojene = true;
+		Komunikacija.mozeDisable = true;
+		ScreenFlowController.izMiniIgrica = false;
+		ScreenFlowController.RasteSad = false;
+		ScreenFlowController.lastSelectedRoom = ScreenFlowController.roomEnum.LivingRoom;
+		ScreenFlowController.MainModelEyesMaterialSceneTusiranjaPranjaZuba = null;
+		EnergyController.umoranJe = EnergyController.prljavJe = EnergyController.pishkiMuSe = EnergyController.gladanJe = false;
+		EnergyController.smorenJe = EnergyController.bolestanJe = EnergyController.prljaviZubi = false;
+		EnergyController.odigraoMiniIgricu = false;
+		EnergyController.odigraoBojankicu = false;
+		BedRoom2DController.spavaAvatar = false;
+		LivingRoom2DController.mazisGa = false;
+		LivingRoom2DController.golickasGaPercetom = false;
+		MisijeGlavnaKontrola.kontrolaMisija = null;
 		Dialogs2DController.aktivanDijalog = false;
 		LevelUpEkran.posleLevelUp = false;
 		AnimationController.zabranaKlika = false;
 		AnimationController.RadujeSeZbogPromeneDekora = false;
 		AnimationController.PromenioOutfit = false;
-		ScreenFlowController.RasteSad = false;
-		ScreenFlowController.lastSelectedRoom = ScreenFlowController.roomEnum.LivingRoom;
 		NativeAdKontroler.ad_loaded = false;
+		FrizideriSvi.shopIzFrizidera = false;
 		MainModelController.defaultExceptionOutfit = null;
 		PodesiAvataraKadNeRaste.mainModelInstance = null;
 		LivingRoom2DController.DressUpIzDnevne = false;
@@ -526,7 +550,6 @@ public class ScenaZaSobe {
 		BedRoom2DController.DressUpIzSpavace = false;
 		PranjeZubaSoba.DressUpIzPranjaZuba = false;
 		LevelController.level = 1;
-		Komunikacija.mainComunication = null;
 		DecorDnevnaSoba.decorDnevnaSoba = null;
 	}
 
