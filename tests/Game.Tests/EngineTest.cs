@@ -129,6 +129,19 @@ public abstract class EngineTest : IDisposable {
 		Klik(kamera.WorldToScreenPoint(sta.transform.position));
 	}
 
+	/// <summary>The engine playing an animator state: its behaviour's OnStateEnter, then one OnStateUpdate
+	/// a frame for the given seconds; the state's info is returned for its OnStateExit.</summary>
+	public static AnimatorStateInfo Stanje(StateMachineBehaviour skripta, Animator animator, string ime, float duzina, float sekundi) {
+		AnimatorStateInfo info = new AnimatorStateInfo(ime, duzina);
+		skripta.OnStateEnter(animator, info, 0);
+		float kraj = Time.time + sekundi;
+		while (Time.time < kraj) {
+			Engine.RunFrame();
+			skripta.OnStateUpdate(animator, info, 0);
+		}
+		return info;
+	}
+
 	public void Dispose() {
 		try {
 			Directory.Delete(DataFolder, true);

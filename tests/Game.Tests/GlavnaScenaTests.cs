@@ -93,9 +93,7 @@ public class GlavnaScena {
 
 		Dialogs2DController dijaloziKontrola = Ugasen<Dialogs2DController>("Dialogs2DController");
 		dijalozi = dijaloziKontrola.dijaloziSvi = Objekti("dijalog", 32, dijaloziKontrola.transform);
-		RewardDijalogController nagrada = dijalozi[(int)Dialogs2DController.dijalozi.Reward].AddComponent<RewardDijalogController>();
-		nagrada.RewardTextMesh = Objekat("RewardText", nagrada.transform).AddComponent<TextMesh>();
-		nagrada.rewardObjekti = new GameObject[] { Objekat("coin", nagrada.transform) };
+		RewardDijalogController nagrada = ScenaZaSobe.Nagrada(dijalozi[(int)Dialogs2DController.dijalozi.Reward]);
 		scena.Dialogs2DControllerGO = dijaloziKontrola.gameObject;
 		scena.RewardDijalogControllerGO = nagrada.gameObject;
 		scena.Bubbles2DControllerGO = Ugasen<Bubbles2DController>("Bubbles2DController").gameObject;

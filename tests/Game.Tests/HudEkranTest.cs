@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Tests of the main scene's screens and dialogs: each starts from HudScena, the part of the main scene
-/// they lean on, with no missions kept. Buttons are HudScena's; Tapni taps the shown one of that name.
+/// they lean on (no missions kept). Buttons are HudScena's; Tapni taps the shown one of that name.
 /// </summary>
 public abstract class HudEkranTest : EngineTest {
 
@@ -14,7 +14,6 @@ public abstract class HudEkranTest : EngineTest {
 		Hud = HudScena.Napravi();
 		HudKamera = Hud.Kamera;
 		Dijalozi = Dialogs2DController.dialogs2DController;
-		MisijeGlavnaKontrola.kontrolaMisija = null;
 	}
 
 	/// <summary>The dialog of that number with its script on it, still switched off.</summary>

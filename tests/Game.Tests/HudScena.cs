@@ -8,18 +8,21 @@ using static EngineTest;
 /// through the statics SceneMainController publishes: HUD camera, sound, coins, screen flow, the full
 /// screens and dialogs (empty slots a test fills with its screen), the living room's daily reward check.
 /// The controllers whose Start would route the scene are kept switched off, as in a scene not yet
-/// entered. Buttons are colliders in front of the HUD camera, tapped by press and release.
+/// entered; the statics are a new run's (ScenaZaSobe.NovoPokretanje), with the net on. Buttons are
+/// colliders in front of the HUD camera, tapped by press and release.
 /// </summary>
 public class HudScena {
 
 	public Camera Kamera;
-	public GameObject[] Ekrani = new GameObject[20];
-	public GameObject[] Dijalozi = new GameObject[32];
+	public GameObject[] Ekrani;
+	public GameObject[] Dijalozi;
 	public RewardDijalogController Nagrada;
 	public KontrolaDnevnihNagrada DnevneNagrade;
 	int brojDugmadi;
 
 	public static HudScena Napravi() {
+		ScenaZaSobe.NovoPokretanje();
+		Komunikacija.ImaNet = true;
 		HudScena h = new HudScena();
 		Scene2dController s2 = Iskljucen<Scene2dController>("Scene2dController");
 		h.Kamera = new GameObject("HudCamera").AddComponent<Camera>();
@@ -45,34 +48,21 @@ public class HudScena {
 		m.disccountDugmeKupatilo = new GameObject("disccountDugmeKupatilo");
 		MutualItems2DRoomsController.mutualItems2DRoomsController = m;
 		ScreenFlowController.screenFlowController = Iskljucen<ScreenFlowController>("ScreenFlowController");
-		ScreenFlowController.lastSelectedRoom = ScreenFlowController.roomEnum.LivingRoom;
 		Drawer drawer = Iskljucen<Drawer>("Drawer");
 		drawer.input = new GameObject("input").AddComponent<UnityEngine.UI.InputField>();
 		drawer.PaliDrawer();
 
 		FullScreenController.fullScreenController = Iskljucen<FullScreenController>("FullScreenController");
-		for (int i = 0; i < h.Ekrani.Length; i++) h.Ekrani[i] = Iskljucen("ekran" + i);
-		FullScreenController.fullScreenController.ekraniFullScreen = h.Ekrani;
+		FullScreenController.fullScreenController.ekraniFullScreen = h.Ekrani = Objekti("ekran", 20);
 		Dialogs2DController.dialogs2DController = Iskljucen<Dialogs2DController>("Dialogs2DController");
-		for (int i = 0; i < h.Dijalozi.Length; i++) h.Dijalozi[i] = Iskljucen("dijalog" + i);
-		Dialogs2DController.dialogs2DController.dijaloziSvi = h.Dijalozi;
-		Dialogs2DController.aktivanDijalog = false;
-		h.Nagrada = h.Dijalozi[(int)Dialogs2DController.dijalozi.Reward].AddComponent<RewardDijalogController>();
-		h.Nagrada.RewardTextMesh = new GameObject("RewardTextMesh").AddComponent<TextMesh>();
-		h.Nagrada.rewardObjekti = new[] { new GameObject("coin") };
-		Dialogs2DController.rewardDialogController = h.Nagrada;
+		Dialogs2DController.dialogs2DController.dijaloziSvi = h.Dijalozi = Objekti("dijalog", 32);
+		Dialogs2DController.rewardDialogController = h.Nagrada = ScenaZaSobe.Nagrada(h.Dijalozi[(int)Dialogs2DController.dijalozi.Reward]);
 		RewardDijalogController.upaliSharePonudePosle = RewardDijalogController.upaliFollowPonudePosle = false;
 
 		h.DnevneNagrade = Iskljucen<KontrolaDnevnihNagrada>("KontrolaDnevnihNagrada");
 		h.DnevneNagrade.DugmeNagrade = new GameObject("DnevnaNagradaDugme");
 		h.DnevneNagrade.DugmeNagrade.AddComponent<Animator>();
 		KontrolaDnevnihNagrada.kontroladnevnihnagrada = h.DnevneNagrade;
-		Komunikacija.Chartboost = false;
-		Komunikacija.ImaNet = true;
-		Komunikacija.prikaziSpecial = false;
-		Komunikacija.mainComunication = null;
-		Komunikacija.upaliShopIzBojanke = Komunikacija.upaliShopIzJelku = false;
-		FrizideriSvi.shopIzFrizidera = false;
 		ShopZaCoinsEkran.buyFullGameIzShopa = false;
 		DecorDnevnaSoba.buyFullGameIzDecorDnevne = false;
 		DressUpSoba.buyFullGameIzDressUp = false;

@@ -58,17 +58,7 @@ public class PresentTests : HudEkranTest, IDisposable {
 	// The bathroom as the main scene holds it (its HUD, 3D camera and potion effects; the reward dialog is HudScena's),
 	// still switched off, and the present the pet holds out, in front of the 3D camera.
 	BathRoom2DController Kupatilo() {
-		GameObject efekti = new GameObject("PotionsEffectController");
-		efekti.SetActive(false);
-		PotionsEffectController e = efekti.AddComponent<PotionsEffectController>();
-		e.SkipSleepEffectDnevna = new GameObject();
-		e.SkipSleepEffectKuhinja = new GameObject();
-		e.SkipSleepEffectKupatilo = new GameObject();
-		e.SkipSleepEffectSpavaca = new GameObject();
-		e.HungryEffectKuhinja = new GameObject();
-		e.SmanjivanjeEffectKuhinja = new GameObject();
-		e.HealthEffectKuhinja = new GameObject();
-		PotionsEffectController.potionsEffectController = e;
+		PotionsEffectController.potionsEffectController = ScenaZaSobe.Efekti(null, false);
 
 		GameObject soba3D = new GameObject("Soba3D");
 		soba3D.transform.position = new Vector3(100f, 0f, -10f);
@@ -86,8 +76,7 @@ public class PresentTests : HudEkranTest, IDisposable {
 		hud.aktivnaSobaKupatilo = new GameObject("aktivnaSobaKupatilo");
 		hud.notifDressUp = ScenaZaSobe.Znacka("notifDressUp", null);
 		hud.notifDecor = ScenaZaSobe.Znacka("notifDecor", null);
-		hud.dugmiciEnergije = new GameObject("dugmiciEnergije");
-		hud.dugmiciEnergije.AddComponent<DugmiciSredina>().dugmiciEnergija = Enumerable.Range(0, 5).Select(i => new GameObject("energija" + i).transform).ToArray();
+		hud.dugmiciEnergije = ScenaZaSobe.DugmiciEnergije(hud.transform);
 
 		BathRoomItemController.bathRoomItemController.WcSign = new GameObject("WcSign");
 		BathRoomItemController.bathRoomItemController.WcSign.AddComponent<Animator>();

@@ -127,6 +127,14 @@ public class ScenaZaSobe {
 		return e;
 	}
 
+	/// <summary>The reward dialog's script on its dialog, with the amount's text and one coin.</summary>
+	public static RewardDijalogController Nagrada(GameObject dijalog) {
+		RewardDijalogController n = dijalog.AddComponent<RewardDijalogController>();
+		n.RewardTextMesh = Komponenta<TextMesh>("RewardText", n.transform);
+		n.rewardObjekti = new[] { Objekat("coin", n.transform) };
+		return n;
+	}
+
 	/// <summary>
 	/// The four rooms' and the dress-up room's item controllers with their music notes and the things
 	/// the needs show or hide (no items listed).
@@ -159,16 +167,9 @@ public class ScenaZaSobe {
 		Tapni(kamera3D, deo);
 	}
 
-	/// <summary>The engine entering an animator state: its behaviour's OnStateEnter, then one
-	/// OnStateUpdate a frame for the given seconds.</summary>
+	/// <summary>The engine entering an animator state of the pet for the given seconds (EngineTest.Stanje).</summary>
 	public void Stanje(StateMachineBehaviour skripta, string ime, float duzina, float sekundi = 0f) {
-		AnimatorStateInfo info = new AnimatorStateInfo(ime, duzina);
-		skripta.OnStateEnter(animator, info, 0);
-		float kraj = Time.time + sekundi;
-		while (Time.time < kraj) {
-			Engine.RunFrame();
-			skripta.OnStateUpdate(animator, info, 0);
-		}
+		EngineTest.Stanje(skripta, animator, ime, duzina, sekundi);
 	}
 
 	public static MainModelItemsModel DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts id, Transform roditelj, ItemModel.ElementState stanje = ItemModel.ElementState.ElementOwned, int cena = 100) {

@@ -16,14 +16,7 @@ public class ToiletTests : EngineTest {
 	/// frame until the clip's length has passed, and is told the state ended.
 	/// </summary>
 	static void Odigraj(StateMachineBehaviour skripta, Animator animator, string stanje, float duzina) {
-		AnimatorStateInfo info = new AnimatorStateInfo(stanje, duzina);
-		skripta.OnStateEnter(animator, info, 0);
-		float kraj = Time.time + duzina;
-		while (Time.time < kraj) {
-			Engine.RunFrame();
-			skripta.OnStateUpdate(animator, info, 0);
-		}
-		skripta.OnStateExit(animator, info, 0);
+		skripta.OnStateExit(animator, Stanje(skripta, animator, stanje, duzina, duzina), 0);
 	}
 
 	static int Animacija() {
