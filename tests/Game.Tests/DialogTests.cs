@@ -4,16 +4,6 @@ using Xunit;
 
 public class DialogTests : HudEkranTest {
 
-	// The start's Komunikacija, which the dialogs find by name to reach the host.
-	static void Komunikacija() {
-		GameObject go = new GameObject("Komunikacija");
-		go.SetActive(false);
-		go.AddComponent<Komunikacija>();
-		go.AddComponent<ForcedUpdateHelper>();
-		go.SetActive(true);
-		AndroidJavaObject.Pozivi.Clear();
-	}
-
 	bool SviZatvoreni() {
 		return Dijalozi.dijaloziSvi.All(d => !d.activeSelf);
 	}
@@ -35,7 +25,7 @@ public class DialogTests : HudEkranTest {
 
 	[Fact]
 	public void J37_AHappyRatingAsksTheHostToRateTheGame() {
-		Komunikacija();
+		KomunikacijaSaStarta();
 		RateDijalozi();
 		ScreenFlowController.screenFlowController.UpaliRate1Dijalog();
 		Assert.True(Dialogs2DController.aktivanDijalog);
@@ -53,7 +43,7 @@ public class DialogTests : HudEkranTest {
 
 	[Fact]
 	public void ASadOrNoRatingClosesWithoutRating() {
-		Komunikacija();
+		KomunikacijaSaStarta();
 		RateDijalozi();
 		ScreenFlowController.screenFlowController.UpaliRate1Dijalog();
 		Tapni("SadDugme");
@@ -68,7 +58,7 @@ public class DialogTests : HudEkranTest {
 	// The energy controller is held switched off: its Awake and Start need the rooms' buttons and items.
 	[Fact]
 	public void QuitYesSavesTheExitAndQuitsNoStaysAndBackHidesAnAdFirst() {
-		Komunikacija();
+		KomunikacijaSaStarta();
 		global::Komunikacija.notifDozvojene = false;
 		BedRoom2DController.spavaAvatar = false;
 		GameObject energija = new GameObject("EnergyController");

@@ -16,6 +16,18 @@ public abstract class HudEkranTest : EngineTest {
 		Dijalozi = Dialogs2DController.dialogs2DController;
 	}
 
+	/// <summary>
+	/// The start's Komunikacija with its update check, awake and starting on the next frame, which the
+	/// dialogs and screens find by name to reach the host; the host calls recorded so far are cleared.
+	/// </summary>
+	protected static void KomunikacijaSaStarta() {
+		GameObject go = Iskljucen("Komunikacija");
+		go.AddComponent<Komunikacija>();
+		go.AddComponent<ForcedUpdateHelper>();
+		go.SetActive(true);
+		AndroidJavaObject.Pozivi.Clear();
+	}
+
 	/// <summary>The dialog of that number with its script on it, still switched off.</summary>
 	protected T Dijalog<T>(int broj) where T : MonoBehaviour {
 		return Dijalozi.dijaloziSvi[broj].AddComponent<T>();

@@ -108,11 +108,7 @@ public class NewsletterTests : HudEkranTest {
 			Assert.Equal(50, CoinsDiamondsController.VratiBrojCoina());
 			Assert.False(Dijalozi.dijaloziSvi[(int)Dialogs2DController.dijalozi.subscribe].activeSelf);
 
-			GameObject kom = new GameObject("Komunikacija");
-			kom.SetActive(false);
-			kom.AddComponent<global::Komunikacija>();
-			kom.AddComponent<ForcedUpdateHelper>();
-			kom.SetActive(true);
+			KomunikacijaSaStarta();
 			global::Komunikacija.ImaNet = false;
 			forma.gameObject.SetActive(false);
 			Posalji("Ana", "ana@example.com");
