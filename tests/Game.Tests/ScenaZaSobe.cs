@@ -41,8 +41,8 @@ public class ScenaZaSobe {
 	public KitchenRoomItemController kuhinjaStvari;
 	public BathRoomItemController kupatiloStvari;
 	public BedRoomItemController spavacaStvari;
-	public GameObject[] sobe2D = new GameObject[11];
-	public GameObject[] sobe3D = new GameObject[7];
+	public GameObject[] sobe2D;
+	public GameObject[] sobe3D;
 	public Color[] paleta = { Color.white, new Color(1f, 0f, 0f), new Color(0f, 1f, 0f), new Color(0f, 0f, 1f) };
 
 	/// <summary>An object with a TextMesh on its child 1, as the new-item badges are.</summary>
@@ -633,19 +633,13 @@ public class ScenaZaSobe {
 		Scene2dController.scene2DController = scena2D;
 		scena2D.HudCamera = hud;
 		scena2D.zajednickoZaSobe = Objekat("zajednickoZaSobe");
-		for (int i = 0; i < sobe2D.Length; i++) {
-			sobe2D[i] = Objekat("soba2D" + i, null, false);
-		}
-		scena2D.sobe2D = sobe2D;
+		scena2D.sobe2D = sobe2D = Objekti("soba2D", 11);
 
 		scena3D = Komponenta<Scene3dController>("Scene3dController", kontroleri);
 		Scene3dController.scene3dController = scena3D;
 		scena3D.mainCamera = kamera3D;
 		scena3D.sve3D = Objekat("sve3D");
-		for (int i = 0; i < sobe3D.Length; i++) {
-			sobe3D[i] = Objekat("soba3D" + i, scena3D.sve3D.transform, false);
-		}
-		scena3D.sobe3D = sobe3D;
+		scena3D.sobe3D = sobe3D = Objekti("soba3D", 7, scena3D.sve3D.transform);
 		scena3D.poljubac = Objekat("poljubac", null, false);
 		scena3D.mainModelPositionGO = Objekat("mainModelPosition");
 		scena3D.mainModelScaleGO = Objekat("mainModelScale", scena3D.mainModelPositionGO.transform);
@@ -654,10 +648,7 @@ public class ScenaZaSobe {
 
 		bubbles = Komponenta<Bubbles2DController>("Bubbles", kontroleri);
 		Bubbles2DController.bubbles2DController = bubbles;
-		bubbles.bubbles = new GameObject[14];
-		for (int i = 0; i < bubbles.bubbles.Length; i++) {
-			bubbles.bubbles[i] = Objekat("bubble" + i, null, false);
-		}
+		bubbles.bubbles = Objekti("bubble", 14);
 		NativeAdKontroler4OurGames promo = bubbles.bubbles[13].AddComponent<NativeAdKontroler4OurGames>();
 		promo.slika = Komponenta<SpriteRenderer>("slika", promo.transform);
 		promo.callToActionText = Komponenta<TextMesh>("callToAction", promo.transform);
@@ -691,10 +682,7 @@ public class ScenaZaSobe {
 
 		dijalozi = Komponenta<Dialogs2DController>("Dialogs2D", kontroleri);
 		Dialogs2DController.dialogs2DController = dijalozi;
-		dijalozi.dijaloziSvi = new GameObject[30];
-		for (int i = 0; i < dijalozi.dijaloziSvi.Length; i++) {
-			dijalozi.dijaloziSvi[i] = Objekat("dijalog" + i, null, false);
-		}
+		dijalozi.dijaloziSvi = Objekti("dijalog", 30);
 	}
 
 	void NapraviKontrolere() {
