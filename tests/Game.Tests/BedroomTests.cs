@@ -111,8 +111,7 @@ public class BedroomTests : EngineTest {
 	public void WhileOneOfTheMakersOtherGamesIsNotInstalledTheSleepingPetShowsItsBubbleInsteadOfTheSheep() {
 		global::PlayerPrefs.SetInt("EnergijaSpavacaSoba", 50);
 		KucaScena k = USpavacoj();
-		GameObject parser = new GameObject("XmlParserController");
-		parser.SetActive(false);
+		GameObject parser = Iskljucen("XmlParserController");
 		XmlParserController.xmlParserController = parser.AddComponent<XmlParserController>();
 		MiniGamesScreenController.miniGamesScreenController.externalGames = new[] {
 			new MiniGamesScreenController.ExternalGame { paket = "com.mashathedog.myvirtualpet", instaliran = false },

@@ -29,8 +29,7 @@ public class CloudTests : EngineTest {
 	SettingsScreenController Podesavanja() {
 		new GameObject("MutualItems2DRoomsController").AddComponent<MutualItems2DRoomsController>();
 		MutualItems2DRoomsController.mutualItems2DRoomsController = GameObject.Find("MutualItems2DRoomsController").GetComponent<MutualItems2DRoomsController>();
-		GameObject go = new GameObject("SettingsEkran");
-		go.SetActive(false);
+		GameObject go = Iskljucen("SettingsEkran");
 		SettingsScreenController s = go.AddComponent<SettingsScreenController>();
 		s.checkMuzika = new GameObject("checkMuzika");
 		s.checkNotif = new GameObject("checkNotif");

@@ -61,8 +61,7 @@ public class DialogTests : HudEkranTest {
 		KomunikacijaSaStarta();
 		global::Komunikacija.notifDozvojene = false;
 		BedRoom2DController.spavaAvatar = false;
-		GameObject energija = new GameObject("EnergyController");
-		energija.SetActive(false);
+		GameObject energija = Iskljucen("EnergyController");
 		EnergyController.energyController = energija.AddComponent<EnergyController>();
 		GameObject quit = Dijalozi.dijaloziSvi[(int)Dialogs2DController.dijalozi.quit];
 		quit.AddComponent<QuitDijalog>();

@@ -13,21 +13,18 @@ public class FlappyTests : EngineTest {
 	void Scena() {
 		MiniIgre.UScenu(3);
 		kamera = Kamera("Main Camera", true);
-		GameObject go = new GameObject("Kontrola");
-		go.SetActive(false);
+		GameObject go = Iskljucen("Kontrola");
 		igra = go.AddComponent<Kontrola>();
 		igra.Ptica = new GameObject("Ptica");
 		igra.Ptica.AddComponent<Rigidbody>().isKinematic = true;
 		foreach (string ekran in new[] { "KrajEkran", "PauzaMeni", "revievEkran" }) {
-			GameObject e = new GameObject(ekran);
-			e.SetActive(false);
+			GameObject e = Iskljucen(ekran);
 			typeof(Kontrola).GetField(ekran).SetValue(igra, e);
 		}
 		MiniIgre.Popuni(igra);
 
 		kraj = igra.KrajEkran.AddComponent<KrajIgrice>();
-		kraj.loader = new GameObject("Loader");
-		kraj.loader.SetActive(false);
+		kraj.loader = Iskljucen("Loader");
 		kraj.loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
 		kraj.brojKoina = igra.coinsWon;
 		MiniIgre.Popuni(kraj);

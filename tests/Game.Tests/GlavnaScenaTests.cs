@@ -37,13 +37,10 @@ public class GlavnaScena {
 	}
 
 	void Sagradi(bool saEnergijom) {
-		GameObject koren = new GameObject("SceneMainController");
-		koren.SetActive(false);
+		GameObject koren = Iskljucen("SceneMainController");
 		scena = koren.AddComponent<SceneMainController>();
-		ugaseni = new GameObject("ugaseniDelovi");
-		ugaseni.SetActive(false);
-		celaScena = new GameObject("WholeSceneParrent");
-		celaScena.SetActive(false);
+		ugaseni = Iskljucen("ugaseniDelovi");
+		celaScena = Iskljucen("WholeSceneParrent");
 		scena.WholeSceneParrent = celaScena;
 
 		MainModelController model = Ugasen<MainModelController>("MainModel");

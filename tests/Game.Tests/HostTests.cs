@@ -139,8 +139,7 @@ public class HostTests : EngineTest {
 		kamera.tag = "MainCamera";
 		kamera.AddComponent<Camera>();
 		kamera.AddComponent<FrostAnimation>();
-		GameObject protok = new GameObject("KontrolaProtokaKrozEkraneZmija");
-		protok.SetActive(false);
+		GameObject protok = Iskljucen("KontrolaProtokaKrozEkraneZmija");
 		KontrolaProtokaKrozEkraneZmija zmija = protok.AddComponent<KontrolaProtokaKrozEkraneZmija>();
 		zmija.Muzika = new GameObject("Muzika");
 		zmija.kontroleSve = new GameObject("kontroleSve");

@@ -87,10 +87,8 @@ public class KucaScena {
 	}
 
 	void Sagradi() {
-		koren = new GameObject("Scena");
-		koren.SetActive(false);
-		ugaseni = new GameObject("ugaseniDelovi");
-		ugaseni.SetActive(false);
+		koren = Iskljucen("Scena");
+		ugaseni = Iskljucen("ugaseniDelovi");
 		Transform r = koren.transform;
 
 		hudKamera = Objekat("HudCamera", r).AddComponent<Camera>();

@@ -89,8 +89,7 @@ public class LevelTests : EngineTest {
 		Assert.Equal(new[] { MainSetterController.indeksMedjusceneRast }, Engine.RequestedScenes.ToArray());
 
 		// The growth scene's own loader.
-		GameObject loader = new GameObject("LoaderMedjuscene");
-		loader.SetActive(false);
+		GameObject loader = Iskljucen("LoaderMedjuscene");
 		loader.AddComponent<LoaderZAMedjuScenuPovecavanje>().slika = new GameObject("slika").AddComponent<UnityEngine.UI.Image>();
 		loader.SetActive(true);
 		Engine.RunFrames(2);

@@ -12,14 +12,11 @@ public abstract class MiniGameTestsBase : EngineTest {
 	/// language), then the scene of that build index loaded, as the mini games menu loads it.
 	/// </summary>
 	protected static Komunikacija MostIScena(int scena) {
-		GameObject go = new GameObject("Komunikacija");
-		go.SetActive(false);
+		GameObject go = Iskljucen("Komunikacija");
 		Komunikacija k = go.AddComponent<Komunikacija>();
 		go.AddComponent<ForcedUpdateHelper>();
-		k.xmlObjekat = new GameObject("xmlObjekat");
-		k.xmlObjekat.SetActive(false);
-		GameObject gp = new GameObject("GooglePlay");
-		gp.SetActive(false);
+		k.xmlObjekat = Iskljucen("xmlObjekat");
+		GameObject gp = Iskljucen("GooglePlay");
 		k.saljiSkor = gp.AddComponent<GPlaySkripta>();
 		gp.transform.SetParent(go.transform);
 		go.SetActive(true);

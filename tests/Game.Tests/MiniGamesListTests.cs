@@ -30,8 +30,7 @@ public class MiniGamesListTests : EngineTest {
 
 	// jsonTest as it sits on Komunikacija in the first scene, with the game's name set as there.
 	static jsonTest Lista(string igra) {
-		GameObject go = new GameObject("Komunikacija");
-		go.SetActive(false);
+		GameObject go = Iskljucen("Komunikacija");
 		jsonTest lista = go.AddComponent<jsonTest>();
 		lista.gameName = igra;
 		go.SetActive(true);
@@ -112,8 +111,7 @@ public class MiniGamesListTests : EngineTest {
 		Scene2dController.scene2DController = Napravi<Scene2dController>("Scene2dController", false);
 		Scene2dController.scene2DController.HudCamera = hud;
 		Scene3dController.scene3dController = Napravi<Scene3dController>("Scene3dController", false);
-		Scene3dController.scene3dController.sve3D = new GameObject("sve3D");
-		Scene3dController.scene3dController.sve3D.SetActive(false);
+		Scene3dController.scene3dController.sve3D = Iskljucen("sve3D");
 		Dialogs2DController d = Napravi<Dialogs2DController>("Dialogs2DController", false);
 		d.dijaloziSvi = new GameObject[32];
 		for (int i = 0; i < d.dijaloziSvi.Length; i++) {

@@ -22,8 +22,7 @@ public class MiniGamesMenuTests : EngineTest {
 		zvuci.Zvuci = new AudioSource[0];
 		SoundController.soundController = zvuci;
 
-		GameObject go = new GameObject("MiniGamesEkran");
-		go.SetActive(false);
+		GameObject go = Iskljucen("MiniGamesEkran");
 		meni = MiniIgre.Popuni(go.AddComponent<MiniGamesScreenController>());
 		meni.canvasScroll.AddComponent<Canvas>();
 		meni.externalGames = paketi.Select(p => new MiniGamesScreenController.ExternalGame { paket = p, downloadIcon = new GameObject("Download " + p) }).ToArray();
@@ -114,8 +113,7 @@ static class MiniIgre {
 		k.saljiSkor = GameObject.Find("GooglePlay").GetComponent<GPlaySkripta>();
 		Engine.RunSeconds(3.1f);
 
-		GameObject misije = new GameObject("Misije");
-		misije.SetActive(false);
+		GameObject misije = EngineTest.Iskljucen("Misije");
 		MisijeGlavnaKontrola m = misije.AddComponent<MisijeGlavnaKontrola>();
 		m.spisakZadataka = new MisijeGlavnaKontrola.ZadaciFinalno();
 		m.spisakZadataka.Add(new MisijeGlavnaKontrola.Zadaci { ime_zadatka = "Misija", aktivnaMisija = false });

@@ -14,8 +14,7 @@ public class MonkeysTests : EngineTest {
 	void Scena() {
 		MiniIgre.UScenu(9);
 		kamera = Kamera("Main Camera", true);
-		GameObject go = new GameObject("EkraniMajmuni");
-		go.SetActive(false);
+		GameObject go = Iskljucen("EkraniMajmuni");
 		ekrani = go.AddComponent<kontrolaEkrana>();
 		ekrani.ekraniSvi = Enumerable.Range(0, 5).Select(i => new GameObject("Ekran" + i)).ToArray();
 		foreach (GameObject e in ekrani.ekraniSvi) {
@@ -30,8 +29,7 @@ public class MonkeysTests : EngineTest {
 		MiniIgre.Popuni(ekrani);
 
 		KrajIgrice kraj = ekrani.ekraniSvi[1].AddComponent<KrajIgrice>();
-		kraj.loader = new GameObject("Loader");
-		kraj.loader.SetActive(false);
+		kraj.loader = Iskljucen("Loader");
 		kraj.loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
 		kraj.brojKoina = majmuni.BrojSakupljenihNovcicaTXT;
 		MiniIgre.Popuni(kraj);

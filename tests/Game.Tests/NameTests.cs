@@ -8,17 +8,14 @@ public class NameTests : HudEkranTest {
 
 	// The naming screen: the name label, OK, x and Edit, the loader and the reward dialog it leads to.
 	public NameTests() {
-		GameObject go = new GameObject("NameYourPat");
-		go.SetActive(false);
+		GameObject go = Iskljucen("NameYourPat");
 		ekran = go.AddComponent<NameYourPat>();
 		ekran.HudCamera = HudKamera;
 		ekran.kontrolaAnimacije = new GameObject("kontrolaAnimacije");
 		ekran.imeSlonaTXT = new GameObject("imeSlonaTXT").AddComponent<TextMesh>();
 		ekran.zvuk = SoundController.soundController;
-		ekran.loader = new GameObject("loader");
-		ekran.loader.SetActive(false);
-		ekran.RewardDijalog = new GameObject("RewardDijalog");
-		ekran.RewardDijalog.SetActive(false);
+		ekran.loader = Iskljucen("loader");
+		ekran.RewardDijalog = Iskljucen("RewardDijalog");
 		Dugme("OkDugme", go);
 		Dugme("xDugme", go);
 		global::Komunikacija.test = false;

@@ -14,8 +14,7 @@ public class NewsletterTests : HudEkranTest {
 
 	// The subscribe screen: its two fields, their error marks, the loader and the Send button.
 	public NewsletterTests() {
-		GameObject ekran = new GameObject("SubscribeEkran");
-		ekran.SetActive(false);
+		GameObject ekran = Iskljucen("SubscribeEkran");
 		forma = ekran.AddComponent<EmailSubscription>();
 		forma.loader = new GameObject("loader");
 		forma.nameField = Polje("NameField");

@@ -30,20 +30,17 @@ public class PresentTests : HudEkranTest, IDisposable {
 		Scene3dController.scene3dController.mainModelRotationGO = new GameObject("mainModelRotationGO");
 		LocaliseWishlistAndNaughty.localiseWishlistAndNaughty = null;
 		XmlParserController.xmlParserController = Napravi<XmlParserController>();
-		GameObject dressUp = new GameObject("DressUpSoba");
-		dressUp.SetActive(false);
+		GameObject dressUp = Iskljucen("DressUpSoba");
 		DressUpSoba.dressUpSoba = dressUp.AddComponent<DressUpSoba>();
 		DressUpSoba.dressUpSoba.MaskForChristmasAndNewYearElements = new GameObject("MaskForChristmasAndNewYearElements");
 		DressUpSoba.dressUpSoba.NewStuff = new GameObject("NewStuff");
 		DressUpSoba.dressUpSoba.imeDelaText = new GameObject("imeDelaText").AddComponent<TextMesh>();
 
-		GameObject dnevna = new GameObject("LivingRoomItemController");
-		dnevna.SetActive(false);
+		GameObject dnevna = Iskljucen("LivingRoomItemController");
 		LivingRoomItemController.livingRoomItemController = dnevna.AddComponent<LivingRoomItemController>();
 		dodaciDnevna = new GameObject("AdditionalThingsDnevna");
 		LivingRoomItemController.livingRoomItemController.AdditionalThings = dodaciDnevna;
-		GameObject kupatilo = new GameObject("BathRoomItemController");
-		kupatilo.SetActive(false);
+		GameObject kupatilo = Iskljucen("BathRoomItemController");
 		BathRoomItemController.bathRoomItemController = kupatilo.AddComponent<BathRoomItemController>();
 		dodaciKupatilo = new GameObject("AdditionalThingsKupatilo");
 		BathRoomItemController.bathRoomItemController.AdditionalThings = dodaciKupatilo;
@@ -82,8 +79,7 @@ public class PresentTests : HudEkranTest, IDisposable {
 		BathRoomItemController.bathRoomItemController.WcSign.AddComponent<Animator>();
 		BathRoomItemController.bathRoomItemController.AnimTusParrent = new GameObject("AnimTusParrent");
 
-		GameObject go = new GameObject("BathRoom2DController");
-		go.SetActive(false);
+		GameObject go = Iskljucen("BathRoom2DController");
 		BathRoom2DController b = go.AddComponent<BathRoom2DController>();
 		b.rukaTutwcSign = new GameObject("rukaTutwcSign");
 		b.rukaTutPranjeZuba = new GameObject("rukaTutPranjeZuba");

@@ -9,8 +9,7 @@ public class QuizTests : HudEkranTest {
 	// The quiz screen: five question texts with their tick buttons, the gauge, Submit and the two
 	// result dialogs; and the living room's quiz button (the room itself held switched off).
 	public QuizTests() {
-		GameObject ekran = new GameObject("NaughtyEkran");
-		ekran.SetActive(false);
+		GameObject ekran = Iskljucen("NaughtyEkran");
 		kviz = ekran.AddComponent<NaughtyOrNiceListScript>();
 		kviz.questionsTexts = new TextMesh[5];
 		kviz.checkmarkObjects = new GameObject[5];
@@ -27,8 +26,7 @@ public class QuizTests : HudEkranTest {
 		kviz.niceDialog = new GameObject("niceDialog");
 		kviz.naughtyDialog = new GameObject("naughtyDialog");
 
-		GameObject soba = new GameObject("LivingRoom2DController");
-		soba.SetActive(false);
+		GameObject soba = Iskljucen("LivingRoom2DController");
 		LivingRoom2DController.livingRoom2DController = soba.AddComponent<LivingRoom2DController>();
 		notyNiceDugme = new GameObject("NaughtyOrNiceDugme");
 		LivingRoom2DController.livingRoom2DController.notyNiceDugme = notyNiceDugme;

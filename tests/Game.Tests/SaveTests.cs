@@ -34,8 +34,7 @@ public class SaveTests : HudEkranTest {
 	}
 
 	SaveGameEkranController SaveEkran() {
-		GameObject ekran = new GameObject("14SaveGameEkranController");
-		ekran.SetActive(false);
+		GameObject ekran = Iskljucen("14SaveGameEkranController");
 		SaveGameEkranController s = ekran.AddComponent<SaveGameEkranController>();
 		s.sliderHolder = new GameObject("sliderHolder").transform;
 		s.Slotovi = Slotovi(ekran);
@@ -56,8 +55,7 @@ public class SaveTests : HudEkranTest {
 	}
 
 	LoadGameEkranController LoadEkran() {
-		GameObject ekran = new GameObject("LoadGameEkran");
-		ekran.SetActive(false);
+		GameObject ekran = Iskljucen("LoadGameEkran");
 		LoadGameEkranController l = ekran.AddComponent<LoadGameEkranController>();
 		l.sliderHolder = new GameObject("sliderHolder").transform;
 		l.Slotovi = Slotovi(ekran);

@@ -29,8 +29,7 @@ public class SettingsTests : EngineTest {
 		drawerGO.transform.SetParent(drzac.transform);
 		drawer = drawerGO.AddComponent<Drawer>();
 		drawer.input = new GameObject("input").AddComponent<UnityEngine.UI.InputField>();
-		GameObject ekran = new GameObject("Settings");
-		ekran.SetActive(false);
+		GameObject ekran = Iskljucen("Settings");
 		ekran.transform.SetParent(drawerGO.transform);
 		ekran.SetActive(true);
 		s = ekran.AddComponent<SettingsScreenController>();

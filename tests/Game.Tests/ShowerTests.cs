@@ -26,10 +26,8 @@ public class TusScena {
 		Application.LoadLevel(MainSetterController.babySanta_TusiranjeScene_Index);
 		Engine.RequestedScenes.Clear();
 		TusScena t = new TusScena();
-		GameObject prefabi = new GameObject("prefabi");
-		prefabi.SetActive(false);
-		GameObject koren = new GameObject("SceneMainController_Tusiranje");
-		koren.SetActive(false);
+		GameObject prefabi = Iskljucen("prefabi");
+		GameObject koren = Iskljucen("SceneMainController_Tusiranje");
 		SceneMainController_Tusiranje glavna = koren.AddComponent<SceneMainController_Tusiranje>();
 		GameObject cela = glavna.WholeSceneParrent = Objekat("WholeSceneParrent", koren.transform, false);
 

@@ -15,12 +15,10 @@ public class SmashTests : EngineTest {
 		MiniIgre.UScenu(2);
 		kamera = Kamera("Main Camera", true);
 
-		GameObject go = new GameObject("GlavnaKontrola");
-		go.SetActive(false);
+		GameObject go = Iskljucen("GlavnaKontrola");
 		igra = go.AddComponent<glavnaKontrola>();
 
-		igra.gameplayEkran = new GameObject("Gameplay");
-		igra.gameplayEkran.SetActive(false);
+		igra.gameplayEkran = Iskljucen("Gameplay");
 		PustajZombije pustaj = igra.gameplayEkran.AddComponent<PustajZombije>();
 		zombiji = new GameObject("HolderZombija").transform;
 		zombiji.SetParent(igra.gameplayEkran.transform);
@@ -39,15 +37,12 @@ public class SmashTests : EngineTest {
 
 		igra.pocetniEkran = new GameObject("PocetniEkran");
 		Dugme("StartDugme", 3f, 0f).transform.SetParent(igra.pocetniEkran.transform);
-		igra.krajEkran = new GameObject("KrajEkran");
-		igra.krajEkran.SetActive(false);
+		igra.krajEkran = Iskljucen("KrajEkran");
 		Dugme("QuitDugme", 3f, 2f).transform.SetParent(igra.krajEkran.transform);
 		igra.pustiZvuk = MiniIgre.Popuni(new GameObject("Zvuci").AddComponent<KontrolaZvukaSmash>());
-		igra.Loader = new GameObject("Loader");
-		igra.Loader.SetActive(false);
+		igra.Loader = Iskljucen("Loader");
 		igra.Loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
-		igra.revievEkran = new GameObject("ReviveEkran");
-		igra.revievEkran.SetActive(false);
+		igra.revievEkran = Iskljucen("ReviveEkran");
 		MiniIgre.Popuni(igra);
 		foreach (GameObject srce in igra.srca) {
 			srce.AddComponent<Animation>();

@@ -20,8 +20,7 @@ public class SnakeTests : MiniGameTestsBase {
 			hud = Kamera("HudCamera", true);
 			Objekat("ZvuciSveZmija").AddComponent<SoundController>().Zvuci = Zvuci(2);
 
-			GameObject tokGo = new GameObject("KontrolaProtokaKrozEkraneZmija");
-			tokGo.SetActive(false);
+			GameObject tokGo = Iskljucen("KontrolaProtokaKrozEkraneZmija");
 			tok = tokGo.AddComponent<KontrolaProtokaKrozEkraneZmija>();
 			tema = Objekat("Tema0", null, false);
 			tok.teme = new[] { tema };

@@ -23,10 +23,8 @@ public class ZubiScena {
 		Application.LoadLevel(MainSetterController.babySanta_PranjeZubaScene_Index);
 		Engine.RequestedScenes.Clear();
 		ZubiScena z = new ZubiScena();
-		GameObject prefabi = new GameObject("prefabi");
-		prefabi.SetActive(false);
-		GameObject koren = new GameObject("SceneMainController_PranjeZuba");
-		koren.SetActive(false);
+		GameObject prefabi = Iskljucen("prefabi");
+		GameObject koren = Iskljucen("SceneMainController_PranjeZuba");
 		SceneMainController_PranjeZuba glavna = koren.AddComponent<SceneMainController_PranjeZuba>();
 		Transform cela = (glavna.WholeSceneParrent = Objekat("WholeSceneParrent", koren.transform, false)).transform;
 

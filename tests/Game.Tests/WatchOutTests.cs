@@ -14,8 +14,7 @@ public class WatchOutTests : EngineTest {
 	void Scena() {
 		MiniIgre.UScenu(7);
 		kamera = Kamera("Main Camera", true);
-		GameObject go = new GameObject("Kontrola");
-		go.SetActive(false);
+		GameObject go = Iskljucen("Kontrola");
 		igra = go.AddComponent<KontrolaWatchOut>();
 		igra.Levo = new GameObject("Levo").transform;
 		Transform desnaStrana = new GameObject("DesnaStrana").transform;
@@ -28,8 +27,7 @@ public class WatchOutTests : EngineTest {
 		igra.Desno1 = igra.Delovi[2];
 		igra.Desno2 = igra.Delovi[3];
 		foreach (string ekran in new[] { "KrajEkran", "PauzaEkran", "revivveEkran" }) {
-			GameObject e = new GameObject(ekran);
-			e.SetActive(false);
+			GameObject e = Iskljucen(ekran);
 			typeof(KontrolaWatchOut).GetField(ekran).SetValue(igra, e);
 		}
 		igra.novcic = new GameObject("Novcic");
@@ -37,8 +35,7 @@ public class WatchOutTests : EngineTest {
 		MiniIgre.Popuni(igra);
 
 		KrajIgrice kraj = igra.KrajEkran.AddComponent<KrajIgrice>();
-		kraj.loader = new GameObject("Loader");
-		kraj.loader.SetActive(false);
+		kraj.loader = Iskljucen("Loader");
 		kraj.loader.AddComponent<LoaderMiniIgre>().sceneForLoad = 12;
 		kraj.brojKoina = igra.BrojkaCoinsFinal;
 		MiniIgre.Popuni(kraj);
@@ -46,12 +43,10 @@ public class WatchOutTests : EngineTest {
 
 		GameObject efekti = new GameObject("PustiEfekat");
 		efekti.AddComponent<PustiEfekat>();
-		GameObject efekat = new GameObject("Efekat");
-		efekat.SetActive(false);
+		GameObject efekat = Iskljucen("Efekat");
 		efekat.transform.SetParent(efekti.transform);
 
-		tutorijal = new GameObject("Objasnjenje");
-		tutorijal.SetActive(false);
+		tutorijal = Iskljucen("Objasnjenje");
 		tutorijal.AddComponent<ObjasnjenjeWatch>().Kontrola = go;
 		MiniIgre.Popuni(tutorijal.GetComponent<ObjasnjenjeWatch>());
 		tutorijal.SetActive(true);

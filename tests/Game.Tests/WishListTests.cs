@@ -24,8 +24,7 @@ public class WishListTests : HudEkranTest {
 
 	// The wish list screen, as the scene holds it, switched on.
 	WishListController Lista() {
-		GameObject ekran = new GameObject("WishListControll");
-		ekran.SetActive(false);
+		GameObject ekran = Iskljucen("WishListControll");
 		WishListController lista = ekran.AddComponent<WishListController>();
 		lista.wishInputField = new GameObject("wishInputField").AddComponent<InputField>();
 		lista.editWishInputField = new GameObject("editWishInputField").AddComponent<InputField>();
@@ -36,8 +35,7 @@ public class WishListTests : HudEkranTest {
 		lista.scrollRectTransform.content = new GameObject("content").AddComponent<RectTransform>();
 		lista.scrollRectTransform.content.sizeDelta = new Vector2(600f, 400f);
 		lista.addSve = new GameObject("addSve");
-		lista.editSve = new GameObject("editSve");
-		lista.editSve.SetActive(false);
+		lista.editSve = Iskljucen("editSve");
 		lista.sentDijalog = new GameObject("sentDijalog");
 		lista.blockCanvas = new GameObject("blockCanvas");
 		Dugme("SendWishDugme", ekran);
