@@ -31,8 +31,7 @@ public class DailyRewardTests : EngineTest {
 		}
 		k.slajder = new GameObject("slajder").transform;
 		for (int d = 0; d < 30; d++) {
-			GameObject dugme = new GameObject("dan" + d);
-			dugme.transform.SetParent(k.slajder);
+			GameObject dugme = Objekat("dan" + d, k.slajder);
 			dugme.AddComponent<DugmeZadatak>();
 			for (int i = 0; i < 4; i++) new GameObject("izgled" + i).transform.SetParent(dugme.transform);
 		}
@@ -41,8 +40,7 @@ public class DailyRewardTests : EngineTest {
 		kovcezi.SetParent(ekranGO.transform);
 		k.kovcezi = new GameObject[3];
 		for (int i = 0; i < 3; i++) {
-			k.kovcezi[i] = new GameObject("kovceg" + i);
-			k.kovcezi[i].transform.SetParent(kovcezi);
+			k.kovcezi[i] = Objekat("kovceg" + i, kovcezi);
 			new GameObject("anim").AddComponent<Animator>().transform.SetParent(k.kovcezi[i].transform);
 		}
 		k.holderKarte = new GameObject("holderKarte").transform;

@@ -35,8 +35,7 @@ public class MissionTests : EngineTest {
 	// A mission's row, as the prefab Misije/DugmeMisije gives it once DodajDugme has named it (the
 	// prefab is art: not written).
 	GameObject Red(int misija) {
-		GameObject red = new GameObject("MisijaDugme" + misija);
-		red.transform.SetParent(kontrola.sliderHolder);
+		GameObject red = Objekat("MisijaDugme" + misija, kontrola.sliderHolder);
 		red.AddComponent<RectTransform>();
 		red.AddComponent<Animator>();
 		h.Dugme("CollectDugme" + misija, red.transform).AddComponent<Animator>();

@@ -64,8 +64,7 @@ public class PresentTests : HudEkranTest, IDisposable {
 		kamera.transform.SetParent(soba3D.transform);
 		Scene3dController.scene3dController.mainCamera = kamera.AddComponent<Camera>();
 		Scene3dController.scene3dController.VrataWcParrent = new GameObject("VrataWcParrent");
-		GameObject poklon = new GameObject("Poklonce:Poklon");
-		poklon.transform.SetParent(soba3D.transform);
+		GameObject poklon = Objekat("Poklonce:Poklon", soba3D.transform);
 		poklon.transform.localPosition = new Vector3(0f, 0f, 10f);
 		poklon.AddComponent<BoxCollider>();
 

@@ -18,8 +18,7 @@ public class SaveTests : HudEkranTest {
 	static GameObject[] Slotovi(GameObject ekran) {
 		GameObject[] slotovi = new GameObject[10];
 		for (int i = 0; i < slotovi.Length; i++) {
-			slotovi[i] = new GameObject("Slot" + (i + 1));
-			slotovi[i].transform.SetParent(ekran.transform);
+			slotovi[i] = Objekat("Slot" + (i + 1), ekran.transform);
 			slotovi[i].SetActive(false);
 		}
 		return slotovi;

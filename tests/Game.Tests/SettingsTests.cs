@@ -22,8 +22,7 @@ public class SettingsTests : EngineTest {
 		Komunikacija.moguNotifikacije = true;
 		GameObject nivo = new GameObject("LevelHolder");
 		nivo.AddComponent<Animator>();
-		GameObject drzac = new GameObject("DrawerHolder");
-		drzac.transform.SetParent(nivo.transform);
+		GameObject drzac = Objekat("DrawerHolder", nivo.transform);
 		new GameObject("LevelDugme").transform.SetParent(nivo.transform);
 		GameObject drawerGO = Iskljucen("Drawer");
 		drawerGO.transform.SetParent(drzac.transform);

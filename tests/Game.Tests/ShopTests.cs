@@ -9,12 +9,6 @@ public class ShopTests : EngineTest {
 	ShopZaCoinsEkran shop;
 	KovceziSoba kovceg;
 
-	static GameObject Deo(string ime, Transform roditelj) {
-		GameObject go = new GameObject(ime);
-		go.transform.SetParent(roditelj);
-		return go;
-	}
-
 	// The coin shop (full screen 13) with its coins and chests tabs and buttons, the share and follow
 	// offers it counts, and the chest room it opens after a chest is bought.
 	void Scena() {
@@ -26,29 +20,29 @@ public class ShopTests : EngineTest {
 		shop = ekran.AddComponent<ShopZaCoinsEkran>();
 		shop.sharePonude = h.SharePonude();
 		shop.followPonude = h.FollowPonude();
-		shop.shareGO = Deo("share", ekran.transform);
-		shop.followGO = Deo("follow", ekran.transform);
+		shop.shareGO = Objekat("share", ekran.transform);
+		shop.followGO = Objekat("follow", ekran.transform);
 		shop.ceneInapovaTXT = Enumerable.Range(0, 6).Select(i => new GameObject("cena" + i).AddComponent<Text>()).ToArray();
 		shop.brojKoinaShare = new GameObject("brojKoinaShare").AddComponent<Text>();
 		shop.brojKoinaFollow = new GameObject("brojKoinaFollow").AddComponent<Text>();
-		shop.specialOfferDugme = Deo("special", ekran.transform);
-		shop.specialOfferDugme2 = Deo("special2", ekran.transform);
-		shop.videoAktivanDugme = Deo("videoAktivan", ekran.transform);
-		shop.videoNeaktivanDugme = Deo("videoNeaktivan", ekran.transform);
-		shop.canvasScroll = Deo("canvasScroll", ekran.transform);
+		shop.specialOfferDugme = Objekat("special", ekran.transform);
+		shop.specialOfferDugme2 = Objekat("special2", ekran.transform);
+		shop.videoAktivanDugme = Objekat("videoAktivan", ekran.transform);
+		shop.videoNeaktivanDugme = Objekat("videoNeaktivan", ekran.transform);
+		shop.canvasScroll = Objekat("canvasScroll", ekran.transform);
 		shop.canvasScroll.AddComponent<Canvas>();
-		shop.coinsDeo = Deo("coinsDeo", ekran.transform);
-		shop.chestsDeo = Deo("chestsDeo", ekran.transform);
+		shop.coinsDeo = Objekat("coinsDeo", ekran.transform);
+		shop.chestsDeo = Objekat("chestsDeo", ekran.transform);
 		foreach (string paket in new[] { "Special", "Handfull", "Pile", "Bag", "Chest", "Safe", "Watch", "Share", "Follow" }) {
 			h.Dugme("DugmeShopItem" + paket, shop.coinsDeo.transform);
 		}
 		h.Dugme("CoinsShopDugme", ekran.transform);
 		h.Dugme("PremiumShopDugme", ekran.transform);
 		h.Dugme("CloseDuggme", ekran.transform);
-		shop.kovceg1Zatvoren = Deo("kovceg1Zatvoren", shop.chestsDeo.transform);
-		shop.kovceg1Otvoren = Deo("kovceg1Otvoren", shop.chestsDeo.transform);
-		shop.kovceg2Zatvoren = Deo("kovceg2Zatvoren", shop.chestsDeo.transform);
-		shop.kovceg2Otvoren = Deo("kovceg2Otvoren", shop.chestsDeo.transform);
+		shop.kovceg1Zatvoren = Objekat("kovceg1Zatvoren", shop.chestsDeo.transform);
+		shop.kovceg1Otvoren = Objekat("kovceg1Otvoren", shop.chestsDeo.transform);
+		shop.kovceg2Zatvoren = Objekat("kovceg2Zatvoren", shop.chestsDeo.transform);
+		shop.kovceg2Otvoren = Objekat("kovceg2Otvoren", shop.chestsDeo.transform);
 		h.Dugme("DugmeKovceg1", shop.kovceg1Zatvoren.transform);
 		h.Dugme("DugmeKovceg2", shop.kovceg2Zatvoren.transform);
 
@@ -56,17 +50,17 @@ public class ShopTests : EngineTest {
 		kovceg = soba.AddComponent<KovceziSoba>();
 		shop.dodelaNagradaEkran = soba;
 		kovceg.kartaAnim = soba.AddComponent<Animator>();
-		kovceg.kovceg1 = Deo("kovceg1", soba.transform);
-		kovceg.kovceg2 = Deo("kovceg2", soba.transform);
-		kovceg.kovceg1Anim = Deo("anim1", kovceg.kovceg1.transform).AddComponent<Animator>();
-		kovceg.kovceg2Anim = Deo("anim2", kovceg.kovceg2.transform).AddComponent<Animator>();
+		kovceg.kovceg1 = Objekat("kovceg1", soba.transform);
+		kovceg.kovceg2 = Objekat("kovceg2", soba.transform);
+		kovceg.kovceg1Anim = Objekat("anim1", kovceg.kovceg1.transform).AddComponent<Animator>();
+		kovceg.kovceg2Anim = Objekat("anim2", kovceg.kovceg2.transform).AddComponent<Animator>();
 		kovceg.ostaloKarataText1 = new GameObject("ostalo1").AddComponent<TextMesh>();
 		kovceg.ostaloKarataText2 = new GameObject("ostalo2").AddComponent<TextMesh>();
-		kovceg.holderSlika1 = Deo("slike1", soba.transform).transform;
-		kovceg.holderSlika2 = Deo("slike2", soba.transform).transform;
+		kovceg.holderSlika1 = Objekat("slike1", soba.transform).transform;
+		kovceg.holderSlika2 = Objekat("slike2", soba.transform).transform;
 		for (int i = 0; i < 45; i++) {
-			if (i < 20) Deo("slika" + i, kovceg.holderSlika1);
-			Deo("slika" + i, kovceg.holderSlika2);
+			if (i < 20) Objekat("slika" + i, kovceg.holderSlika1);
+			Objekat("slika" + i, kovceg.holderSlika2);
 		}
 		h.Dugme("ChestAnimDugme", soba.transform);
 	}
@@ -167,14 +161,14 @@ public class ShopTests : EngineTest {
 	// close buttons.
 	void PonudeZaIgru() {
 		BuyFullGameEkran pun = h.Ekrani[(int)FullScreenController.uloga.EndOfTrialEkran].AddComponent<BuyFullGameEkran>();
-		pun.mainModelInstanceParrent = Deo("model", pun.transform);
-		pun.efekat = Deo("efekat", pun.transform);
+		pun.mainModelInstanceParrent = Objekat("model", pun.transform);
+		pun.efekat = Objekat("efekat", pun.transform);
 		pun.BuyDugme = h.Dugme("BuyFullGameDugme", pun.transform);
 		pun.BuyDugme.AddComponent<Animator>();
 		h.Dugme("xDugmeBuyFullGame", pun.transform);
 		SpecialOfferDijalog spec = h.Ekrani[(int)FullScreenController.uloga.SpecialOfferEkran].AddComponent<SpecialOfferDijalog>();
-		spec.mainModelInstanceParrent = Deo("model", spec.transform);
-		spec.efekat = Deo("efekat", spec.transform);
+		spec.mainModelInstanceParrent = Objekat("model", spec.transform);
+		spec.efekat = Objekat("efekat", spec.transform);
 		spec.BuyDugme = h.Dugme("BuySpecialDugme", spec.transform);
 		spec.cenaTrenutna = new GameObject("cenaTrenutna").AddComponent<TextMesh>();
 		spec.cenaSaPopustom = new GameObject("cenaSaPopustom").AddComponent<TextMesh>();
