@@ -60,6 +60,15 @@ public class ScenaZaSobe {
 		return go;
 	}
 
+	/// <summary>The bath and teeth scenes' coin counter, with the coin icon the coins fly to at a world point.</summary>
+	public static CoinsSetter BrojacNovcica(Transform roditelj, Vector3 ikonica) {
+		CoinsSetter novcici = Deo<CoinsSetter>("CoinsSetter", roditelj);
+		novcici.brojCoinaTXT = Komponenta<TextMesh>("brojCoina", novcici.transform);
+		GameObject grafike = Objekat("GrafikeCoinsHolderDugme", roditelj);
+		Objekat("ikonica", Objekat("grafika", grafike.transform).transform).transform.position = ikonica;
+		return novcici;
+	}
+
 	/// <summary>A loader of the scene of that build index, off until a room asks for it.</summary>
 	public static GameObject Loader(string ime, Transform roditelj, int scena) {
 		GameObject go = Objekat(ime, roditelj, false);

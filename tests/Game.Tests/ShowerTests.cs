@@ -41,10 +41,8 @@ public class TusScena {
 		glavna.scene2dController = Deo<Scene2dController>("Scene2dController", cela.transform);
 		glavna.scene2dController.HudCamera = t.hudKamera;
 		glavna.soundController = Deo<SoundController>("SoundController", cela.transform);
-		glavna.coinsSetter = Deo<CoinsSetter>("CoinsSetter", cela.transform);
-		t.brojNovcica = glavna.coinsSetter.brojCoinaTXT = Objekat("brojCoina", glavna.coinsSetter.transform).AddComponent<TextMesh>();
-		GameObject grafike = Objekat("GrafikeCoinsHolderDugme", cela.transform);
-		Objekat("ikonica", Objekat("grafika", grafike.transform).transform).transform.position = new Vector3(1002f, 4f, 5f);
+		glavna.coinsSetter = ScenaZaSobe.BrojacNovcica(cela.transform, new Vector3(1002f, 4f, 5f));
+		t.brojNovcica = glavna.coinsSetter.brojCoinaTXT;
 
 		MainModelController_Tusiranje model = glavna.mainModelControllerTusiranje = Deo<MainModelController_Tusiranje>("MainModel", cela.transform);
 		model.gameObject.AddComponent<Animator>();

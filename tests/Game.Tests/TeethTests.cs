@@ -36,10 +36,8 @@ public class ZubiScena {
 		glavna.soundController = Deo<SoundController>("SoundController", cela);
 		glavna.cetkiCaAnimatorScript = Deo<CetkicaAnimatorScript>("CetkicaAnimator", cela);
 		glavna.cetkiCaAnimatorScript.gameObject.AddComponent<Animator>();
-		CoinsSetter novcici = Deo<CoinsSetter>("CoinsSetter", cela);
-		z.brojNovcica = novcici.brojCoinaTXT = Objekat("brojCoina", novcici.transform).AddComponent<TextMesh>();
-		GameObject grafike = Objekat("GrafikeCoinsHolderDugme", cela);
-		Objekat("ikonica", Objekat("grafika", grafike.transform).transform).transform.position = new Vector3(2f, 4f, -10f);
+		CoinsSetter novcici = ScenaZaSobe.BrojacNovcica(cela, new Vector3(2f, 4f, -10f));
+		z.brojNovcica = novcici.brojCoinaTXT;
 
 		z.model = glavna.mainModelControllerPranjeZuba = Deo<MainModelController_PranjeZuba>("MainModel", cela);
 		z.model.gameObject.AddComponent<Animator>();
