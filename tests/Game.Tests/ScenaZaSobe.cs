@@ -9,7 +9,7 @@ using static EngineTest;
 /// them. The HUD camera looks at x 100 (where the rooms' HUD sits), the 3D camera at the pet from
 /// the origin. Controllers whose own Awake/Start the tests don't need wait on an inactive holder:
 /// their methods are called as the rooms call them. Prefabs wait under an inactive holder, as
-/// assets outside the scene.
+/// assets outside the scene. The parts of a scene the other builders hold alike are made here too.
 /// </summary>
 public class ScenaZaSobe {
 
@@ -45,6 +45,9 @@ public class ScenaZaSobe {
 	public GameObject[] sobe3D;
 	public Color[] paleta = { Color.white, new Color(1f, 0f, 0f), new Color(0f, 1f, 0f), new Color(0f, 0f, 1f) };
 
+	// The scene parts the other builders (KucaScena, GlavnaScena, HudScena, the bath and teeth scenes)
+	// and tests hold as this one does.
+
 	/// <summary>An object with a TextMesh on its child 1, as the new-item badges are.</summary>
 	public static GameObject Znacka(string ime, Transform roditelj) {
 		GameObject go = Objekat(ime, roditelj, false);
@@ -78,9 +81,6 @@ public class ScenaZaSobe {
 		l.logoi = Objekti("logo", 5, go.transform);
 		return go;
 	}
-
-	// The main scene's parts that its other builders (KucaScena, GlavnaScena) and the HUD tests hold
-	// as this one does.
 
 	/// <summary>The holder of the five need buttons the middle of the HUD spreads out.</summary>
 	public static GameObject DugmiciEnergije(Transform roditelj) {
