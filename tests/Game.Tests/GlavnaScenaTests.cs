@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using static EngineTest;
 
 /// <summary>
 /// The engine's part for the main scene (one of the four by the pet's size): the objects
@@ -31,74 +32,15 @@ public class GlavnaScena {
 		return g;
 	}
 
-	/// <summary>
-	/// The statics the main scene reads on entry, at the values a new run of the game starts with.
-	/// </summary>
-	public static void NovoPokretanje() {
-		Komunikacija.prviUlazUGlavnuScenu = true;
-		Komunikacija.upaliShopIzBojanke = false;
-		Komunikacija.upaliShopIzJelku = false;
-		Komunikacija.upaliMikrofonGlavnaScena = false;
-		Komunikacija.upaliVolumeEkran = false;
-		Komunikacija.updateDostupan = false;
-		Komunikacija.moguNotifikacije = true;
-		Komunikacija.notifDozvojene = true;
-		Komunikacija.mozeDisable = true;
-		ScreenFlowController.izMiniIgrica = false;
-		BedRoom2DController.spavaAvatar = false;
-		LivingRoom2DController.mazisGa = false;
-		LivingRoom2DController.golickasGaPercetom = false;
-		MisijeGlavnaKontrola.kontrolaMisija = null;
-		EnergyController.odigraoMiniIgricu = false;
-		EnergyController.odigraoBojankicu = false;
-	}
-
-	static GameObject Objekat(string ime, Transform roditelj) {
-		GameObject go = new GameObject(ime);
-		go.transform.SetParent(roditelj);
-		return go;
-	}
-
-	static GameObject[] Objekti(string ime, int broj, Transform roditelj) {
-		GameObject[] niz = new GameObject[broj];
-		for (int i = 0; i < broj; i++) {
-			niz[i] = Objekat(ime + i, roditelj);
-			niz[i].SetActive(false);
-		}
-		return niz;
-	}
-
 	T Ugasen<T>(string ime) where T : Component {
-		return Objekat(ime, ugaseni.transform).AddComponent<T>();
-	}
-
-	// A bubble with its three children on child 0, as the bedroom's ad bubbles are.
-	GameObject Oblacic(string ime) {
-		GameObject go = Objekat(ime, ugaseni.transform);
-		Objekti("deo", 3, Objekat("sadrzaj", go.transform).transform);
-		return go;
-	}
-
-	DugmeSoba DugmeSobe(string ime) {
-		DugmeSoba d = Ugasen<DugmeSoba>(ime);
-		d.energijaText = Objekat("energijaText", d.transform).AddComponent<TextMesh>();
-		d.particle = Objekat("particle", d.transform);
-		d.crvenoSve = Objekat("crvenoSve", d.transform);
-		d.crvenoSve.SetActive(false);
-		d.progressGame = Objekat("progressGame", d.transform).transform;
-		d.progressGame.gameObject.AddComponent<Image>();
-		d.gradColor = new Gradient();
-		return d;
+		return Komponenta<T>(ime, ugaseni.transform);
 	}
 
 	void Sagradi(bool saEnergijom) {
-		GameObject koren = new GameObject("SceneMainController");
-		koren.SetActive(false);
+		GameObject koren = Iskljucen("SceneMainController");
 		scena = koren.AddComponent<SceneMainController>();
-		ugaseni = new GameObject("ugaseniDelovi");
-		ugaseni.SetActive(false);
-		celaScena = new GameObject("WholeSceneParrent");
-		celaScena.SetActive(false);
+		ugaseni = Iskljucen("ugaseniDelovi");
+		celaScena = Iskljucen("WholeSceneParrent");
 		scena.WholeSceneParrent = celaScena;
 
 		MainModelController model = Ugasen<MainModelController>("MainModel");
@@ -106,23 +48,12 @@ public class GlavnaScena {
 		scena.mainModel = model.gameObject;
 		scena.mainModelParrent = Objekat("mainModelParrent", ugaseni.transform);
 
-		LivingRoomItemController dnevna = Ugasen<LivingRoomItemController>("LivingRoomItems");
-		dnevna.musiceDnevna = Objekat("musiceDnevna", dnevna.transform);
-		dnevna.AdditionalThings = Objekat("AdditionalThings", dnevna.transform);
-		scena.LivingRoomItemsControllerGO = dnevna.gameObject;
-		KitchenRoomItemController kuhinja = Ugasen<KitchenRoomItemController>("KitchenRoomItems");
-		kuhinja.musiceKuhinja = Objekat("musiceKuhinja", kuhinja.transform);
-		scena.KitchenRoomItemsControllerGO = kuhinja.gameObject;
-		scena.bathRoomItemController = Ugasen<BathRoomItemController>("BathRoomItems");
-		scena.bathRoomItemController.musiceKupatilo = Objekat("musiceKupatilo", scena.bathRoomItemController.transform);
-		scena.bathRoomItemController.WcSign = Objekat("WcSign", scena.bathRoomItemController.transform);
-		scena.bathRoomItemController.WcSign.AddComponent<Animator>();
-		scena.bathRoomItemController.AnimTusParrent = Objekat("AnimTusParrent", scena.bathRoomItemController.transform);
-		scena.bathRoomItemController.AdditionalThings = Objekat("AdditionalThings", scena.bathRoomItemController.transform);
-		scena.bedRoomItemController = Ugasen<BedRoomItemController>("BedRoomItems");
-		scena.bedRoomItemController.musiceSpavaca = Objekat("musiceSpavaca", scena.bedRoomItemController.transform);
-		scena.changeDressUpItemController = Ugasen<ChangeDressUpItemController>("ChangeDressUpItems");
-		scena.changeDressUpItemController.musiceDressUp = Objekat("musiceDressUp", scena.changeDressUpItemController.transform);
+		var stvari = ScenaZaSobe.StvariSoba(ugaseni.transform);
+		scena.LivingRoomItemsControllerGO = stvari.dnevna.gameObject;
+		scena.KitchenRoomItemsControllerGO = stvari.kuhinja.gameObject;
+		scena.bathRoomItemController = stvari.kupatilo;
+		scena.bedRoomItemController = stvari.spavaca;
+		scena.changeDressUpItemController = stvari.dressUp;
 
 		scena.kontroladnevnihnagrada = Ugasen<KontrolaDnevnihNagrada>("KontrolaDnevnihNagrada");
 		scena.kontroladnevnihnagrada.DugmeNagrade = Objekat("DugmeNagrade", scena.kontroladnevnihnagrada.transform);
@@ -159,24 +90,17 @@ public class GlavnaScena {
 
 		Dialogs2DController dijaloziKontrola = Ugasen<Dialogs2DController>("Dialogs2DController");
 		dijalozi = dijaloziKontrola.dijaloziSvi = Objekti("dijalog", 32, dijaloziKontrola.transform);
-		RewardDijalogController nagrada = dijalozi[(int)Dialogs2DController.dijalozi.Reward].AddComponent<RewardDijalogController>();
-		nagrada.RewardTextMesh = Objekat("RewardText", nagrada.transform).AddComponent<TextMesh>();
-		nagrada.rewardObjekti = new GameObject[] { Objekat("coin", nagrada.transform) };
+		RewardDijalogController nagrada = ScenaZaSobe.Nagrada(dijalozi[(int)Dialogs2DController.dijalozi.Reward]);
 		scena.Dialogs2DControllerGO = dijaloziKontrola.gameObject;
 		scena.RewardDijalogControllerGO = nagrada.gameObject;
 		scena.Bubbles2DControllerGO = Ugasen<Bubbles2DController>("Bubbles2DController").gameObject;
 
 		MutualItems2DRoomsController zajednicko = Ugasen<MutualItems2DRoomsController>("MutualItems2DRooms");
-		DugmiciSredina dugmici = Objekat("dugmiciEnergije", zajednicko.transform).AddComponent<DugmiciSredina>();
-		dugmici.dugmiciEnergija = new Transform[5];
-		for (int i = 0; i < 5; i++) {
-			dugmici.dugmiciEnergija[i] = Objekat("dugme" + i, dugmici.transform).transform;
-		}
-		zajednicko.dugmiciEnergije = dugmici.gameObject;
-		zajednicko.duggmeDnevna = DugmeSobe("duggmeDnevna");
-		zajednicko.duggmeKuhinja = DugmeSobe("duggmeKuhinja");
-		zajednicko.duggmeKupatilo = DugmeSobe("duggmeKupatilo");
-		zajednicko.duggmeSpavaca = DugmeSobe("duggmeSpavaca");
+		zajednicko.dugmiciEnergije = ScenaZaSobe.DugmiciEnergije(zajednicko.transform);
+		zajednicko.duggmeDnevna = ScenaZaSobe.DugmeSobe("duggmeDnevna", ugaseni.transform);
+		zajednicko.duggmeKuhinja = ScenaZaSobe.DugmeSobe("duggmeKuhinja", ugaseni.transform);
+		zajednicko.duggmeKupatilo = ScenaZaSobe.DugmeSobe("duggmeKupatilo", ugaseni.transform);
+		zajednicko.duggmeSpavaca = ScenaZaSobe.DugmeSobe("duggmeSpavaca", ugaseni.transform);
 		zajednicko.disccountDugme = Objekat("disccountDugme", zajednicko.transform);
 		zajednicko.disccountDugmeKupatilo = Objekat("disccountDugmeKupatilo", zajednicko.transform);
 		zajednicko.ZvezdicaAnim = Objekat("ZvezdicaAnim", zajednicko.transform).AddComponent<Animator>();
@@ -194,8 +118,8 @@ public class GlavnaScena {
 		BedRoom2DController spavaca2d = Ugasen<BedRoom2DController>("BedRoom2DController");
 		spavaca2d.skipSleepDugme = Objekat("skipSleepDugme", spavaca2d.transform);
 		spavaca2d.OvciceSve = Objekat("OvciceSve", spavaca2d.transform);
-		spavaca2d.NativeAd = Oblacic("NativeAd");
-		spavaca2d.OurNativeAd = Oblacic("OurNativeAd");
+		spavaca2d.NativeAd = ScenaZaSobe.Oblacic("NativeAd", ugaseni.transform);
+		spavaca2d.OurNativeAd = ScenaZaSobe.Oblacic("OurNativeAd", ugaseni.transform);
 		scena.BedRoom2DControllerGO = spavaca2d.gameObject;
 
 		// The scripts below are the scene's but none of these jobs runs them: their statics are set
@@ -214,16 +138,8 @@ public class GlavnaScena {
 		// What runs with the scene.
 		scena.ScreenFlowControllerGO = Objekat("ScreenFlowController", celaScena.transform);
 		scena.ScreenFlowControllerGO.AddComponent<ScreenFlowController>();
-		GameObject energijaGO = Objekat("EnergyController", saEnergijom ? celaScena.transform : ugaseni.transform);
-		energija = energijaGO.AddComponent<EnergyController>();
-		energija.strokaMat = new Material();
-		energija.strokaMatDedaGlava = new Material();
-		energija.strokaMatDedaTelo = new Material();
-		energija.strokaMatZubi = new Material();
-		energija.ProjektorStrokaDete = Objekat("ProjektorStrokaDete", energijaGO.transform);
-		energija.ProjektorStrokaDedaGlava = Objekat("ProjektorStrokaDedaGlava", energijaGO.transform);
-		energija.ProjektorStrokaDedaTelo = Objekat("ProjektorStrokaDedaTelo", energijaGO.transform);
-		scena.EnergyControllerGO = energijaGO;
+		energija = ScenaZaSobe.Energija(saEnergijom ? celaScena.transform : ugaseni.transform);
+		scena.EnergyControllerGO = energija.gameObject;
 
 		koren.SetActive(true);
 	}

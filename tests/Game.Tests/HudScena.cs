@@ -1,24 +1,28 @@
 using System;
 using System.Reflection;
 using UnityEngine;
+using static EngineTest;
 
 /// <summary>
 /// The engine's part for the main scene's shared controllers that its full screens and dialogs look up
 /// through the statics SceneMainController publishes: HUD camera, sound, coins, screen flow, the full
 /// screens and dialogs (empty slots a test fills with its screen), the living room's daily reward check.
 /// The controllers whose Start would route the scene are kept switched off, as in a scene not yet
-/// entered. Buttons are colliders in front of the HUD camera, tapped by press and release.
+/// entered; the statics are a new run's (ScenaZaSobe.NovoPokretanje), with the net on. Buttons are
+/// colliders in front of the HUD camera, tapped by press and release.
 /// </summary>
 public class HudScena {
 
 	public Camera Kamera;
-	public GameObject[] Ekrani = new GameObject[20];
-	public GameObject[] Dijalozi = new GameObject[32];
+	public GameObject[] Ekrani;
+	public GameObject[] Dijalozi;
 	public RewardDijalogController Nagrada;
 	public KontrolaDnevnihNagrada DnevneNagrade;
 	int brojDugmadi;
 
 	public static HudScena Napravi() {
+		ScenaZaSobe.NovoPokretanje();
+		Komunikacija.ImaNet = true;
 		HudScena h = new HudScena();
 		Scene2dController s2 = Iskljucen<Scene2dController>("Scene2dController");
 		h.Kamera = new GameObject("HudCamera").AddComponent<Camera>();
@@ -44,50 +48,26 @@ public class HudScena {
 		m.disccountDugmeKupatilo = new GameObject("disccountDugmeKupatilo");
 		MutualItems2DRoomsController.mutualItems2DRoomsController = m;
 		ScreenFlowController.screenFlowController = Iskljucen<ScreenFlowController>("ScreenFlowController");
-		ScreenFlowController.lastSelectedRoom = ScreenFlowController.roomEnum.LivingRoom;
 		Drawer drawer = Iskljucen<Drawer>("Drawer");
 		drawer.input = new GameObject("input").AddComponent<UnityEngine.UI.InputField>();
 		drawer.PaliDrawer();
 
 		FullScreenController.fullScreenController = Iskljucen<FullScreenController>("FullScreenController");
-		for (int i = 0; i < h.Ekrani.Length; i++) h.Ekrani[i] = Iskljucen("ekran" + i);
-		FullScreenController.fullScreenController.ekraniFullScreen = h.Ekrani;
+		FullScreenController.fullScreenController.ekraniFullScreen = h.Ekrani = Objekti("ekran", 20);
 		Dialogs2DController.dialogs2DController = Iskljucen<Dialogs2DController>("Dialogs2DController");
-		for (int i = 0; i < h.Dijalozi.Length; i++) h.Dijalozi[i] = Iskljucen("dijalog" + i);
-		Dialogs2DController.dialogs2DController.dijaloziSvi = h.Dijalozi;
-		Dialogs2DController.aktivanDijalog = false;
-		h.Nagrada = h.Dijalozi[(int)Dialogs2DController.dijalozi.Reward].AddComponent<RewardDijalogController>();
-		h.Nagrada.RewardTextMesh = new GameObject("RewardTextMesh").AddComponent<TextMesh>();
-		h.Nagrada.rewardObjekti = new[] { new GameObject("coin") };
-		Dialogs2DController.rewardDialogController = h.Nagrada;
+		Dialogs2DController.dialogs2DController.dijaloziSvi = h.Dijalozi = Objekti("dijalog", 32);
+		Dialogs2DController.rewardDialogController = h.Nagrada = ScenaZaSobe.Nagrada(h.Dijalozi[(int)Dialogs2DController.dijalozi.Reward]);
 		RewardDijalogController.upaliSharePonudePosle = RewardDijalogController.upaliFollowPonudePosle = false;
 
 		h.DnevneNagrade = Iskljucen<KontrolaDnevnihNagrada>("KontrolaDnevnihNagrada");
 		h.DnevneNagrade.DugmeNagrade = new GameObject("DnevnaNagradaDugme");
 		h.DnevneNagrade.DugmeNagrade.AddComponent<Animator>();
 		KontrolaDnevnihNagrada.kontroladnevnihnagrada = h.DnevneNagrade;
-		Komunikacija.Chartboost = false;
-		Komunikacija.ImaNet = true;
-		Komunikacija.prikaziSpecial = false;
-		Komunikacija.mainComunication = null;
-		Komunikacija.upaliShopIzBojanke = Komunikacija.upaliShopIzJelku = false;
-		FrizideriSvi.shopIzFrizidera = false;
 		ShopZaCoinsEkran.buyFullGameIzShopa = false;
 		DecorDnevnaSoba.buyFullGameIzDecorDnevne = false;
 		DressUpSoba.buyFullGameIzDressUp = false;
 		ShareScreenController.posleSelfija = false;
 		return h;
-	}
-
-	/// <summary>The object a component of the scene sits on, switched off so it neither wakes nor starts.</summary>
-	public static T Iskljucen<T>(string ime) where T : Component {
-		return Iskljucen(ime).AddComponent<T>();
-	}
-
-	public static GameObject Iskljucen(string ime) {
-		GameObject go = new GameObject(ime);
-		go.SetActive(false);
-		return go;
 	}
 
 	/// <summary>
@@ -105,21 +85,14 @@ public class HudScena {
 
 	/// <summary>A button named ime under roditelj, in its own place in front of the HUD camera.</summary>
 	public GameObject Dugme(string ime, Transform roditelj = null) {
-		GameObject go = new GameObject(ime);
-		if (roditelj != null) go.transform.SetParent(roditelj);
-		go.AddComponent<BoxCollider>().size = new Vector3(0.25f, 0.25f, 0.25f);
-		go.transform.position = new Vector3(-2.7f + (brojDugmadi % 19) * 0.3f, -4.8f + (brojDugmadi / 19) * 0.3f, 5f);
+		Vector3 mesto = new Vector3(-2.7f + (brojDugmadi % 19) * 0.3f, -4.8f + (brojDugmadi / 19) * 0.3f, 5f);
 		brojDugmadi++;
-		return go;
+		return EngineTest.Dugme(ime, mesto, roditelj, 0.25f);
 	}
 
 	/// <summary>Presses and releases on the button, one frame each.</summary>
 	public void Tapni(GameObject dugme) {
-		Vector3 tacka = Kamera.WorldToScreenPoint(dugme.transform.position);
-		Engine.MouseButtonDown(tacka);
-		Engine.RunFrame();
-		Engine.MouseButtonUp(tacka);
-		Engine.RunFrame();
+		EngineTest.Tapni(Kamera, dugme);
 	}
 
 	/// <summary>Every reorderable list of the component made empty, as a scene with no items of that kind.</summary>

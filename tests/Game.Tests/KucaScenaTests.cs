@@ -1,7 +1,7 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
+using static EngineTest;
 
 /// <summary>
 /// The engine's part for the rooms of the main scene (baby size, build index 1): the objects the
@@ -47,29 +47,7 @@ public class KucaScena {
 	/// the holiday presents already given (their present game blocks the bathroom's taps).
 	/// </summary>
 	public static void NovoPokretanje() {
-		Komunikacija.Chartboost = false;
-		Komunikacija.mainComunication = null;
-		Komunikacija.upaliShopIzBojanke = false;
-		Komunikacija.upaliShopIzJelku = false;
-		Komunikacija.upaliMikrofonGlavnaScena = false;
-		Komunikacija.upaliVolumeEkran = false;
-		Komunikacija.updateDostupan = false;
-		Komunikacija.blokirajSlusanjeZbogVidea = false;
-		Komunikacija.notifTest = false;
-		Komunikacija.ImaNet = false;
-		ScreenFlowController.izMiniIgrica = false;
-		ScreenFlowController.MainModelEyesMaterialSceneTusiranjaPranjaZuba = null;
-		EnergyController.odigraoMiniIgricu = false;
-		EnergyController.odigraoBojankicu = false;
-		EnergyController.bolestanJe = false;
-		LivingRoom2DController.mazisGa = false;
-		LivingRoom2DController.golickasGaPercetom = false;
-		AnimationController.PromenioOutfit = false;
-		AnimationController.RadujeSeZbogPromeneDekora = false;
-		LevelUpEkran.posleLevelUp = false;
-		NativeAdKontroler.ad_loaded = false;
-		Dialogs2DController.aktivanDijalog = false;
-		FrizideriSvi.shopIzFrizidera = false;
+		ScenaZaSobe.NovoPokretanje();
 		global::PlayerPrefs.SetInt("PoklonZaBozicDat", 1);
 		global::PlayerPrefs.SetInt("PoklonZaNovuGodinuDat", 1);
 	}
@@ -88,49 +66,6 @@ public class KucaScena {
 		return k;
 	}
 
-	static GameObject Objekat(string ime, Transform roditelj, bool aktivan = true) {
-		GameObject go = new GameObject(ime);
-		go.transform.SetParent(roditelj);
-		go.SetActive(aktivan);
-		return go;
-	}
-
-	static GameObject[] Objekti(string ime, int broj, Transform roditelj) {
-		GameObject[] niz = new GameObject[broj];
-		for (int i = 0; i < broj; i++) {
-			niz[i] = Objekat(ime + i, roditelj, false);
-		}
-		return niz;
-	}
-
-	/// <summary>
-	/// A component as the scene holds it: Unity's serializer never leaves a serialized array,
-	/// list or serializable class field null, so those start empty.
-	/// </summary>
-	public static T Deo<T>(string ime, Transform roditelj) where T : Component {
-		T c = Objekat(ime, roditelj).AddComponent<T>();
-		Serijalizuj(c);
-		return c;
-	}
-
-	public static void Serijalizuj(object c) {
-		for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType) {
-			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-				if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.GetValue(c) != null) {
-					continue;
-				}
-				if (f.FieldType.IsArray) {
-					f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
-				} else if (f.FieldType == typeof(string)) {
-					f.SetValue(c, "");
-				} else if (f.FieldType.IsClass && !f.FieldType.IsAbstract && !typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType)
-					&& (f.FieldType.GetCustomAttribute<SerializableAttribute>() != null || f.FieldType.Namespace == "UnityEngine") && f.FieldType.GetConstructor(Type.EmptyTypes) != null) {
-					f.SetValue(c, Activator.CreateInstance(f.FieldType));
-				}
-			}
-		}
-	}
-
 	T Ugasen<T>(string ime) where T : Component {
 		return Deo<T>(ime, ugaseni.transform);
 	}
@@ -139,38 +74,21 @@ public class KucaScena {
 	/// A HUD button: a collider in front of the HUD camera, each at its own place on the screen.
 	/// </summary>
 	public GameObject Dugme(string ime, Transform roditelj) {
-		GameObject go = Objekat(ime, roditelj);
-		go.transform.position = new Vector3(hudKamera.transform.position.x - 2f + (brojDugmadi % 5), 4f - (brojDugmadi / 5), 5f);
-		go.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 0.8f);
+		Vector3 mesto = new Vector3(hudKamera.transform.position.x - 2f + (brojDugmadi % 5), 4f - (brojDugmadi / 5), 5f);
 		brojDugmadi++;
-		return go;
+		return EngineTest.Dugme(ime, mesto, roditelj, 0.8f);
 	}
 
 	/// <summary>
 	/// A thing in a room that is tapped through the main camera.
 	/// </summary>
 	public GameObject Stvar(string ime, Transform roditelj, float x, float y) {
-		GameObject go = Objekat(ime, roditelj);
-		go.transform.position = new Vector3(x, y, 10f);
-		go.AddComponent<BoxCollider>();
-		return go;
-	}
-
-	DugmeSoba DugmeSobe(string ime, Transform roditelj) {
-		DugmeSoba d = Deo<DugmeSoba>(ime, roditelj);
-		d.energijaText = Objekat("energijaText", d.transform).AddComponent<TextMesh>();
-		d.particle = Objekat("particle", d.transform);
-		d.crvenoSve = Objekat("crvenoSve", d.transform, false);
-		d.progressGame = Objekat("progressGame", d.transform).transform;
-		d.progressGame.gameObject.AddComponent<Image>();
-		return d;
+		return EngineTest.Dugme(ime, new Vector3(x, y, 10f), roditelj, 1f);
 	}
 
 	void Sagradi() {
-		koren = new GameObject("Scena");
-		koren.SetActive(false);
-		ugaseni = new GameObject("ugaseniDelovi");
-		ugaseni.SetActive(false);
+		koren = Iskljucen("Scena");
+		ugaseni = Iskljucen("ugaseniDelovi");
 		Transform r = koren.transform;
 
 		hudKamera = Objekat("HudCamera", r).AddComponent<Camera>();
@@ -262,8 +180,8 @@ public class KucaScena {
 		spavaca.skipSleepDugme = Dugme("SkipSleepDugme", sobe2D[3].transform);
 		spavaca.potionDugmeText = Objekat("potionDugmeText", sobe2D[3].transform).AddComponent<TextMesh>();
 		spavaca.OvciceSve = Objekat("OvciceSve", sobe2D[3].transform, false);
-		spavaca.NativeAd = Oblacic("NativeAd", sobe2D[3].transform);
-		spavaca.OurNativeAd = Oblacic("OurNativeAd", sobe2D[3].transform);
+		spavaca.NativeAd = ScenaZaSobe.Oblacic("NativeAd", sobe2D[3].transform);
+		spavaca.OurNativeAd = ScenaZaSobe.Oblacic("OurNativeAd", sobe2D[3].transform);
 
 		klonja = sobe2D[10].AddComponent<KlonjaRoom2DController>();
 		Serijalizuj(klonja);
@@ -277,34 +195,22 @@ public class KucaScena {
 		SoundController zvuci = Deo<SoundController>("SoundController", r);
 
 		hud = Deo<MutualItems2DRoomsController>("MutualItems2DRooms", r);
-		DugmiciSredina dugmici = Deo<DugmiciSredina>("dugmiciEnergije", hud.transform);
-		dugmici.dugmiciEnergija = new Transform[5];
-		for (int i = 0; i < 5; i++) {
-			dugmici.dugmiciEnergija[i] = Objekat("dugme" + i, dugmici.transform).transform;
-		}
-		hud.dugmiciEnergije = dugmici.gameObject;
+		hud.dugmiciEnergije = ScenaZaSobe.DugmiciEnergije(hud.transform);
 		hud.aktivnaSobaDnevna = Objekat("aktivnaSobaDnevna", hud.transform, false);
 		hud.aktivnaSobaKuhinja = Objekat("aktivnaSobaKuhinja", hud.transform, false);
 		hud.aktivnaSobaKupatilo = Objekat("aktivnaSobaKupatilo", hud.transform, false);
 		hud.aktivnaSobaSpavanje = Objekat("aktivnaSobaSpavanje", hud.transform, false);
-		hud.duggmeDnevna = DugmeSobe("duggmeDnevna", hud.transform);
-		hud.duggmeKuhinja = DugmeSobe("duggmeKuhinja", hud.transform);
-		hud.duggmeKupatilo = DugmeSobe("duggmeKupatilo", hud.transform);
-		hud.duggmeSpavaca = DugmeSobe("duggmeSpavaca", hud.transform);
+		hud.duggmeDnevna = ScenaZaSobe.DugmeSobe("duggmeDnevna", hud.transform);
+		hud.duggmeKuhinja = ScenaZaSobe.DugmeSobe("duggmeKuhinja", hud.transform);
+		hud.duggmeKupatilo = ScenaZaSobe.DugmeSobe("duggmeKupatilo", hud.transform);
+		hud.duggmeSpavaca = ScenaZaSobe.DugmeSobe("duggmeSpavaca", hud.transform);
 		hud.notifDressUp = Objekat("notifDressUp", hud.transform, false);
 		hud.notifDecor = Objekat("notifDecor", hud.transform, false);
 		hud.disccountDugme = Objekat("disccountDugme", hud.transform, false);
 		hud.disccountDugmeKupatilo = Objekat("disccountDugmeKupatilo", hud.transform, false);
 		hud.ZvezdicaAnim = Objekat("ZvezdicaAnim", hud.transform).AddComponent<Animator>();
 
-		efekti = Deo<PotionsEffectController>("PotionsEffects", r);
-		efekti.SkipSleepEffectDnevna = Objekat("SkipSleepEffectDnevna", efekti.transform, false);
-		efekti.SkipSleepEffectKuhinja = Objekat("SkipSleepEffectKuhinja", efekti.transform, false);
-		efekti.SkipSleepEffectKupatilo = Objekat("SkipSleepEffectKupatilo", efekti.transform, false);
-		efekti.SkipSleepEffectSpavaca = Objekat("SkipSleepEffectSpavaca", efekti.transform, false);
-		efekti.HungryEffectKuhinja = Objekat("HungryEffectKuhinja", efekti.transform, false);
-		efekti.SmanjivanjeEffectKuhinja = Objekat("SmanjivanjeEffectKuhinja", efekti.transform, false);
-		efekti.HealthEffectKuhinja = Objekat("HealthEffectKuhinja", efekti.transform, false);
+		efekti = ScenaZaSobe.Efekti(r);
 
 		AnimationController animacije = Deo<AnimationController>("AnimationController", r);
 		animacije.objekatZaSlushanje = Objekat("objekatZaSlushanje", animacije.transform, false);
@@ -321,25 +227,11 @@ public class KucaScena {
 		}
 
 		loaderi = Deo<LoaderController>("LoaderController", r);
-		loaderi.LoaderPranjeZuba = Loader("LoaderPranjeZuba", MainSetterController.babySanta_PranjeZubaScene_Index);
-		loaderi.LoaderKupanje = Loader("LoaderKupanje", MainSetterController.babySanta_TusiranjeScene_Index);
+		loaderi.LoaderPranjeZuba = ScenaZaSobe.Loader("LoaderPranjeZuba", r, MainSetterController.babySanta_PranjeZubaScene_Index);
+		loaderi.LoaderKupanje = ScenaZaSobe.Loader("LoaderKupanje", r, MainSetterController.babySanta_TusiranjeScene_Index);
 
 		// The item lists and things in the rooms the needs show or hide.
-		LivingRoomItemController dnevnaStvari = Ugasen<LivingRoomItemController>("LivingRoomItems");
-		dnevnaStvari.musiceDnevna = Objekat("musiceDnevna", dnevnaStvari.transform);
-		dnevnaStvari.AdditionalThings = Objekat("AdditionalThings", dnevnaStvari.transform);
-		KitchenRoomItemController kuhinjaStvari = Ugasen<KitchenRoomItemController>("KitchenRoomItems");
-		kuhinjaStvari.musiceKuhinja = Objekat("musiceKuhinja", kuhinjaStvari.transform);
-		BathRoomItemController kupatiloStvari = Ugasen<BathRoomItemController>("BathRoomItems");
-		kupatiloStvari.musiceKupatilo = Objekat("musiceKupatilo", kupatiloStvari.transform);
-		kupatiloStvari.WcSign = Objekat("WcSign", kupatiloStvari.transform);
-		kupatiloStvari.WcSign.AddComponent<Animator>();
-		kupatiloStvari.AnimTusParrent = Objekat("AnimTusParrent", kupatiloStvari.transform);
-		kupatiloStvari.AdditionalThings = Objekat("AdditionalThings", kupatiloStvari.transform);
-		BedRoomItemController spavacaStvari = Ugasen<BedRoomItemController>("BedRoomItems");
-		spavacaStvari.musiceSpavaca = Objekat("musiceSpavaca", spavacaStvari.transform);
-		ChangeDressUpItemController dressUpStvari = Ugasen<ChangeDressUpItemController>("ChangeDressUpItems");
-		dressUpStvari.musiceDressUp = Objekat("musiceDressUp", dressUpStvari.transform);
+		var stvari = ScenaZaSobe.StvariSoba(ugaseni.transform);
 		klonjaStvari = Ugasen<KlonjaSobaItemController>("KlonjaSobaItems");
 		klonjaStvari.hoklica = Objekat("hoklica", klonjaStvari.transform);
 		klonjaStvari.VrataWc = Objekat("VrataWc", klonjaStvari.transform);
@@ -356,22 +248,15 @@ public class KucaScena {
 
 		// What runs with the scene.
 		tok = Deo<ScreenFlowController>("ScreenFlowController", r);
-		energija = Deo<EnergyController>("EnergyController", r);
-		energija.strokaMat = new Material();
-		energija.strokaMatDedaGlava = new Material();
-		energija.strokaMatDedaTelo = new Material();
-		energija.strokaMatZubi = new Material();
-		energija.ProjektorStrokaDete = Objekat("ProjektorStrokaDete", energija.transform);
-		energija.ProjektorStrokaDedaGlava = Objekat("ProjektorStrokaDedaGlava", energija.transform);
-		energija.ProjektorStrokaDedaTelo = Objekat("ProjektorStrokaDedaTelo", energija.transform);
+		energija = ScenaZaSobe.Energija(r);
 
 		// The statics, as SceneMainController's OnEnable publishes them.
 		MainModelController.mainModelController = model;
-		LivingRoomItemController.livingRoomItemController = dnevnaStvari;
-		KitchenRoomItemController.kitchenRoomItemController = kuhinjaStvari;
-		BathRoomItemController.bathRoomItemController = kupatiloStvari;
-		BedRoomItemController.bedRoomItemController = spavacaStvari;
-		ChangeDressUpItemController.changeDressUpItemController = dressUpStvari;
+		LivingRoomItemController.livingRoomItemController = stvari.dnevna;
+		KitchenRoomItemController.kitchenRoomItemController = stvari.kuhinja;
+		BathRoomItemController.bathRoomItemController = stvari.kupatilo;
+		BedRoomItemController.bedRoomItemController = stvari.spavaca;
+		ChangeDressUpItemController.changeDressUpItemController = stvari.dressUp;
 		KlonjaRoom2DController.klonjaRoom2DController = klonja;
 		KlonjaSobaItemController.klonjaSobaItemController = klonjaStvari;
 		FrizideriSvi.frizideriSvi = frizideri;
@@ -408,23 +293,6 @@ public class KucaScena {
 		model.SetItemsToSelected();
 	}
 
-	// A bubble with its three parts on child 0, as the bedroom's ad bubbles are.
-	GameObject Oblacic(string ime, Transform roditelj) {
-		GameObject go = Objekat(ime, roditelj, false);
-		Objekti("deo", 3, Objekat("sadrzaj", go.transform).transform);
-		return go;
-	}
-
-	// A loader of the scene: off until the room asks for it.
-	GameObject Loader(string ime, int scena) {
-		GameObject go = Objekat(ime, koren.transform, false);
-		LoaderGlavna l = go.AddComponent<LoaderGlavna>();
-		l.sceneForLoad = scena;
-		l.loader_bar = Objekat("loader_bar", go.transform).transform;
-		l.logoi = Objekti("logo", 5, go.transform);
-		return go;
-	}
-
 	/// <summary>
 	/// The index of the one 2D room showing, or -1.
 	/// </summary>
@@ -440,7 +308,7 @@ public class KucaScena {
 	/// A tap (press, then release on the next frame) on a HUD button or a food.
 	/// </summary>
 	public void Tapni(GameObject dugme) {
-		Tapni(hudKamera.WorldToScreenPoint(dugme.transform.position));
+		EngineTest.Tapni(hudKamera, dugme);
 	}
 
 	public void Tapni(string imeDugmeta) {
@@ -451,13 +319,6 @@ public class KucaScena {
 	/// A tap on a thing in the room, through the main camera.
 	/// </summary>
 	public void Tapni3D(string imeStvari) {
-		Tapni(kamera3D.WorldToScreenPoint(GameObject.Find(imeStvari).transform.position));
-	}
-
-	static void Tapni(Vector3 ekran) {
-		Engine.MouseButtonDown(ekran);
-		Engine.RunFrame();
-		Engine.MouseButtonUp(ekran);
-		Engine.RunFrame();
+		EngineTest.Tapni(kamera3D, GameObject.Find(imeStvari));
 	}
 }

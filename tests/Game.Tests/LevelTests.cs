@@ -52,10 +52,10 @@ public class LevelTests : EngineTest {
 		Assert.False(s.levelUp.unlock2ButtonLevelUp.activeSelf);
 
 		// Taps wait out the screen's sounds; then a tap goes back to the room, which celebrates.
-		ScenaZaSobe.Klik(new Vector3(10f, 10f, 0f));
+		Klik(new Vector3(10f, 10f, 0f));
 		Assert.True(s.levelUp.gameObject.activeSelf);
 		Engine.RunSeconds(4f);
-		ScenaZaSobe.Klik(new Vector3(10f, 10f, 0f));
+		Klik(new Vector3(10f, 10f, 0f));
 		Assert.False(s.levelUp.gameObject.activeSelf);
 		Assert.True(s.sobe2D[0].activeSelf);
 		Engine.RunSeconds(0.4f);
@@ -89,8 +89,7 @@ public class LevelTests : EngineTest {
 		Assert.Equal(new[] { MainSetterController.indeksMedjusceneRast }, Engine.RequestedScenes.ToArray());
 
 		// The growth scene's own loader.
-		GameObject loader = new GameObject("LoaderMedjuscene");
-		loader.SetActive(false);
+		GameObject loader = Iskljucen("LoaderMedjuscene");
 		loader.AddComponent<LoaderZAMedjuScenuPovecavanje>().slika = new GameObject("slika").AddComponent<UnityEngine.UI.Image>();
 		loader.SetActive(true);
 		Engine.RunFrames(2);

@@ -14,8 +14,7 @@ public class NewsletterTests : HudEkranTest {
 
 	// The subscribe screen: its two fields, their error marks, the loader and the Send button.
 	public NewsletterTests() {
-		GameObject ekran = new GameObject("SubscribeEkran");
-		ekran.SetActive(false);
+		GameObject ekran = Iskljucen("SubscribeEkran");
 		forma = ekran.AddComponent<EmailSubscription>();
 		forma.loader = new GameObject("loader");
 		forma.nameField = Polje("NameField");
@@ -108,11 +107,7 @@ public class NewsletterTests : HudEkranTest {
 			Assert.Equal(50, CoinsDiamondsController.VratiBrojCoina());
 			Assert.False(Dijalozi.dijaloziSvi[(int)Dialogs2DController.dijalozi.subscribe].activeSelf);
 
-			GameObject kom = new GameObject("Komunikacija");
-			kom.SetActive(false);
-			kom.AddComponent<global::Komunikacija>();
-			kom.AddComponent<ForcedUpdateHelper>();
-			kom.SetActive(true);
+			KomunikacijaSaStarta();
 			global::Komunikacija.ImaNet = false;
 			forma.gameObject.SetActive(false);
 			Posalji("Ana", "ana@example.com");

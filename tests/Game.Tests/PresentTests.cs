@@ -30,20 +30,17 @@ public class PresentTests : HudEkranTest, IDisposable {
 		Scene3dController.scene3dController.mainModelRotationGO = new GameObject("mainModelRotationGO");
 		LocaliseWishlistAndNaughty.localiseWishlistAndNaughty = null;
 		XmlParserController.xmlParserController = Napravi<XmlParserController>();
-		GameObject dressUp = new GameObject("DressUpSoba");
-		dressUp.SetActive(false);
+		GameObject dressUp = Iskljucen("DressUpSoba");
 		DressUpSoba.dressUpSoba = dressUp.AddComponent<DressUpSoba>();
 		DressUpSoba.dressUpSoba.MaskForChristmasAndNewYearElements = new GameObject("MaskForChristmasAndNewYearElements");
 		DressUpSoba.dressUpSoba.NewStuff = new GameObject("NewStuff");
 		DressUpSoba.dressUpSoba.imeDelaText = new GameObject("imeDelaText").AddComponent<TextMesh>();
 
-		GameObject dnevna = new GameObject("LivingRoomItemController");
-		dnevna.SetActive(false);
+		GameObject dnevna = Iskljucen("LivingRoomItemController");
 		LivingRoomItemController.livingRoomItemController = dnevna.AddComponent<LivingRoomItemController>();
 		dodaciDnevna = new GameObject("AdditionalThingsDnevna");
 		LivingRoomItemController.livingRoomItemController.AdditionalThings = dodaciDnevna;
-		GameObject kupatilo = new GameObject("BathRoomItemController");
-		kupatilo.SetActive(false);
+		GameObject kupatilo = Iskljucen("BathRoomItemController");
 		BathRoomItemController.bathRoomItemController = kupatilo.AddComponent<BathRoomItemController>();
 		dodaciKupatilo = new GameObject("AdditionalThingsKupatilo");
 		BathRoomItemController.bathRoomItemController.AdditionalThings = dodaciKupatilo;
@@ -55,20 +52,10 @@ public class PresentTests : HudEkranTest, IDisposable {
 		base.Dispose();
 	}
 
-	// The bathroom as the main scene holds it (its HUD, 3D camera, potion effects and reward dialog),
+	// The bathroom as the main scene holds it (its HUD, 3D camera and potion effects; the reward dialog is HudScena's),
 	// still switched off, and the present the pet holds out, in front of the 3D camera.
 	BathRoom2DController Kupatilo() {
-		GameObject efekti = new GameObject("PotionsEffectController");
-		efekti.SetActive(false);
-		PotionsEffectController e = efekti.AddComponent<PotionsEffectController>();
-		e.SkipSleepEffectDnevna = new GameObject();
-		e.SkipSleepEffectKuhinja = new GameObject();
-		e.SkipSleepEffectKupatilo = new GameObject();
-		e.SkipSleepEffectSpavaca = new GameObject();
-		e.HungryEffectKuhinja = new GameObject();
-		e.SmanjivanjeEffectKuhinja = new GameObject();
-		e.HealthEffectKuhinja = new GameObject();
-		PotionsEffectController.potionsEffectController = e;
+		PotionsEffectController.potionsEffectController = ScenaZaSobe.Efekti(null, false);
 
 		GameObject soba3D = new GameObject("Soba3D");
 		soba3D.transform.position = new Vector3(100f, 0f, -10f);
@@ -77,30 +64,21 @@ public class PresentTests : HudEkranTest, IDisposable {
 		kamera.transform.SetParent(soba3D.transform);
 		Scene3dController.scene3dController.mainCamera = kamera.AddComponent<Camera>();
 		Scene3dController.scene3dController.VrataWcParrent = new GameObject("VrataWcParrent");
-		GameObject poklon = new GameObject("Poklonce:Poklon");
-		poklon.transform.SetParent(soba3D.transform);
+		GameObject poklon = Objekat("Poklonce:Poklon", soba3D.transform);
 		poklon.transform.localPosition = new Vector3(0f, 0f, 10f);
 		poklon.AddComponent<BoxCollider>();
 
-		MutualItems2DRoomsController hud = Napravi<MutualItems2DRoomsController>();
-		MutualItems2DRoomsController.mutualItems2DRoomsController = hud;
+		MutualItems2DRoomsController hud = MutualItems2DRoomsController.mutualItems2DRoomsController;
 		hud.aktivnaSobaKupatilo = new GameObject("aktivnaSobaKupatilo");
-		hud.notifDressUp = Znacka("notifDressUp");
-		hud.notifDecor = Znacka("notifDecor");
-		hud.dugmiciEnergije = new GameObject("dugmiciEnergije");
-		hud.dugmiciEnergije.AddComponent<DugmiciSredina>().dugmiciEnergija = Enumerable.Range(0, 5).Select(i => new GameObject("energija" + i).transform).ToArray();
+		hud.notifDressUp = ScenaZaSobe.Znacka("notifDressUp", null);
+		hud.notifDecor = ScenaZaSobe.Znacka("notifDecor", null);
+		hud.dugmiciEnergije = ScenaZaSobe.DugmiciEnergije(hud.transform);
 
 		BathRoomItemController.bathRoomItemController.WcSign = new GameObject("WcSign");
 		BathRoomItemController.bathRoomItemController.WcSign.AddComponent<Animator>();
 		BathRoomItemController.bathRoomItemController.AnimTusParrent = new GameObject("AnimTusParrent");
 
-		GameObject reward = Dijalozi.dijaloziSvi[(int)Dialogs2DController.dijalozi.Reward];
-		Dialogs2DController.rewardDialogController = reward.AddComponent<RewardDijalogController>();
-		Dialogs2DController.rewardDialogController.rewardObjekti = new[] { new GameObject("coin") };
-		Dialogs2DController.rewardDialogController.RewardTextMesh = new GameObject("RewardText").AddComponent<TextMesh>();
-
-		GameObject go = new GameObject("BathRoom2DController");
-		go.SetActive(false);
+		GameObject go = Iskljucen("BathRoom2DController");
 		BathRoom2DController b = go.AddComponent<BathRoom2DController>();
 		b.rukaTutwcSign = new GameObject("rukaTutwcSign");
 		b.rukaTutPranjeZuba = new GameObject("rukaTutPranjeZuba");
@@ -109,22 +87,6 @@ public class PresentTests : HudEkranTest, IDisposable {
 		b.pozicijaUsta = new GameObject("pozicijaUsta").transform;
 		BathRoom2DController.bathRoom2DController = b;
 		return b;
-	}
-
-	// A new-items badge: the number goes on its second child.
-	static GameObject Znacka(string ime) {
-		GameObject znacka = new GameObject(ime);
-		new GameObject("pozadina").transform.SetParent(znacka.transform);
-		new GameObject("broj").AddComponent<TextMesh>().transform.SetParent(znacka.transform);
-		return znacka;
-	}
-
-	void TapniU3D(string ime) {
-		Vector3 tacka = Scene3dController.scene3dController.mainCamera.WorldToScreenPoint(GameObject.Find(ime).transform.position);
-		Engine.MouseButtonDown(tacka);
-		Engine.RunFrame();
-		Engine.MouseButtonUp(tacka);
-		Engine.RunFrame();
 	}
 
 	[Fact]
@@ -144,7 +106,7 @@ public class PresentTests : HudEkranTest, IDisposable {
 		Assert.False(dodaciKupatilo.activeSelf);
 
 		Engine.RunFrame();
-		TapniU3D("Poklonce:Poklon");
+		Tapni(Scene3dController.scene3dController.mainCamera, GameObject.Find("Poklonce:Poklon"));
 
 		Assert.Empty(Engine.Exceptions);
 		Assert.Equal(1100, CoinsDiamondsController.VratiBrojCoina());

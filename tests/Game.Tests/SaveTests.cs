@@ -18,8 +18,7 @@ public class SaveTests : HudEkranTest {
 	static GameObject[] Slotovi(GameObject ekran) {
 		GameObject[] slotovi = new GameObject[10];
 		for (int i = 0; i < slotovi.Length; i++) {
-			slotovi[i] = new GameObject("Slot" + (i + 1));
-			slotovi[i].transform.SetParent(ekran.transform);
+			slotovi[i] = Objekat("Slot" + (i + 1), ekran.transform);
 			slotovi[i].SetActive(false);
 		}
 		return slotovi;
@@ -34,8 +33,7 @@ public class SaveTests : HudEkranTest {
 	}
 
 	SaveGameEkranController SaveEkran() {
-		GameObject ekran = new GameObject("14SaveGameEkranController");
-		ekran.SetActive(false);
+		GameObject ekran = Iskljucen("14SaveGameEkranController");
 		SaveGameEkranController s = ekran.AddComponent<SaveGameEkranController>();
 		s.sliderHolder = new GameObject("sliderHolder").transform;
 		s.Slotovi = Slotovi(ekran);
@@ -56,8 +54,7 @@ public class SaveTests : HudEkranTest {
 	}
 
 	LoadGameEkranController LoadEkran() {
-		GameObject ekran = new GameObject("LoadGameEkran");
-		ekran.SetActive(false);
+		GameObject ekran = Iskljucen("LoadGameEkran");
 		LoadGameEkranController l = ekran.AddComponent<LoadGameEkranController>();
 		l.sliderHolder = new GameObject("sliderHolder").transform;
 		l.Slotovi = Slotovi(ekran);

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using static EngineTest;
 
 /// <summary>
 /// The engine's part for the main scene's rooms: the objects the rooms' scripts reach through the
@@ -8,7 +9,7 @@ using UnityEngine.UI;
 /// them. The HUD camera looks at x 100 (where the rooms' HUD sits), the 3D camera at the pet from
 /// the origin. Controllers whose own Awake/Start the tests don't need wait on an inactive holder:
 /// their methods are called as the rooms call them. Prefabs wait under an inactive holder, as
-/// assets outside the scene.
+/// assets outside the scene. The parts of a scene the other builders hold alike are made here too.
 /// </summary>
 public class ScenaZaSobe {
 
@@ -40,66 +41,144 @@ public class ScenaZaSobe {
 	public KitchenRoomItemController kuhinjaStvari;
 	public BathRoomItemController kupatiloStvari;
 	public BedRoomItemController spavacaStvari;
-	public GameObject[] sobe2D = new GameObject[11];
-	public GameObject[] sobe3D = new GameObject[7];
+	public GameObject[] sobe2D;
+	public GameObject[] sobe3D;
 	public Color[] paleta = { Color.white, new Color(1f, 0f, 0f), new Color(0f, 1f, 0f), new Color(0f, 0f, 1f) };
 
-	public static GameObject Go(string ime, Transform roditelj = null, bool aktivan = true) {
-		GameObject go = new GameObject(ime);
-		go.SetActive(aktivan);
-		if (roditelj != null) {
-			go.transform.SetParent(roditelj);
-		}
-		return go;
-	}
-
-	/// <summary>A tappable object: a collider of the given size at a world point.</summary>
-	public static GameObject Dugme(string ime, Vector3 pozicija, Transform roditelj = null, float velicina = 0.5f) {
-		GameObject go = Go(ime, roditelj);
-		go.transform.position = pozicija;
-		go.AddComponent<BoxCollider>().size = new Vector3(velicina, velicina, velicina);
-		return go;
-	}
+	// The scene parts the other builders (KucaScena, GlavnaScena, HudScena, the bath and teeth scenes)
+	// and tests hold as this one does.
 
 	/// <summary>An object with a TextMesh on its child 1, as the new-item badges are.</summary>
 	public static GameObject Znacka(string ime, Transform roditelj) {
-		GameObject go = Go(ime, roditelj, false);
-		Go("pozadina", go.transform);
-		Go("broj", go.transform).AddComponent<TextMesh>();
+		GameObject go = Objekat(ime, roditelj, false);
+		Objekat("pozadina", go.transform);
+		Objekat("broj", go.transform).AddComponent<TextMesh>();
 		return go;
 	}
 
-	public static T Komponenta<T>(string ime, Transform roditelj = null, bool aktivan = true) where T : Component {
-		return Go(ime, roditelj, aktivan).AddComponent<T>();
+	/// <summary>A coin flying to the counter: switched off, its picture on child 0.</summary>
+	public static GameObject Novcic(string ime, Transform roditelj) {
+		GameObject go = Objekat(ime, roditelj, false);
+		Objekat("slika", go.transform);
+		return go;
 	}
 
-	/// <summary>A press and, a frame later, a release at a screen point.</summary>
-	public static void Klik(Vector3 ekran) {
-		Engine.MouseButtonDown(ekran);
-		Engine.RunFrame();
-		Engine.MouseButtonUp(ekran);
-		Engine.RunFrame();
+	/// <summary>The bath and teeth scenes' coin counter, with the coin icon the coins fly to at a world point.</summary>
+	public static CoinsSetter BrojacNovcica(Transform roditelj, Vector3 ikonica) {
+		CoinsSetter novcici = Deo<CoinsSetter>("CoinsSetter", roditelj);
+		novcici.brojCoinaTXT = Komponenta<TextMesh>("brojCoina", novcici.transform);
+		GameObject grafike = Objekat("GrafikeCoinsHolderDugme", roditelj);
+		Objekat("ikonica", Objekat("grafika", grafike.transform).transform).transform.position = ikonica;
+		return novcici;
+	}
+
+	/// <summary>A loader of the scene of that build index, off until a room asks for it.</summary>
+	public static GameObject Loader(string ime, Transform roditelj, int scena) {
+		GameObject go = Objekat(ime, roditelj, false);
+		LoaderGlavna l = go.AddComponent<LoaderGlavna>();
+		l.sceneForLoad = scena;
+		l.loader_bar = Objekat("loader_bar", go.transform).transform;
+		l.logoi = Objekti("logo", 5, go.transform);
+		return go;
+	}
+
+	/// <summary>The holder of the five need buttons the middle of the HUD spreads out.</summary>
+	public static GameObject DugmiciEnergije(Transform roditelj) {
+		DugmiciSredina dugmici = Komponenta<DugmiciSredina>("dugmiciEnergije", roditelj);
+		dugmici.dugmiciEnergija = new Transform[5];
+		for (int i = 0; i < 5; i++) {
+			dugmici.dugmiciEnergija[i] = Objekat("dugme" + i, dugmici.transform).transform;
+		}
+		return dugmici.gameObject;
+	}
+
+	/// <summary>A room's HUD button: its need's number, particles, red warning (off) and progress bar.</summary>
+	public static DugmeSoba DugmeSobe(string ime, Transform roditelj) {
+		DugmeSoba d = Komponenta<DugmeSoba>(ime, roditelj);
+		d.energijaText = Komponenta<TextMesh>("energijaText", d.transform);
+		d.particle = Objekat("particle", d.transform);
+		d.crvenoSve = Objekat("crvenoSve", d.transform, false);
+		d.progressGame = Komponenta<Image>("progressGame", d.transform).transform;
+		d.gradColor = new Gradient();
+		return d;
+	}
+
+	/// <summary>A bubble, switched off, with its three parts on child 0, as the bedroom's ad bubbles are.</summary>
+	public static GameObject Oblacic(string ime, Transform roditelj) {
+		GameObject go = Objekat(ime, roditelj, false);
+		Objekti("deo", 3, Objekat("sadrzaj", go.transform).transform);
+		return go;
+	}
+
+	/// <summary>The potions' effects in the rooms, each switched off until a potion shows it.</summary>
+	public static PotionsEffectController Efekti(Transform roditelj, bool aktivan = true) {
+		PotionsEffectController e = Komponenta<PotionsEffectController>("PotionsEffects", roditelj, aktivan);
+		e.SkipSleepEffectDnevna = Objekat("SkipSleepEffectDnevna", e.transform, false);
+		e.SkipSleepEffectKuhinja = Objekat("SkipSleepEffectKuhinja", e.transform, false);
+		e.SkipSleepEffectKupatilo = Objekat("SkipSleepEffectKupatilo", e.transform, false);
+		e.SkipSleepEffectSpavaca = Objekat("SkipSleepEffectSpavaca", e.transform, false);
+		e.HungryEffectKuhinja = Objekat("HungryEffectKuhinja", e.transform, false);
+		e.SmanjivanjeEffectKuhinja = Objekat("SmanjivanjeEffectKuhinja", e.transform, false);
+		e.HealthEffectKuhinja = Objekat("HealthEffectKuhinja", e.transform, false);
+		return e;
+	}
+
+	/// <summary>The needs with the stroke materials and projectors it marks the pet's state with.</summary>
+	public static EnergyController Energija(Transform roditelj) {
+		EnergyController e = Deo<EnergyController>("EnergyController", roditelj);
+		e.strokaMat = new Material();
+		e.strokaMatDedaGlava = new Material();
+		e.strokaMatDedaTelo = new Material();
+		e.strokaMatZubi = new Material();
+		e.ProjektorStrokaDete = Objekat("ProjektorStrokaDete", e.transform);
+		e.ProjektorStrokaDedaGlava = Objekat("ProjektorStrokaDedaGlava", e.transform);
+		e.ProjektorStrokaDedaTelo = Objekat("ProjektorStrokaDedaTelo", e.transform);
+		return e;
+	}
+
+	/// <summary>The reward dialog's script on its dialog, with the amount's text and one coin.</summary>
+	public static RewardDijalogController Nagrada(GameObject dijalog) {
+		RewardDijalogController n = dijalog.AddComponent<RewardDijalogController>();
+		n.RewardTextMesh = Komponenta<TextMesh>("RewardText", n.transform);
+		n.rewardObjekti = new[] { Objekat("coin", n.transform) };
+		return n;
+	}
+
+	/// <summary>
+	/// The four rooms' and the dress-up room's item controllers with their music notes and the things
+	/// the needs show or hide (no items listed).
+	/// </summary>
+	public static (LivingRoomItemController dnevna, KitchenRoomItemController kuhinja, BathRoomItemController kupatilo, BedRoomItemController spavaca, ChangeDressUpItemController dressUp) StvariSoba(Transform roditelj) {
+		LivingRoomItemController dnevna = Deo<LivingRoomItemController>("LivingRoomItems", roditelj);
+		dnevna.musiceDnevna = Objekat("musiceDnevna", dnevna.transform);
+		dnevna.AdditionalThings = Objekat("AdditionalThings", dnevna.transform);
+		KitchenRoomItemController kuhinja = Deo<KitchenRoomItemController>("KitchenRoomItems", roditelj);
+		kuhinja.musiceKuhinja = Objekat("musiceKuhinja", kuhinja.transform);
+		BathRoomItemController kupatilo = Deo<BathRoomItemController>("BathRoomItems", roditelj);
+		kupatilo.musiceKupatilo = Objekat("musiceKupatilo", kupatilo.transform);
+		kupatilo.WcSign = Objekat("WcSign", kupatilo.transform);
+		kupatilo.WcSign.AddComponent<Animator>();
+		kupatilo.AnimTusParrent = Objekat("AnimTusParrent", kupatilo.transform);
+		kupatilo.AdditionalThings = Objekat("AdditionalThings", kupatilo.transform);
+		BedRoomItemController spavaca = Deo<BedRoomItemController>("BedRoomItems", roditelj);
+		spavaca.musiceSpavaca = Objekat("musiceSpavaca", spavaca.transform);
+		ChangeDressUpItemController dressUp = Deo<ChangeDressUpItemController>("ChangeDressUpItems", roditelj);
+		dressUp.musiceDressUp = Objekat("musiceDressUp", dressUp.transform);
+		return (dnevna, kuhinja, kupatilo, spavaca, dressUp);
 	}
 
 	/// <summary>A tap on a HUD object.</summary>
 	public void KlikNaHud(GameObject dugme) {
-		Klik(hud.WorldToScreenPoint(dugme.transform.position));
+		Tapni(hud, dugme);
 	}
 
 	public void KlikNa3D(GameObject deo) {
-		Klik(kamera3D.WorldToScreenPoint(deo.transform.position));
+		Tapni(kamera3D, deo);
 	}
 
-	/// <summary>The engine entering an animator state: its behaviour's OnStateEnter, then one
-	/// OnStateUpdate a frame for the given seconds.</summary>
+	/// <summary>The engine entering an animator state of the pet for the given seconds (EngineTest.Stanje).</summary>
 	public void Stanje(StateMachineBehaviour skripta, string ime, float duzina, float sekundi = 0f) {
-		AnimatorStateInfo info = new AnimatorStateInfo(ime, duzina);
-		skripta.OnStateEnter(animator, info, 0);
-		float kraj = Time.time + sekundi;
-		while (Time.time < kraj) {
-			Engine.RunFrame();
-			skripta.OnStateUpdate(animator, info, 0);
-		}
+		EngineTest.Stanje(skripta, animator, ime, duzina, sekundi);
 	}
 
 	public static MainModelItemsModel DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts id, Transform roditelj, ItemModel.ElementState stanje = ItemModel.ElementState.ElementOwned, int cena = 100) {
@@ -107,7 +186,7 @@ public class ScenaZaSobe {
 		deo.element_identifier = id;
 		deo.elementState = stanje;
 		deo.elementPriceInCoins = cena;
-		deo.goReferences = new[] { new ItemModel.GameObjectReferences { gameObject = Go(id.ToString(), roditelj, false) } };
+		deo.goReferences = new[] { new ItemModel.GameObjectReferences { gameObject = Objekat(id.ToString(), roditelj, false) } };
 		return deo;
 	}
 
@@ -116,7 +195,7 @@ public class ScenaZaSobe {
 		stvar.element_identifier = id;
 		stvar.elementState = stanje;
 		stvar.elementPriceInCoins = cena;
-		GameObject go = Go(id.ToString(), roditelj, false);
+		GameObject go = Objekat(id.ToString(), roditelj, false);
 		go.AddComponent<MeshRenderer>();
 		stvar.goReferences = new[] { new ItemModel.GameObjectReferences { gameObject = go } };
 		return stvar;
@@ -148,13 +227,13 @@ public class ScenaZaSobe {
 	}
 
 	void NapraviSve(System.Action<ScenaZaSobe> uSceni) {
-		ResetujStatike();
+		NovoPokretanje();
 		// Both holiday presents were given on an earlier run, so no present game starts in a room.
 		global::PlayerPrefs.SetInt("PoklonZaBozicDat", 1);
 		global::PlayerPrefs.SetInt("PoklonZaNovuGodinuDat", 1);
 
-		prefabi = Go("Prefabi", null, false).transform;
-		kontroleri = Go("Kontroleri", null, false).transform;
+		prefabi = Objekat("Prefabi", null, false).transform;
+		kontroleri = Objekat("Kontroleri", null, false).transform;
 
 		hud = Komponenta<Camera>("HudCamera");
 		hud.orthographic = true;
@@ -170,7 +249,7 @@ public class ScenaZaSobe {
 		}
 		SoundController.soundController = zvuci;
 
-		GameObject xml = Go("xmlObjekat", null, false);
+		GameObject xml = Objekat("xmlObjekat", null, false);
 		XmlParserController.xmlParserController = xml.AddComponent<XmlParserController>();
 
 		misije = Komponenta<MisijeGlavnaKontrola>("Misije", null, false);
@@ -197,13 +276,13 @@ public class ScenaZaSobe {
 	/// <summary>SceneMainController with the scene's objects, switched on: it publishes them and
 	/// sets the rooms up. What the rooms' tests don't use is a plain object.</summary>
 	void NapraviSceneMainController(GameObject xml) {
-		GameObject go = Go("SceneMainController", null, false);
+		GameObject go = Objekat("SceneMainController", null, false);
 		SceneMainController scena = go.AddComponent<SceneMainController>();
 		GameObject k = kontroleri.gameObject;
-		Transform prazni = Go("Prazni", null, false).transform;
+		Transform prazni = Objekat("Prazni", null, false).transform;
 		scena.mainModel = model;
 		scena.mainModelParrent = scena3D.mainModelRotationGO;
-		scena.WholeSceneParrent = Go("WholeSceneParrent", null, false);
+		scena.WholeSceneParrent = Objekat("WholeSceneParrent", null, false);
 		scena.LivingRoomItemsControllerGO = dnevnaStvari.gameObject;
 		scena.KitchenRoomItemsControllerGO = kuhinjaStvari.gameObject;
 		scena.bathRoomItemController = kupatiloStvari;
@@ -235,14 +314,14 @@ public class ScenaZaSobe {
 		scena.levelUpEkranRaste = levelUpRaste;
 		scena.levelUpEkranPosleMaxLevela = levelUpNovi;
 		scena.colourPalette = paleta;
-		scena.ItemsStateControllerGO = Go("ItemsStateController", prazni);
-		scena.ShareScreenControllerGO = Go("ShareScreenController", prazni);
-		scena.RewardDijalogControllerGO = Go("RewardDijalogController", prazni);
-		scena.SaveGameEkranControllerGO = Go("SaveGameEkranController", prazni);
-		scena.LoadGameEkranControllerGO = Go("LoadGameEkranController", prazni);
-		scena.ScreenShotKontrolerGO = Go("ScreenShotKontroler", prazni);
-		scena.EveryPlayControllerGO = Go("EveryPlayController", prazni);
-		scena.SettingsScreenControllerGO = Go("SettingsScreenController", prazni);
+		scena.ItemsStateControllerGO = Objekat("ItemsStateController", prazni);
+		scena.ShareScreenControllerGO = Objekat("ShareScreenController", prazni);
+		scena.RewardDijalogControllerGO = Objekat("RewardDijalogController", prazni);
+		scena.SaveGameEkranControllerGO = Objekat("SaveGameEkranController", prazni);
+		scena.LoadGameEkranControllerGO = Objekat("LoadGameEkranController", prazni);
+		scena.ScreenShotKontrolerGO = Objekat("ScreenShotKontroler", prazni);
+		scena.EveryPlayControllerGO = Objekat("EveryPlayController", prazni);
+		scena.SettingsScreenControllerGO = Objekat("SettingsScreenController", prazni);
 		go.SetActive(true);
 		// The saved choices on the pet and in the rooms, as the decor and dress-up rooms leave them when
 		// the scene's first room change switches them off.
@@ -262,9 +341,8 @@ public class ScenaZaSobe {
 	/// </summary>
 	public void KlavirSoba() {
 		klavir = sobe3D[5].AddComponent<SviranjeKlaviraSoba>();
-		klavir.novcic = Go("novcic", sobe3D[5].transform, false);
-		Go("slika", klavir.novcic.transform);
-		klavir.zvezdiceEfekat = Go("zvezdice", prefabi);
+		klavir.novcic = Novcic("novcic", sobe3D[5].transform);
+		klavir.zvezdiceEfekat = Objekat("zvezdice", prefabi);
 
 		GameObject go = sobe2D[9];
 		go.name = "SlushanjeMuzike2D";
@@ -275,21 +353,20 @@ public class ScenaZaSobe {
 		muzika.avatarAnim = animator;
 		muzika.HudCamera = hud;
 		muzika.kontrolaProtokaKrozEkrane = tokEkrana;
-		muzika.soundOfIco = Go("soundOfIco", t, false);
+		muzika.soundOfIco = Objekat("soundOfIco", t, false);
 		muzika.playDugme = Dugme("PlayDugme", new Vector3(99f, -4f, 0f), t);
 		muzika.stopDugme = Dugme("StopDugme", new Vector3(99.6f, -4f, 0f), t);
 		muzika.playlistAnim = Komponenta<Animator>("playlist", t);
 		muzika.trenutnaPesmaText = Komponenta<TextMesh>("trenutnaPesma", t);
-		muzika.novcic = Go("novcic", t, false);
-		Go("slika", muzika.novcic.transform);
+		muzika.novcic = Novcic("novcic", t);
 		muzika.zvezdiceEfekat = klavir.zvezdiceEfekat;
 		muzika.ikonicePlay = new GameObject[5];
 		muzika.ikoniceStop = new GameObject[5];
 		muzika.imenaPesama = new GameObject[5];
 		muzika.pesmeAudio = new AudioSource[5];
 		for (int i = 0; i < 5; i++) {
-			muzika.ikonicePlay[i] = Go("play" + i, t, false);
-			muzika.ikoniceStop[i] = Go("stop" + i, t, false);
+			muzika.ikonicePlay[i] = Objekat("play" + i, t, false);
+			muzika.ikoniceStop[i] = Objekat("stop" + i, t, false);
 			muzika.imenaPesama[i] = Komponenta<TextMesh>("pesma" + i, t).gameObject;
 			muzika.pesmeAudio[i] = go.AddComponent<AudioSource>();
 			muzika.pesmeAudio[i].clip = AudioClip.Create("pesma" + i, 60 * 100, 1, 100, false);
@@ -337,21 +414,21 @@ public class ScenaZaSobe {
 		d.zatvori = Dugme("CloseDuggme", new Vector3(102f, 4f, 0f), t);
 		plavi = new GameObject[brojKategorija];
 		for (int i = 0; i < brojKategorija; i++) {
-			Transform kategorija = Go("Kategorija" + i, Go("Kategorije", t).transform).transform;
-			plavi[i] = Go("plavo" + i, kategorija, false);
+			Transform kategorija = Objekat("Kategorija" + i, Objekat("Kategorije", t).transform).transform;
+			plavi[i] = Objekat("plavo" + i, kategorija, false);
 		}
 		// The category slider and the colour wheel do their own drawing; they wait inactive here.
-		Transform slajderi = Go("Slajderi", t, false).transform;
+		Transform slajderi = Objekat("Slajderi", t, false).transform;
 		slajder = Komponenta<Slajder_i_Kliker>("slajder", slajderi).transform;
-		menjanjeBoja = Go("MenjanjeBoja", t, false);
+		menjanjeBoja = Objekat("MenjanjeBoja", t, false);
 		SliderClickerRotational tocak = Komponenta<SliderClickerRotational>("MenjanjeBojaSlider", menjanjeBoja.transform);
 		tocak.InterfejsSkripta = t;
-		tocak.parent_od_dugmica = Go("dugmici", tocak.transform).transform;
+		tocak.parent_od_dugmica = Objekat("dugmici", tocak.transform).transform;
 		tocak.objekat_koji_se_rotira = tocak.parent_od_dugmica;
 		for (int i = 0; i <= paleta.Length; i++) {
-			GameObject boja = Go("boja" + i, tocak.parent_od_dugmica);
+			GameObject boja = Objekat("boja" + i, tocak.parent_od_dugmica);
 			boja.AddComponent<Animation>();
-			Komponenta<SpriteRenderer>("sprite", Go("okvir", boja.transform).transform);
+			Komponenta<SpriteRenderer>("sprite", Objekat("okvir", boja.transform).transform);
 		}
 		return d;
 	}
@@ -367,7 +444,7 @@ public class ScenaZaSobe {
 		Transform t = go.transform;
 		DugmiciIzbora d = EkranIzbora(t, out decorDnevna.DugmiciSelect, out decorDnevna.PlaviDugmici, out decorDnevna.MenjanjeBoja, out decorDnevna.slajder, 5);
 		decorDnevna.coinsNumberTextMesh = Komponenta<TextMesh>("coins", t);
-		decorDnevna.NewStuff = Go("NewStuff", t, false);
+		decorDnevna.NewStuff = Objekat("NewStuff", t, false);
 		decorDnevna.unlocksAtLevelText = Komponenta<TextMesh>("unlocksAt", t);
 		decorDnevna.cenaItemaOtkljucanoText = Komponenta<TextMesh>("cena", t);
 		decorDnevna.imeDelaText = Komponenta<TextMesh>("ime", t);
@@ -391,8 +468,8 @@ public class ScenaZaSobe {
 		Transform t = go.transform;
 		DugmiciIzbora d = EkranIzbora(t, out dressUp.DugmiciSelect, out dressUp.PlaviDugmici, out dressUp.MenjanjeBoja, out dressUp.slajder, 7);
 		dressUp.coinsNumberTextMesh = Komponenta<TextMesh>("coins", t);
-		dressUp.MaskForChristmasAndNewYearElements = Go("Mask", t, false);
-		dressUp.NewStuff = Go("NewStuff", t, false);
+		dressUp.MaskForChristmasAndNewYearElements = Objekat("Mask", t, false);
+		dressUp.NewStuff = Objekat("NewStuff", t, false);
 		dressUp.imeDelaText = Komponenta<TextMesh>("ime", t);
 		dressUp.unlocksAtText = Komponenta<TextMesh>("unlocksAt", t);
 		dressUp.cenaItemaText = Komponenta<TextMesh>("cena", t);
@@ -421,36 +498,60 @@ public class ScenaZaSobe {
 		dnevna = go.AddComponent<LivingRoom2DController>();
 		LivingRoom2DController.livingRoom2DController = dnevna;
 		Transform t = go.transform;
-		dnevna.notyNiceDugme = Go("NaughtyOrNiceDugme", t, false);
-		dnevna.skipSleepDugme = Go("SkipSleepDugme", t, false);
+		dnevna.notyNiceDugme = Objekat("NaughtyOrNiceDugme", t, false);
+		dnevna.skipSleepDugme = Objekat("SkipSleepDugme", t, false);
 		dnevna.potionDugmeText = Komponenta<TextMesh>("potionDugmeText", t);
-		dnevna.partikliMalihSrca = Go("partikliMalihSrca", t, false);
+		dnevna.partikliMalihSrca = Objekat("partikliMalihSrca", t, false);
 		dnevna.perceZaGolickanje = Dugme("PerceZaGolickanje", new Vector3(101.5f, -3f, 0f), t);
-		usta = Go("usta", t);
+		usta = Objekat("usta", t);
 		usta.transform.position = new Vector3(100.5f, 0f, 0f);
-		dnevna.pozicijaUsta = Go("pozicijaUsta", usta.transform).transform;
-		dnevna.pozicijaGrudi = Go("pozicijaGrudi", usta.transform).transform;
-		dnevna.srce = Go("srce", t, false);
-		dnevna.srcePartikle = Go("srcePartikle", t, false);
-		dnevna.kovceg = Go("kovceg", t, false);
+		dnevna.pozicijaUsta = Objekat("pozicijaUsta", usta.transform).transform;
+		dnevna.pozicijaGrudi = Objekat("pozicijaGrudi", usta.transform).transform;
+		dnevna.srce = Objekat("srce", t, false);
+		dnevna.srcePartikle = Objekat("srcePartikle", t, false);
+		dnevna.kovceg = Objekat("kovceg", t, false);
 		return dnevna;
 	}
 
-	static void ResetujStatike() {
-		EnergyController.umoranJe = EnergyController.prljavJe = EnergyController.pishkiMuSe = EnergyController.gladanJe = false;
-		EnergyController.smorenJe = EnergyController.bolestanJe = EnergyController.prljaviZubi = false;
-		BedRoom2DController.spavaAvatar = false;
+	/// <summary>
+	/// The statics that survive a scene load and that the main scene reads, at the values a new run of
+	/// the game starts with.
+	/// </summary>
+	public static void NovoPokretanje() {
+		Komunikacija.prviUlazUGlavnuScenu = true;
 		Komunikacija.Chartboost = false;
+		Komunikacija.mainComunication = null;
+		Komunikacija.upaliShopIzBojanke = false;
+		Komunikacija.upaliShopIzJelku = false;
+		Komunikacija.upaliMikrofonGlavnaScena = false;
+		Komunikacija.upaliVolumeEkran = false;
+		Komunikacija.updateDostupan = false;
 		Komunikacija.blokirajSlusanjeZbogVidea = false;
 		Komunikacija.prikaziSpecial = false;
+		Komunikacija.notifTest = false;
+		Komunikacija.ImaNet = false;
+		Komunikacija.moguNotifikacije = true;
+		Komunikacija.notifDozvojene = true;
+		Komunikacija.mozeDisable = true;
+		ScreenFlowController.izMiniIgrica = false;
+		ScreenFlowController.RasteSad = false;
+		ScreenFlowController.lastSelectedRoom = ScreenFlowController.roomEnum.LivingRoom;
+		ScreenFlowController.MainModelEyesMaterialSceneTusiranjaPranjaZuba = null;
+		EnergyController.umoranJe = EnergyController.prljavJe = EnergyController.pishkiMuSe = EnergyController.gladanJe = false;
+		EnergyController.smorenJe = EnergyController.bolestanJe = EnergyController.prljaviZubi = false;
+		EnergyController.odigraoMiniIgricu = false;
+		EnergyController.odigraoBojankicu = false;
+		BedRoom2DController.spavaAvatar = false;
+		LivingRoom2DController.mazisGa = false;
+		LivingRoom2DController.golickasGaPercetom = false;
+		MisijeGlavnaKontrola.kontrolaMisija = null;
 		Dialogs2DController.aktivanDijalog = false;
 		LevelUpEkran.posleLevelUp = false;
 		AnimationController.zabranaKlika = false;
 		AnimationController.RadujeSeZbogPromeneDekora = false;
 		AnimationController.PromenioOutfit = false;
-		ScreenFlowController.RasteSad = false;
-		ScreenFlowController.lastSelectedRoom = ScreenFlowController.roomEnum.LivingRoom;
 		NativeAdKontroler.ad_loaded = false;
+		FrizideriSvi.shopIzFrizidera = false;
 		MainModelController.defaultExceptionOutfit = null;
 		PodesiAvataraKadNeRaste.mainModelInstance = null;
 		LivingRoom2DController.DressUpIzDnevne = false;
@@ -459,32 +560,31 @@ public class ScenaZaSobe {
 		BedRoom2DController.DressUpIzSpavace = false;
 		PranjeZubaSoba.DressUpIzPranjaZuba = false;
 		LevelController.level = 1;
-		Komunikacija.mainComunication = null;
 		DecorDnevnaSoba.decorDnevnaSoba = null;
 	}
 
 	void NapraviModel() {
-		model = Go("MainModel", null, false);
+		model = Objekat("MainModel", null, false);
 		animator = model.AddComponent<Animator>();
 		modelKontroler = model.AddComponent<MainModelController>();
 		MainModelController.mainModelController = modelKontroler;
 		Transform t = model.transform;
-		modelKontroler.senkaNormalna = Go("senkaNormalna", t);
-		modelKontroler.senkaPadaUdarac2 = Go("senkaPadaUdarac2", t);
-		Go("nos", modelKontroler.senkaPadaUdarac2.transform);
-		modelKontroler.senkaPadaUdarac3 = Go("senkaPadaUdarac3", t);
-		Go("nos", modelKontroler.senkaPadaUdarac3.transform);
-		modelKontroler.AnimZvezdice = Go("AnimZvezdice", t, false);
-		modelKontroler.Duvaljka = Go("Duvaljka", t, false);
-		modelKontroler.Grudva = Go("Grudva", t);
+		modelKontroler.senkaNormalna = Objekat("senkaNormalna", t);
+		modelKontroler.senkaPadaUdarac2 = Objekat("senkaPadaUdarac2", t);
+		Objekat("nos", modelKontroler.senkaPadaUdarac2.transform);
+		modelKontroler.senkaPadaUdarac3 = Objekat("senkaPadaUdarac3", t);
+		Objekat("nos", modelKontroler.senkaPadaUdarac3.transform);
+		modelKontroler.AnimZvezdice = Objekat("AnimZvezdice", t, false);
+		modelKontroler.Duvaljka = Objekat("Duvaljka", t, false);
+		modelKontroler.Grudva = Objekat("Grudva", t);
 		modelKontroler.Grudva.transform.position = new Vector3(0.5f, 0f, 5f);
-		GameObject grudvaPrefab = Go("GrudvaPrefab", prefabi);
+		GameObject grudvaPrefab = Objekat("GrudvaPrefab", prefabi);
 		grudvaPrefab.AddComponent<Grudva>();
 		modelKontroler.GrudvaPrefab = grudvaPrefab;
-		modelKontroler.GrudvaPartikli1 = Go("GrudvaPartikli1", prefabi);
-		modelKontroler.GrudvaPartikli2 = Go("GrudvaPartikli2", prefabi);
+		modelKontroler.GrudvaPartikli1 = Objekat("GrudvaPartikli1", prefabi);
+		modelKontroler.GrudvaPartikli2 = Objekat("GrudvaPartikli2", prefabi);
 
-		Transform delovi = Go("Delovi", t).transform;
+		Transform delovi = Objekat("Delovi", t).transform;
 		modelKontroler.Hats.Add(DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts.NoneSelected, delovi));
 		modelKontroler.Eyes.Add(DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts.classic_eyes, delovi));
 		modelKontroler.Glasses.Add(DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts.NoneSelected, delovi));
@@ -495,7 +595,7 @@ public class ScenaZaSobe {
 		modelKontroler.Outfits.Add(odelo);
 		modelKontroler.Beards.Add(DeoModela(MainModelItemsModel.EnumOfIdentifiersForMainModelParts.NoneSelected, delovi));
 
-		GameObject animacijeGo = Go("AnimationController", null, false);
+		GameObject animacijeGo = Objekat("AnimationController", null, false);
 		animacije = animacijeGo.AddComponent<AnimationController>();
 		AnimationController.animationControler = animacije;
 		animacije.niz_animacija = new AnimationController.Animacija[80];
@@ -508,7 +608,7 @@ public class ScenaZaSobe {
 			animacije.niz_animacija[idle].blokirajKlik = false;
 			animacije.niz_animacija[idle].vraca_se_u_idle = false;
 		}
-		objekatZaSlushanje = Go("objekatZaSlushanje", null, false);
+		objekatZaSlushanje = Objekat("objekatZaSlushanje", null, false);
 		animacije.objekatZaSlushanje = objekatZaSlushanje;
 	}
 
@@ -516,10 +616,10 @@ public class ScenaZaSobe {
 		dnevnaStvari = Komponenta<LivingRoomItemController>("LivingRoomItems", null, false);
 		LivingRoomItemController.livingRoomItemController = dnevnaStvari;
 		Transform t = dnevnaStvari.transform;
-		dnevnaStvari.AdditionalThings = Go("AdditionalThings", t);
-		dnevnaStvari.ConsolesParent = Go("ConsolesParent", t);
-		dnevnaStvari.EaselsParrent = Go("EaselsParrent", t);
-		dnevnaStvari.AdditionalBackgroundElementsParrent = Go("AdditionalBackgroundElementsParrent", t);
+		dnevnaStvari.AdditionalThings = Objekat("AdditionalThings", t);
+		dnevnaStvari.ConsolesParent = Objekat("ConsolesParent", t);
+		dnevnaStvari.EaselsParrent = Objekat("EaselsParrent", t);
+		dnevnaStvari.AdditionalBackgroundElementsParrent = Objekat("AdditionalBackgroundElementsParrent", t);
 		dnevnaStvari.backgrounds.Add(StvarDnevne(LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom.santas_home_wall_lr, t));
 		dnevnaStvari.floors.Add(StvarDnevne(LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom.wooden_floor, t));
 		dnevnaStvari.carpets.Add(StvarDnevne(LivingRoomItemsModel.EnumOfIdentifiersForLivingRoom.cute_rug, t));
@@ -528,45 +628,36 @@ public class ScenaZaSobe {
 
 		kuhinjaStvari = Komponenta<KitchenRoomItemController>("KitchenRoomItems");
 		KitchenRoomItemController.kitchenRoomItemController = kuhinjaStvari;
-		kuhinjaStvari.AdditionalThings = Go("AdditionalThings", kuhinjaStvari.transform);
+		kuhinjaStvari.AdditionalThings = Objekat("AdditionalThings", kuhinjaStvari.transform);
 		kupatiloStvari = Komponenta<BathRoomItemController>("BathRoomItems");
 		BathRoomItemController.bathRoomItemController = kupatiloStvari;
-		kupatiloStvari.AdditionalThings = Go("AdditionalThings", kupatiloStvari.transform);
+		kupatiloStvari.AdditionalThings = Objekat("AdditionalThings", kupatiloStvari.transform);
 		spavacaStvari = Komponenta<BedRoomItemController>("BedRoomItems");
 		BedRoomItemController.bedRoomItemController = spavacaStvari;
-		spavacaStvari.AdditionalThings = Go("AdditionalThings", spavacaStvari.transform);
+		spavacaStvari.AdditionalThings = Objekat("AdditionalThings", spavacaStvari.transform);
 	}
 
 	void NapraviHud() {
 		scena2D = Komponenta<Scene2dController>("Scene2dController", kontroleri);
 		Scene2dController.scene2DController = scena2D;
 		scena2D.HudCamera = hud;
-		scena2D.zajednickoZaSobe = Go("zajednickoZaSobe");
-		for (int i = 0; i < sobe2D.Length; i++) {
-			sobe2D[i] = Go("soba2D" + i, null, false);
-		}
-		scena2D.sobe2D = sobe2D;
+		scena2D.zajednickoZaSobe = Objekat("zajednickoZaSobe");
+		scena2D.sobe2D = sobe2D = Objekti("soba2D", 11);
 
 		scena3D = Komponenta<Scene3dController>("Scene3dController", kontroleri);
 		Scene3dController.scene3dController = scena3D;
 		scena3D.mainCamera = kamera3D;
-		scena3D.sve3D = Go("sve3D");
-		for (int i = 0; i < sobe3D.Length; i++) {
-			sobe3D[i] = Go("soba3D" + i, scena3D.sve3D.transform, false);
-		}
-		scena3D.sobe3D = sobe3D;
-		scena3D.poljubac = Go("poljubac", null, false);
-		scena3D.mainModelPositionGO = Go("mainModelPosition");
-		scena3D.mainModelScaleGO = Go("mainModelScale", scena3D.mainModelPositionGO.transform);
-		scena3D.mainModelRotationGO = Go("mainModelRotation", scena3D.mainModelScaleGO.transform);
+		scena3D.sve3D = Objekat("sve3D");
+		scena3D.sobe3D = sobe3D = Objekti("soba3D", 7, scena3D.sve3D.transform);
+		scena3D.poljubac = Objekat("poljubac", null, false);
+		scena3D.mainModelPositionGO = Objekat("mainModelPosition");
+		scena3D.mainModelScaleGO = Objekat("mainModelScale", scena3D.mainModelPositionGO.transform);
+		scena3D.mainModelRotationGO = Objekat("mainModelRotation", scena3D.mainModelScaleGO.transform);
 		model.transform.SetParent(scena3D.mainModelRotationGO.transform);
 
 		bubbles = Komponenta<Bubbles2DController>("Bubbles", kontroleri);
 		Bubbles2DController.bubbles2DController = bubbles;
-		bubbles.bubbles = new GameObject[14];
-		for (int i = 0; i < bubbles.bubbles.Length; i++) {
-			bubbles.bubbles[i] = Go("bubble" + i, null, false);
-		}
+		bubbles.bubbles = Objekti("bubble", 14);
 		NativeAdKontroler4OurGames promo = bubbles.bubbles[13].AddComponent<NativeAdKontroler4OurGames>();
 		promo.slika = Komponenta<SpriteRenderer>("slika", promo.transform);
 		promo.callToActionText = Komponenta<TextMesh>("callToAction", promo.transform);
@@ -575,40 +666,32 @@ public class ScenaZaSobe {
 		zajednicko = Komponenta<MutualItems2DRoomsController>("MutualItems2DRooms", kontroleri);
 		MutualItems2DRoomsController.mutualItems2DRoomsController = zajednicko;
 		Transform z = zajednicko.transform;
-		zajednicko.aktivnaSobaDnevna = Go("aktivnaSobaDnevna", null, false);
-		zajednicko.aktivnaSobaKuhinja = Go("aktivnaSobaKuhinja", null, false);
-		zajednicko.aktivnaSobaKupatilo = Go("aktivnaSobaKupatilo", null, false);
-		zajednicko.aktivnaSobaSpavanje = Go("aktivnaSobaSpavanje", null, false);
+		zajednicko.aktivnaSobaDnevna = Objekat("aktivnaSobaDnevna", null, false);
+		zajednicko.aktivnaSobaKuhinja = Objekat("aktivnaSobaKuhinja", null, false);
+		zajednicko.aktivnaSobaKupatilo = Objekat("aktivnaSobaKupatilo", null, false);
+		zajednicko.aktivnaSobaSpavanje = Objekat("aktivnaSobaSpavanje", null, false);
 		zajednicko.notifDressUp = Znacka("notifDressUp", null);
 		zajednicko.notifDecor = Znacka("notifDecor", null);
-		zajednicko.disccountDugme = Go("disccountDugme", null, false);
-		zajednicko.disccountDugmeKupatilo = Go("disccountDugmeKupatilo", null, false);
+		zajednicko.disccountDugme = Objekat("disccountDugme", null, false);
+		zajednicko.disccountDugmeKupatilo = Objekat("disccountDugmeKupatilo", null, false);
 		zajednicko.LevelNumberGlavaScenaTXT = Komponenta<TextMesh>("LevelNumberGlavaScenaTXT", z);
 		zajednicko.LevelNumberGlavaScenaTXTSenka = Komponenta<TextMesh>("LevelNumberGlavaScenaTXTSenka", z);
 		zajednicko.ZvezdicaAnim = Komponenta<Animator>("ZvezdicaAnim", z);
 		zajednicko.levelAnim = Komponenta<Animator>("levelAnim", z);
 		zajednicko.progressFillImage = Komponenta<Image>("progressFill", z);
 		zajednicko.radialFillImage = Komponenta<Image>("radialFill", z);
-		DugmiciSredina dugmici = Komponenta<DugmiciSredina>("dugmiciEnergije", z);
-		dugmici.dugmiciEnergija = new Transform[5];
-		for (int i = 0; i < 5; i++) {
-			dugmici.dugmiciEnergija[i] = Go("dugmeEnergije" + i, dugmici.transform).transform;
-		}
-		zajednicko.dugmiciEnergije = dugmici.gameObject;
+		zajednicko.dugmiciEnergije = DugmiciEnergije(z);
 
 		ekrani = Komponenta<FullScreenController>("FullScreen", kontroleri);
 		FullScreenController.fullScreenController = ekrani;
 		ekrani.ekraniFullScreen = new GameObject[20];
 		for (int i = 0; i < ekrani.ekraniFullScreen.Length; i++) {
-			ekrani.ekraniFullScreen[i] = Go(((FullScreenController.uloga)i).ToString(), null, false);
+			ekrani.ekraniFullScreen[i] = Objekat(((FullScreenController.uloga)i).ToString(), null, false);
 		}
 
 		dijalozi = Komponenta<Dialogs2DController>("Dialogs2D", kontroleri);
 		Dialogs2DController.dialogs2DController = dijalozi;
-		dijalozi.dijaloziSvi = new GameObject[30];
-		for (int i = 0; i < dijalozi.dijaloziSvi.Length; i++) {
-			dijalozi.dijaloziSvi[i] = Go("dijalog" + i, null, false);
-		}
+		dijalozi.dijaloziSvi = Objekti("dijalog", 30);
 	}
 
 	void NapraviKontrolere() {
@@ -621,17 +704,9 @@ public class ScenaZaSobe {
 		MiniGamesScreenController.miniGamesScreenController = kontroleri.gameObject.AddComponent<MiniGamesScreenController>();
 		MiniGamesScreenController.miniGamesScreenController.externalGames = new MiniGamesScreenController.ExternalGame[0];
 		KontrolaDnevnihNagrada.kontroladnevnihnagrada = kontroleri.gameObject.AddComponent<KontrolaDnevnihNagrada>();
-		KontrolaDnevnihNagrada.kontroladnevnihnagrada.DugmeNagrade = Go("DugmeNagrade", null, false);
+		KontrolaDnevnihNagrada.kontroladnevnihnagrada.DugmeNagrade = Objekat("DugmeNagrade", null, false);
 
-		PotionsEffectController efekti = Komponenta<PotionsEffectController>("PotionsEffects", kontroleri);
-		PotionsEffectController.potionsEffectController = efekti;
-		efekti.SkipSleepEffectDnevna = Go("SkipSleepEffectDnevna", efekti.transform);
-		efekti.SkipSleepEffectKuhinja = Go("SkipSleepEffectKuhinja", efekti.transform);
-		efekti.SkipSleepEffectKupatilo = Go("SkipSleepEffectKupatilo", efekti.transform);
-		efekti.SkipSleepEffectSpavaca = Go("SkipSleepEffectSpavaca", efekti.transform);
-		efekti.HungryEffectKuhinja = Go("HungryEffectKuhinja", efekti.transform);
-		efekti.SmanjivanjeEffectKuhinja = Go("SmanjivanjeEffectKuhinja", efekti.transform);
-		efekti.HealthEffectKuhinja = Go("HealthEffectKuhinja", efekti.transform);
+		PotionsEffectController.potionsEffectController = Efekti(kontroleri);
 
 		KitchenRoom2DController.kitchenRoom2DController = Komponenta<KitchenRoom2DController>("KitchenRoom2D", kontroleri);
 		BathRoom2DController.bathRoom2DController = Komponenta<BathRoom2DController>("BathRoom2D", kontroleri);
@@ -640,10 +715,10 @@ public class ScenaZaSobe {
 
 		loaderi = kontroleri.gameObject.AddComponent<LoaderController>();
 		LoaderController.loaderController = loaderi;
-		loaderi.LoaderPovecavanje = Go("LoaderPovecavanje", null, false);
+		loaderi.LoaderPovecavanje = Objekat("LoaderPovecavanje", null, false);
 		loaderi.LoaderPovecavanje.AddComponent<LoaderZAPovecavanje>().slika = Komponenta<Image>("slika", loaderi.LoaderPovecavanje.transform);
-		loaderi.LoaderJelka = Go("LoaderJelka", null, false);
-		loaderi.LoaderBojanke = Go("LoaderBojanke", null, false);
+		loaderi.LoaderJelka = Objekat("LoaderJelka", null, false);
+		loaderi.LoaderBojanke = Objekat("LoaderBojanke", null, false);
 	}
 
 	void NapraviLevelUp() {
@@ -663,9 +738,9 @@ public class ScenaZaSobe {
 		levelUp.LevelUpEkranTekst1 = Komponenta<TextMesh>("tekst1", t);
 		levelUp.LevelUpEkranTekst2 = Komponenta<TextMesh>("tekst2", t);
 		levelUp.LevelUpEkranTekst3 = Komponenta<TextMesh>("tekst3", t);
-		levelUp.unlock1ButtonLevelUp = Go("unlock1", t, false);
-		levelUp.unlock2ButtonLevelUp = Go("unlock2", t, false);
-		levelUp.unlock3ButtonLevelUp = Go("unlock3", t, false);
+		levelUp.unlock1ButtonLevelUp = Objekat("unlock1", t, false);
+		levelUp.unlock2ButtonLevelUp = Objekat("unlock2", t, false);
+		levelUp.unlock3ButtonLevelUp = Objekat("unlock3", t, false);
 		levelUp.NovacTekst = Komponenta<TextMesh>("novac", t);
 		levelUp.LevelNumberLevelUpDesnoTxt = Komponenta<TextMesh>("level", t);
 
@@ -678,9 +753,9 @@ public class ScenaZaSobe {
 		levelUpRaste.LevelUpEkranRasteTekst1 = Komponenta<TextMesh>("tekst1", t);
 		levelUpRaste.LevelUpEkranRasteTekst2 = Komponenta<TextMesh>("tekst2", t);
 		levelUpRaste.LevelUpEkranRasteTekst3 = Komponenta<TextMesh>("tekst3", t);
-		levelUpRaste.unlock1ButtonLevelUpRaste = Go("unlock1", t, false);
-		levelUpRaste.unlock2ButtonLevelUpRaste = Go("unlock2", t, false);
-		levelUpRaste.unlock3ButtonLevelUpRaste = Go("unlock3", t, false);
+		levelUpRaste.unlock1ButtonLevelUpRaste = Objekat("unlock1", t, false);
+		levelUpRaste.unlock2ButtonLevelUpRaste = Objekat("unlock2", t, false);
+		levelUpRaste.unlock3ButtonLevelUpRaste = Objekat("unlock3", t, false);
 		levelUpRaste.NovacTekstRaste = Komponenta<TextMesh>("novac", t);
 		levelUpRaste.LevelNumberLevelUpRasteDesnoTxt = Komponenta<TextMesh>("level", t);
 		levelUpRaste.podesiAvataraKadNeRaste = Komponenta<PodesiAvataraKadNeRaste>("avatar", t, false);
@@ -691,10 +766,10 @@ public class ScenaZaSobe {
 	}
 
 	static GameObject[] Ikonice(string ime, Transform roditelj) {
-		Transform holder = Go(ime, roditelj).transform;
+		Transform holder = Objekat(ime, roditelj).transform;
 		GameObject[] ikonice = new GameObject[32];
 		for (int i = 0; i < ikonice.Length; i++) {
-			ikonice[i] = Go(((LevelController.Ikonica)i).ToString(), holder, false);
+			ikonice[i] = Objekat(((LevelController.Ikonica)i).ToString(), holder, false);
 		}
 		return ikonice;
 	}

@@ -22,15 +22,13 @@ public class SettingsTests : EngineTest {
 		Komunikacija.moguNotifikacije = true;
 		GameObject nivo = new GameObject("LevelHolder");
 		nivo.AddComponent<Animator>();
-		GameObject drzac = new GameObject("DrawerHolder");
-		drzac.transform.SetParent(nivo.transform);
+		GameObject drzac = Objekat("DrawerHolder", nivo.transform);
 		new GameObject("LevelDugme").transform.SetParent(nivo.transform);
-		GameObject drawerGO = HudScena.Iskljucen("Drawer");
+		GameObject drawerGO = Iskljucen("Drawer");
 		drawerGO.transform.SetParent(drzac.transform);
 		drawer = drawerGO.AddComponent<Drawer>();
 		drawer.input = new GameObject("input").AddComponent<UnityEngine.UI.InputField>();
-		GameObject ekran = new GameObject("Settings");
-		ekran.SetActive(false);
+		GameObject ekran = Iskljucen("Settings");
 		ekran.transform.SetParent(drawerGO.transform);
 		ekran.SetActive(true);
 		s = ekran.AddComponent<SettingsScreenController>();
@@ -47,8 +45,8 @@ public class SettingsTests : EngineTest {
 			h.Dugme(ime, legal.transform);
 		}
 
-		LoaderController.loaderController = HudScena.Iskljucen<LoaderController>("LoaderController");
-		GameObject tutorijal = HudScena.Iskljucen("LoaderTutorijal");
+		LoaderController.loaderController = Iskljucen<LoaderController>("LoaderController");
+		GameObject tutorijal = Iskljucen("LoaderTutorijal");
 		Loader loader = tutorijal.AddComponent<Loader>();
 		loader.sceneForLoad = 11;
 		loader.loader_bar = new GameObject("loader_bar").transform;

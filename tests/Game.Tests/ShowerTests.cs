@@ -1,4 +1,5 @@
 using UnityEngine;
+using static EngineTest;
 using Xunit;
 
 /// <summary>
@@ -20,28 +21,13 @@ public class TusScena {
 	public GameObject zatvori;
 	public TextMesh brojNovcica;
 
-	static GameObject Objekat(string ime, Transform roditelj, bool aktivan = true) {
-		GameObject go = new GameObject(ime);
-		go.transform.SetParent(roditelj);
-		go.SetActive(aktivan);
-		return go;
-	}
-
-	static GameObject Novcic(string ime, Transform roditelj) {
-		GameObject go = Objekat(ime, roditelj, false);
-		Objekat("slika", go.transform);
-		return go;
-	}
-
 	public static TusScena Napravi() {
 		KucaScena.NovoPokretanje();
 		Application.LoadLevel(MainSetterController.babySanta_TusiranjeScene_Index);
 		Engine.RequestedScenes.Clear();
 		TusScena t = new TusScena();
-		GameObject prefabi = new GameObject("prefabi");
-		prefabi.SetActive(false);
-		GameObject koren = new GameObject("SceneMainController_Tusiranje");
-		koren.SetActive(false);
+		GameObject prefabi = Iskljucen("prefabi");
+		GameObject koren = Iskljucen("SceneMainController_Tusiranje");
 		SceneMainController_Tusiranje glavna = koren.AddComponent<SceneMainController_Tusiranje>();
 		GameObject cela = glavna.WholeSceneParrent = Objekat("WholeSceneParrent", koren.transform, false);
 
@@ -52,26 +38,24 @@ public class TusScena {
 		t.hudKamera = Objekat("HudCamera", cela.transform).AddComponent<Camera>();
 		t.hudKamera.orthographic = true;
 		t.hudKamera.transform.position = new Vector3(1000f, 0f, 0f);
-		glavna.scene2dController = KucaScena.Deo<Scene2dController>("Scene2dController", cela.transform);
+		glavna.scene2dController = Deo<Scene2dController>("Scene2dController", cela.transform);
 		glavna.scene2dController.HudCamera = t.hudKamera;
-		glavna.soundController = KucaScena.Deo<SoundController>("SoundController", cela.transform);
-		glavna.coinsSetter = KucaScena.Deo<CoinsSetter>("CoinsSetter", cela.transform);
-		t.brojNovcica = glavna.coinsSetter.brojCoinaTXT = Objekat("brojCoina", glavna.coinsSetter.transform).AddComponent<TextMesh>();
-		GameObject grafike = Objekat("GrafikeCoinsHolderDugme", cela.transform);
-		Objekat("ikonica", Objekat("grafika", grafike.transform).transform).transform.position = new Vector3(1002f, 4f, 5f);
+		glavna.soundController = Deo<SoundController>("SoundController", cela.transform);
+		glavna.coinsSetter = ScenaZaSobe.BrojacNovcica(cela.transform, new Vector3(1002f, 4f, 5f));
+		t.brojNovcica = glavna.coinsSetter.brojCoinaTXT;
 
-		MainModelController_Tusiranje model = glavna.mainModelControllerTusiranje = KucaScena.Deo<MainModelController_Tusiranje>("MainModel", cela.transform);
+		MainModelController_Tusiranje model = glavna.mainModelControllerTusiranje = Deo<MainModelController_Tusiranje>("MainModel", cela.transform);
 		model.gameObject.AddComponent<Animator>();
 		t.pena = model.drzacPene = Objekat("drzacPene", model.transform).transform;
 		t.pena.position = new Vector3(0f, 0f, 70f);
 
-		KontrolaAnimacijaTusiranje animacije = glavna.kontrolaAnimacija_Tusiranje = KucaScena.Deo<KontrolaAnimacijaTusiranje>("Animacije", cela.transform);
+		KontrolaAnimacijaTusiranje animacije = glavna.kontrolaAnimacija_Tusiranje = Deo<KontrolaAnimacijaTusiranje>("Animacije", cela.transform);
 		animacije.kojiZvuk = glavna.soundController;
 		animacije.ObjekatZaSlusanje = Objekat("ObjekatZaSlusanje", animacije.transform, false);
 		animacije.parentRukeZaTut = Objekat("parentRukeZaTut", animacije.transform);
 		animacije.ShareEkran = Objekat("ShareEkran", animacije.transform, false);
 
-		TusiranjeSoba soba = t.soba = KucaScena.Deo<TusiranjeSoba>("TusiranjeSoba", cela.transform);
+		TusiranjeSoba soba = t.soba = Deo<TusiranjeSoba>("TusiranjeSoba", cela.transform);
 		animacije.tusiranjeSoba = soba;
 		soba.animacije = animacije;
 		soba.HudCamera = t.hudKamera;
@@ -107,20 +91,13 @@ public class TusScena {
 		soba.ProjektorStrokaDete = Objekat("ProjektorStrokaDete", soba.transform, false);
 		soba.ProjektorStrokaDedaGlava = Objekat("ProjektorStrokaDedaGlava", soba.transform, false);
 		soba.ProjektorStrokaDedaTelo = Objekat("ProjektorStrokaDedaTelo", soba.transform, false);
-		soba.novcic = Novcic("novcic", soba.transform);
-		soba.novcic2 = Novcic("novcic2", soba.transform);
-		soba.novcic3 = Novcic("novcic3", soba.transform);
+		soba.novcic = ScenaZaSobe.Novcic("novcic", soba.transform);
+		soba.novcic2 = ScenaZaSobe.Novcic("novcic2", soba.transform);
+		soba.novcic3 = ScenaZaSobe.Novcic("novcic3", soba.transform);
 		soba.zvezdiceEfekat = Objekat("zvezdice", prefabi.transform);
 		soba.zvezdiceEfekat.AddComponent<KretanjeZvezdica>();
 
-		t.loader = soba.LoaderZaSobuKupatilo = Objekat("LoaderZaSobuKupatilo", cela.transform, false);
-		LoaderGlavna l = t.loader.AddComponent<LoaderGlavna>();
-		l.sceneForLoad = MainSetterController.babySanta_MainScene_Index;
-		l.loader_bar = Objekat("loader_bar", t.loader.transform).transform;
-		l.logoi = new GameObject[5];
-		for (int i = 0; i < 5; i++) {
-			l.logoi[i] = Objekat("logo" + i, t.loader.transform);
-		}
+		t.loader = soba.LoaderZaSobuKupatilo = ScenaZaSobe.Loader("LoaderZaSobuKupatilo", cela.transform, MainSetterController.babySanta_MainScene_Index);
 		t.zatvori = Objekat("CloseDuggme", cela.transform);
 		t.zatvori.transform.position = new Vector3(1002f, 4f, 5f);
 		t.zatvori.AddComponent<BoxCollider>();
@@ -191,10 +168,7 @@ public class ShowerTests : EngineTest {
 		Engine.RunSeconds(1.5f);
 		Assert.Equal(120, CoinsDiamondsController.VratiBrojCoina());
 
-		Engine.MouseButtonDown(t.hudKamera.WorldToScreenPoint(t.zatvori.transform.position));
-		Engine.RunFrame();
-		Engine.MouseButtonUp(t.hudKamera.WorldToScreenPoint(t.zatvori.transform.position));
-		Engine.RunFrame();
+		Tapni(t.hudKamera, t.zatvori);
 		Assert.True(global::PlayerPrefs.HasKey("UsaoUSobuZaTusiranje"));
 		Assert.Equal(new[] { 12 }, Engine.RequestedScenes.ToArray());
 		Assert.Equal(MainSetterController.babySanta_MainScene_Index, MedjuScenaLoader.sceneForLoadMedjuscena);

@@ -1,4 +1,5 @@
 using UnityEngine;
+using static EngineTest;
 using Xunit;
 
 /// <summary>
@@ -17,52 +18,28 @@ public class ZubiScena {
 	public Transform pena;
 	public TextMesh brojNovcica;
 
-	static GameObject Objekat(string ime, Transform roditelj, bool aktivan = true) {
-		GameObject go = new GameObject(ime);
-		go.transform.SetParent(roditelj);
-		go.SetActive(aktivan);
-		return go;
-	}
-
-	static GameObject Novcic(string ime, Transform roditelj) {
-		GameObject go = Objekat(ime, roditelj, false);
-		Objekat("slika", go.transform);
-		return go;
-	}
-
-	static GameObject Kolajder(string ime, Transform roditelj, Vector3 pozicija) {
-		GameObject go = Objekat(ime, roditelj);
-		go.transform.position = pozicija;
-		go.AddComponent<BoxCollider>().size = new Vector3(0.8f, 0.8f, 0.8f);
-		return go;
-	}
-
 	public static ZubiScena Napravi() {
 		KucaScena.NovoPokretanje();
 		Application.LoadLevel(MainSetterController.babySanta_PranjeZubaScene_Index);
 		Engine.RequestedScenes.Clear();
 		ZubiScena z = new ZubiScena();
-		GameObject prefabi = new GameObject("prefabi");
-		prefabi.SetActive(false);
-		GameObject koren = new GameObject("SceneMainController_PranjeZuba");
-		koren.SetActive(false);
+		GameObject prefabi = Iskljucen("prefabi");
+		GameObject koren = Iskljucen("SceneMainController_PranjeZuba");
 		SceneMainController_PranjeZuba glavna = koren.AddComponent<SceneMainController_PranjeZuba>();
 		Transform cela = (glavna.WholeSceneParrent = Objekat("WholeSceneParrent", koren.transform, false)).transform;
 
 		z.kamera = Objekat("HudCamera", cela).AddComponent<Camera>();
 		z.kamera.orthographic = true;
 		z.kamera.transform.position = new Vector3(0f, 0f, -20f);
-		glavna.scene2dController = KucaScena.Deo<Scene2dController>("Scene2dController", cela);
+		glavna.scene2dController = Deo<Scene2dController>("Scene2dController", cela);
 		glavna.scene2dController.HudCamera = z.kamera;
-		glavna.soundController = KucaScena.Deo<SoundController>("SoundController", cela);
-		glavna.cetkiCaAnimatorScript = KucaScena.Deo<CetkicaAnimatorScript>("CetkicaAnimator", cela);
+		glavna.soundController = Deo<SoundController>("SoundController", cela);
+		glavna.cetkiCaAnimatorScript = Deo<CetkicaAnimatorScript>("CetkicaAnimator", cela);
 		glavna.cetkiCaAnimatorScript.gameObject.AddComponent<Animator>();
-		CoinsSetter novcici = KucaScena.Deo<CoinsSetter>("CoinsSetter", cela);
-		z.brojNovcica = novcici.brojCoinaTXT = Objekat("brojCoina", novcici.transform).AddComponent<TextMesh>();
-		GameObject grafike = Objekat("GrafikeCoinsHolderDugme", cela);
-		Objekat("ikonica", Objekat("grafika", grafike.transform).transform).transform.position = new Vector3(2f, 4f, -10f);
+		CoinsSetter novcici = ScenaZaSobe.BrojacNovcica(cela, new Vector3(2f, 4f, -10f));
+		z.brojNovcica = novcici.brojCoinaTXT;
 
-		z.model = glavna.mainModelControllerPranjeZuba = KucaScena.Deo<MainModelController_PranjeZuba>("MainModel", cela);
+		z.model = glavna.mainModelControllerPranjeZuba = Deo<MainModelController_PranjeZuba>("MainModel", cela);
 		z.model.gameObject.AddComponent<Animator>();
 		z.model.efekatKadOpereZube = Objekat("efekatKadOpereZube", z.model.transform, false);
 		z.pena = z.model.drzacPene = Objekat("drzacPene", z.model.transform).transform;
@@ -74,24 +51,24 @@ public class ZubiScena {
 		foreach (string red in new[] { "Dole", "Gore" }) {
 			string[] strane = { "Levo", "Sredina", "Desno" };
 			for (int i = 0; i < 3; i++) {
-				Kolajder("UstaKol" + red + strane[i], z.model.transform, new Vector3(i - 1f, red == "Dole" ? -1f : 1f, 0f));
+				Dugme("UstaKol" + red + strane[i], new Vector3(i - 1f, red == "Dole" ? -1f : 1f, 0f), z.model.transform, 0.8f);
 			}
 		}
 
-		KontrolaAnimacija_PranjeZuba animacije = glavna.kontrolaAnimacija_PranjeZuba = KucaScena.Deo<KontrolaAnimacija_PranjeZuba>("Animacije", cela);
+		KontrolaAnimacija_PranjeZuba animacije = glavna.kontrolaAnimacija_PranjeZuba = Deo<KontrolaAnimacija_PranjeZuba>("Animacije", cela);
 		animacije.ObjekatZaSlusanje = Objekat("ObjekatZaSlusanje", animacije.transform, false);
 		animacije.parentRukeZaTut = Objekat("parentRukeZaTut", animacije.transform);
 		animacije.ShareEkran = Objekat("ShareEkran", animacije.transform, false);
 
-		zalepiLevoCasa casa = KucaScena.Deo<zalepiLevoCasa>("Casa", cela);
+		zalepiLevoCasa casa = Deo<zalepiLevoCasa>("Casa", cela);
 		casa.transform.position = new Vector3(0f, -3f, -10f);
 		casa.GlavnaKamera = z.kamera;
 		Transform cetkicaCela = Objekat("CetkicaCela", casa.transform).transform;
 		cetkicaCela.localPosition = new Vector3(0.5f, 0f, 0f);
 		casa.cetkica = cetkicaCela;
-		z.cetkica = Kolajder("Cetkica", cetkicaCela, cetkicaCela.position);
+		z.cetkica = Dugme("Cetkica", cetkicaCela.position, cetkicaCela, 0.8f);
 
-		KontrolaPranjaZuba p = z.pranje = KucaScena.Deo<KontrolaPranjaZuba>("KontrolaPranjaZuba", cela);
+		KontrolaPranjaZuba p = z.pranje = Deo<KontrolaPranjaZuba>("KontrolaPranjaZuba", cela);
 		animacije.kontrolaPranjaZuba = p;
 		p.HudCamera = z.kamera;
 		p.animacijePranjeZuba = animacije;
@@ -102,25 +79,18 @@ public class ZubiScena {
 		p.penaPasta = Objekat("penaPasta", prefabi.transform);
 		p.penaPasta.AddComponent<CapsuleCollider>().enabled = false;
 		p.Hand = Objekat("Hand", p.transform, false);
-		p.novcic = Novcic("novcic", p.transform);
-		p.novcic2 = Novcic("novcic2", p.transform);
-		p.novcic3 = Novcic("novcic3", p.transform);
+		p.novcic = ScenaZaSobe.Novcic("novcic", p.transform);
+		p.novcic2 = ScenaZaSobe.Novcic("novcic2", p.transform);
+		p.novcic3 = ScenaZaSobe.Novcic("novcic3", p.transform);
 		p.zvezdiceEfekat = Objekat("zvezdice", prefabi.transform);
 		p.zvezdiceEfekat.AddComponent<KretanjeZvezdica>();
 		p.coinsSetter = novcici;
 
-		PranjeZubaSobaPosebnaScena soba = KucaScena.Deo<PranjeZubaSobaPosebnaScena>("PranjeZubaSoba", cela);
+		PranjeZubaSobaPosebnaScena soba = Deo<PranjeZubaSobaPosebnaScena>("PranjeZubaSoba", cela);
 		soba.HudCamera = z.kamera;
 		soba.animacijePranjeZuba = animacije;
-		soba.LoaderZaSobuKupatilo = Objekat("LoaderZaSobuKupatilo", cela, false);
-		LoaderGlavna l = soba.LoaderZaSobuKupatilo.AddComponent<LoaderGlavna>();
-		l.sceneForLoad = MainSetterController.babySanta_MainScene_Index;
-		l.loader_bar = Objekat("loader_bar", l.transform).transform;
-		l.logoi = new GameObject[5];
-		for (int i = 0; i < 5; i++) {
-			l.logoi[i] = Objekat("logo" + i, l.transform);
-		}
-		Kolajder("CloseDugme", cela, new Vector3(2f, 4f, -10f));
+		soba.LoaderZaSobuKupatilo = ScenaZaSobe.Loader("LoaderZaSobuKupatilo", cela, MainSetterController.babySanta_MainScene_Index);
+		Dugme("CloseDugme", new Vector3(2f, 4f, -10f), cela, 0.8f);
 
 		koren.SetActive(true);
 		Engine.RunFrame();
@@ -149,10 +119,7 @@ public class ZubiScena {
 	}
 
 	public void Tapni(string ime) {
-		Engine.MouseButtonDown(Ekran(ime));
-		Engine.RunFrame();
-		Engine.MouseButtonUp(Ekran(ime));
-		Engine.RunFrame();
+		EngineTest.Klik(Ekran(ime));
 	}
 }
 
