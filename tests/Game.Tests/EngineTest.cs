@@ -31,9 +31,14 @@ public abstract class EngineTest : IDisposable {
 		// machine unless a test starts the stand-in server and points it there.
 		Environment.SetEnvironmentVariable("GAME_WWW_BASE", "http://127.0.0.1:9");
 		Engine.Reset(DataFolder);
-		foreach (var (polje, vrednost) in pocetneStatike) polje.SetValue(null, vrednost);
+		StaticiNovogPokretanja();
 		UnityEngine.Random.InitState(1);
 		global::PlayerPrefs.listaItemaPrefs.Clear();
+	}
+
+	/// <summary>The game's statics at the values a new run of the game starts with.</summary>
+	public static void StaticiNovogPokretanja() {
+		foreach (var (polje, vrednost) in pocetneStatike) polje.SetValue(null, vrednost);
 	}
 
 	/// <summary>A new object holding the component T, as a scene would hold it.</summary>

@@ -8,8 +8,8 @@ using static EngineTest;
 /// through the statics SceneMainController publishes: HUD camera, sound, coins, screen flow, the full
 /// screens and dialogs (empty slots a test fills with its screen), the living room's daily reward check.
 /// The controllers whose Start would route the scene are kept switched off, as in a scene not yet
-/// entered; the statics are a new run's (ScenaZaSobe.NovoPokretanje), with the net on. Buttons are
-/// colliders in front of the HUD camera, tapped by press and release.
+/// entered; the statics are a new run's. Buttons are colliders in front of the HUD camera, tapped by
+/// press and release.
 /// </summary>
 public class HudScena {
 
@@ -21,8 +21,7 @@ public class HudScena {
 	int brojDugmadi;
 
 	public static HudScena Napravi() {
-		ScenaZaSobe.NovoPokretanje();
-		Komunikacija.ImaNet = true;
+		EngineTest.StaticiNovogPokretanja();
 		HudScena h = new HudScena();
 		Scene2dController s2 = Iskljucen<Scene2dController>("Scene2dController");
 		h.Kamera = new GameObject("HudCamera").AddComponent<Camera>();

@@ -514,53 +514,12 @@ public class ScenaZaSobe {
 	}
 
 	/// <summary>
-	/// The statics that survive a scene load and that the main scene reads, at the values a new run of
-	/// the game starts with.
+	/// The statics that survive a scene load at the values a new run of the game starts with, with the
+	/// net off.
 	/// </summary>
 	public static void NovoPokretanje() {
-		Komunikacija.prviUlazUGlavnuScenu = true;
-		Komunikacija.Chartboost = false;
-		Komunikacija.mainComunication = null;
-		Komunikacija.upaliShopIzBojanke = false;
-		Komunikacija.upaliShopIzJelku = false;
-		Komunikacija.upaliMikrofonGlavnaScena = false;
-		Komunikacija.upaliVolumeEkran = false;
-		Komunikacija.updateDostupan = false;
-		Komunikacija.blokirajSlusanjeZbogVidea = false;
-		Komunikacija.prikaziSpecial = false;
-		Komunikacija.notifTest = false;
+		EngineTest.StaticiNovogPokretanja();
 		Komunikacija.ImaNet = false;
-		Komunikacija.moguNotifikacije = true;
-		Komunikacija.notifDozvojene = true;
-		Komunikacija.mozeDisable = true;
-		ScreenFlowController.izMiniIgrica = false;
-		ScreenFlowController.RasteSad = false;
-		ScreenFlowController.lastSelectedRoom = ScreenFlowController.roomEnum.LivingRoom;
-		ScreenFlowController.MainModelEyesMaterialSceneTusiranjaPranjaZuba = null;
-		EnergyController.umoranJe = EnergyController.prljavJe = EnergyController.pishkiMuSe = EnergyController.gladanJe = false;
-		EnergyController.smorenJe = EnergyController.bolestanJe = EnergyController.prljaviZubi = false;
-		EnergyController.odigraoMiniIgricu = false;
-		EnergyController.odigraoBojankicu = false;
-		BedRoom2DController.spavaAvatar = false;
-		LivingRoom2DController.mazisGa = false;
-		LivingRoom2DController.golickasGaPercetom = false;
-		MisijeGlavnaKontrola.kontrolaMisija = null;
-		Dialogs2DController.aktivanDijalog = false;
-		LevelUpEkran.posleLevelUp = false;
-		AnimationController.zabranaKlika = false;
-		AnimationController.RadujeSeZbogPromeneDekora = false;
-		AnimationController.PromenioOutfit = false;
-		NativeAdKontroler.ad_loaded = false;
-		FrizideriSvi.shopIzFrizidera = false;
-		MainModelController.defaultExceptionOutfit = null;
-		PodesiAvataraKadNeRaste.mainModelInstance = null;
-		LivingRoom2DController.DressUpIzDnevne = false;
-		KitchenRoom2DController.DressUpIzKuhinje = false;
-		BathRoom2DController.DressUpIzKupatilo = false;
-		BedRoom2DController.DressUpIzSpavace = false;
-		PranjeZubaSoba.DressUpIzPranjaZuba = false;
-		LevelController.level = 1;
-		DecorDnevnaSoba.decorDnevnaSoba = null;
 	}
 
 	void NapraviModel() {
