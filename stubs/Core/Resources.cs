@@ -1,6 +1,6 @@
-// Stand-in for UnityEngine.Resources and TextAsset (Unity engine): text assets are files under the game's
-// Resources/ folder beside the built game, found by their path without the extension; no art ships, so
-// anything else is null.
+// Stand-in for UnityEngine.Resources and TextAsset (Unity engine): files under the game's Resources/ folder
+// beside the built game, found by their path without the extension: a PNG is a Texture2D (or a Sprite when one
+// is asked for), any other file a text asset. Anything else is null.
 using System;
 using System.IO;
 
@@ -28,13 +28,18 @@ namespace UnityEngine {
 		}
 
 		public static Object Load(string path, Type systemTypeInstance) {
-			if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
 			string dir = Path.Combine(Folder, Path.GetDirectoryName(path) ?? "");
 			if (!Directory.Exists(dir)) return null;
 			foreach (string fajl in Directory.GetFiles(dir, Path.GetFileName(path) + ".*")) {
-				if (Path.GetFileNameWithoutExtension(fajl) == Path.GetFileName(path)) {
+				if (Path.GetFileNameWithoutExtension(fajl) != Path.GetFileName(path)) continue;
+				if (Path.GetExtension(fajl).ToLowerInvariant() != ".png") {
+					if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
 					return new TextAsset(File.ReadAllText(fajl)) { name = Path.GetFileName(path) };
 				}
+				if (systemTypeInstance == typeof(Sprite)) return new Sprite { name = Path.GetFileName(path) };
+				if (!systemTypeInstance.IsAssignableFrom(typeof(Texture2D))) return null;
+				Texture2D slika = new Texture2D(2, 2, TextureFormat.ARGB32, false) { name = Path.GetFileName(path) };
+				return slika.LoadImage(File.ReadAllBytes(fajl)) ? slika : null;
 			}
 			return null;
 		}

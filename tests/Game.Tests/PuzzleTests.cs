@@ -10,13 +10,11 @@ public class PuzzleTests : MiniGameTestsBase {
 	/// <summary>
 	/// The puzzle scene as it holds its objects: the camera, the board (pozadina2), the gallery
 	/// photo, the piece prefab (kept out of the live scene under an inactive holder) and the level
-	/// control with its end screen. The chosen picture is art (Resources "Puzzle/Start/Slike/n"), so
-	/// Start stops where it reads the picture's size; the test hands it a 400x400 picture and runs
-	/// the rest of Start: lay out, then shuffle.
+	/// control with its end screen. Its Start reads the picture (the blank square "0" that ships),
+	/// lays the pieces out and shuffles them.
 	/// </summary>
 	void Scena(int mod) {
 		MostIScena(32);
-		global::PlayerPrefs.SetString("NazivSlike", "7");
 		global::PlayerPrefs.SetInt("puzzleMode", mod);
 		global::PlayerPrefs.SetInt("MuzikaOn", 1);
 		Puzzle.brojPobeda = 0;
@@ -45,16 +43,6 @@ public class PuzzleTests : MiniGameTestsBase {
 		puzzle.nagradaTxt1 = Tekst("Nagrada1");
 		puzzle.nagradaTxt2 = Tekst("Nagrada2");
 		kontrola.SetActive(true);
-		Engine.RunFrame();
-		Assert.IsType<System.NullReferenceException>(Assert.Single(Engine.Exceptions));
-		Engine.Exceptions.Clear();
-
-		Puzzle.IMG = new Texture2D(400, 400, TextureFormat.RGB24, false);
-		Puzzle.brojKomY = Mathf.CeilToInt((float)Puzzle.brojKomX * Puzzle.IMG.height / Puzzle.IMG.width);
-		Puzzle.ukupanBrKom = Puzzle.brojKomX * Puzzle.brojKomY;
-		puzzle.RasporediElemente(Puzzle.brojKomX, Puzzle.brojKomY);
-		puzzle.PosAreSet = true;
-		puzzle.PromesajKomadiceGoreDole();
 		Engine.RunSeconds(1.2f);
 	}
 
@@ -102,7 +90,8 @@ public class PuzzleTests : MiniGameTestsBase {
 		Assert.True(puzzle.nagradaAnim.activeSelf);
 		Assert.Equal("+5", puzzle.nagradaTxt1.text);
 		Assert.Equal(105, CoinsDiamondsController.VratiBrojCoina());
-		Assert.Equal("ss", global::PlayerPrefs.GetString("puzzleSolved7"));
+		Assert.Equal("ss", global::PlayerPrefs.GetString("puzzleSolved0"));
+		Assert.NotNull(GameObject.Find("GallerySetPhoto").GetComponent<SpriteRenderer>().sprite);
 		Assert.Equal(1, Puzzle.brojPobeda);
 		Assert.Empty(Engine.Exceptions);
 	}
