@@ -49,6 +49,12 @@ namespace UnityEngine {
 			objekti.Add(go);
 		}
 
+		// A prefab is an asset, not a scene object: it and its children leave the scene's objects.
+		internal static void IzbaciIzScene(GameObject go) {
+			foreach (Transform dete in go.transform.deca) IzbaciIzScene(dete.gameObject);
+			objekti.Remove(go);
+		}
+
 		/// <summary>A clean engine: no objects, time zero, no input, the data folder given (a new temporary one when
 		/// null) with the prefs read from it.</summary>
 		public static void Reset(string dataFolder = null) {

@@ -1,7 +1,9 @@
 // Stand-in for UnityEngine.Resources and TextAsset (Unity engine): files under the game's Resources/ folder
 // beside the built game, found by their path without the extension: a PNG is a Texture2D (or a Sprite when one
-// is asked for), any other file a text asset. Anything else is null.
+// is asked for), any other file a text asset. Prefabs are not written: whoever builds the scene content hands
+// them in under their path (AddPrefab, stand-in only). Anything else is null.
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace UnityEngine {
@@ -23,11 +25,28 @@ namespace UnityEngine {
 
 		public static string Folder = Path.Combine(AppContext.BaseDirectory, "Resources");
 
+		static readonly Dictionary<string, GameObject> prefabi = new Dictionary<string, GameObject>();
+
+		static Resources() {
+			Engine.OnReset(() => prefabi.Clear());
+		}
+
+		/// <summary>Stand-in only: the prefab saved under that path, as the editor keeps it: out of the scene (nothing
+		/// finds, wakes or runs it; build it switched off) and active, so its copies wake as they join the scene.</summary>
+		public static void AddPrefab(string path, GameObject prefab) {
+			Engine.IzbaciIzScene(prefab);
+			prefab.aktivanSam = true;
+			prefabi[path] = prefab;
+		}
+
 		public static Object Load(string path) {
 			return Load(path, typeof(Object));
 		}
 
 		public static Object Load(string path, Type systemTypeInstance) {
+			if (prefabi.TryGetValue(path, out GameObject prefab)) {
+				return systemTypeInstance.IsInstanceOfType(prefab) ? prefab : null;
+			}
 			string dir = Path.Combine(Folder, Path.GetDirectoryName(path) ?? "");
 			if (!Directory.Exists(dir)) return null;
 			foreach (string fajl in Directory.GetFiles(dir, Path.GetFileName(path) + ".*")) {

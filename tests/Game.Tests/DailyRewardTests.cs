@@ -9,8 +9,8 @@ public class DailyRewardTests : EngineTest {
 	GameObject claim;
 
 	// The calendar of 30 days as the scene holds it: day d gives 100*(d+1) coins; day 0 also three
-	// of drink 2, day 4 also the day-5 items. The slider, chests, card holder and the reward screen
-	// (full screen 17) with its claim and close buttons.
+	// of drink 2 (food icon 1), day 4 also the day-5 items. The slider, chests, card holder, the card
+	// prefab (Karte/CardsWrap) and the reward screen (full screen 17) with its claim and close buttons.
 	void Scena() {
 		h = HudScena.Napravi();
 		Nagrade k = h.DnevneNagrade;
@@ -20,7 +20,7 @@ public class DailyRewardTests : EngineTest {
 			Nagrade.Nagrade dan = new Nagrade.Nagrade { kojiDan = "Dan" + d };
 			Nagrade.Karta koini = new Nagrade.Karta { imeKarte = "koini", tipKarte = Nagrade.TipKarte.Novcic, brojNovcica = 100 * (d + 1) };
 			if (d == 0) {
-				Nagrade.Karta hrana = new Nagrade.Karta { imeKarte = "sok", tipKarte = Nagrade.TipKarte.Hrana, hrane = new Nagrade.TipoviHrane { kojaHrana = Nagrade.TipHrane.Drinks, redBrojHrane = 2, kolicinaHrane = 3 } };
+				Nagrade.Karta hrana = new Nagrade.Karta { imeKarte = "sok", tipKarte = Nagrade.TipKarte.Hrana, hrane = new Nagrade.TipoviHrane { kojaHrana = Nagrade.TipHrane.Drinks, redBrojHrane = 2, kolicinaHrane = 3, ikonicaHrana = 1 } };
 				dan.sveKarte = new[] { koini, hrana };
 			} else if (d == 4) {
 				dan.sveKarte = new[] { koini, new Nagrade.Karta { imeKarte = "kapa", tipKarte = Nagrade.TipKarte.Item, itemi = new Nagrade.Items[1] { new Nagrade.Items() } } };
@@ -45,6 +45,18 @@ public class DailyRewardTests : EngineTest {
 		}
 		k.holderKarte = new GameObject("holderKarte").transform;
 		k.holderKarte.SetParent(ekranGO.transform);
+
+		// The card: its animator three levels down, the coin and diamond icons, the amount, the food icons.
+		GameObject karta = Objekat("CardsWrap", null, false);
+		Transform deo = karta.transform;
+		for (int i = 0; i < 3; i++) deo = Objekat("deo" + i, deo).transform;
+		deo.gameObject.AddComponent<Animator>();
+		PodesiKartu podesi = karta.AddComponent<PodesiKartu>();
+		podesi.novcicIco = Objekat("novcic", karta.transform);
+		podesi.dijamantIco = Objekat("dijamant", karta.transform);
+		podesi.dobitak = Komponenta<TextMesh>("dobitak", karta.transform);
+		podesi.ikoniceHrane = Objekti("hrana", 2, karta.transform);
+		Resources.AddPrefab("Karte/CardsWrap", karta);
 
 		DialyRewardEkran ekran = ekranGO.AddComponent<DialyRewardEkran>();
 		k.dilayRewardEkran = ekran;
@@ -87,8 +99,26 @@ public class DailyRewardTests : EngineTest {
 		Assert.Equal(1100, CoinsDiamondsController.VratiBrojCoina());
 		Assert.Equal(new[] { 0, 0, 3, 0, 0, 0, 0, 0 }, PlayerPrefsX.GetIntArray("kolicinaNamirnicaDrinks", 0, 8));
 		Assert.True(global::PlayerPrefs.HasKey("PokupioDnevnuNagradu0"));
-		// The card shown for each reward is a prefab (Karte/CardsWrap): no art is written.
-		Assert.Contains(Engine.Exceptions, e => e.StackTrace.Contains("DialyRewardEkran.InstancirajPodesiKartu"));
+		Assert.Equal(1, h.DnevneNagrade.holderKarte.childCount);
+		PodesiKartu karta = h.DnevneNagrade.holderKarte.GetChild(0).GetComponent<PodesiKartu>();
+		Assert.False(karta.dijamantIco.activeSelf);
+		Assert.Equal("100", karta.dobitak.text);
+
+		// The day's second card takes the first one's place; the next claim clears the last card.
+		Engine.RunSeconds(0.6f);
+		h.Tapni(claim);
+		Engine.RunSeconds(0.8f);
+		Assert.False(karta);
+		Assert.Equal(1, h.DnevneNagrade.holderKarte.childCount);
+		karta = h.DnevneNagrade.holderKarte.GetChild(0).GetComponent<PodesiKartu>();
+		Assert.True(karta.ikoniceHrane[1].activeSelf);
+		Assert.False(karta.dobitak.gameObject.activeSelf);
+		h.Tapni(claim);
+		Engine.RunSeconds(0.5f);
+		Assert.Equal(0, h.DnevneNagrade.holderKarte.childCount);
+		Assert.False(h.DnevneNagrade.DugmeNagrade.activeSelf);
+		Assert.Equal(1100, CoinsDiamondsController.VratiBrojCoina());
+		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]

@@ -16,7 +16,7 @@ public class MissionTests : EngineTest {
 		misije = new GameObject("MisijeGlavnaKontrola").AddComponent<MisijeGlavnaKontrola>();
 		misije.spisakZadataka = new MisijeGlavnaKontrola.ZadaciFinalno();
 		misije.spisakZadataka.Add(new Zadaci { ime_zadatka = "prviUlaz", idmisije = 0, samoJedanZadatak = true, brojMisijaKojeTrebaIzvrsiti = 1, brojDijamanata = 50 });
-		misije.spisakZadataka.Add(new Zadaci { ime_zadatka = "fotografisanje", idmisije = 47, viseRazlicitihZadataka = true, brojMisijaKojeTrebaIzvrsiti = 3, brojDijamanata = 100 });
+		misije.spisakZadataka.Add(new Zadaci { ime_zadatka = "fotografisanje", idmisije = 47, xmlBrojZaImeMisije = 47, viseRazlicitihZadataka = true, brojMisijaKojeTrebaIzvrsiti = 3, brojDijamanata = 100 });
 		misije.spisakZadataka.Add(new Zadaci { ime_zadatka = "kupanje", idmisije = 7, viseIstihZadataka = true, brojMisijaKojeTrebaIzvrsiti = 2, brojDijamanata = 70 });
 		if (cetvrta) {
 			misije.spisakZadataka.Add(new Zadaci { ime_zadatka = "zubi", idmisije = 41, samoJedanZadatak = true, brojMisijaKojeTrebaIzvrsiti = 1, brojDijamanata = 30 });
@@ -26,20 +26,30 @@ public class MissionTests : EngineTest {
 		kontrola.sliderHolder.SetParent(h.Ekrani[(int)FullScreenController.uloga.MisijeEkran].transform);
 		znak = new GameObject("brojNeSakupljenih");
 		kontrola.brojNeSakupljenihMisija = new[] { znak };
+		kontrola.xmlParser = kontrola.gameObject.AddComponent<xmlParserText>();
 		kontrola.gameObject.SetActive(true);
 		KontrolaZadataka.kontrolaMisija = kontrola;
 		h.Ekrani[(int)FullScreenController.uloga.MisijeEkran].AddComponent<MisijaEkran>();
 		CoinsDiamondsController.PostaviBrojCoina(1000);
-	}
 
-	// A mission's row, as the prefab Misije/DugmeMisije gives it once DodajDugme has named it (the
-	// prefab is art: not written).
-	GameObject Red(int misija) {
-		GameObject red = Objekat("MisijaDugme" + misija, kontrola.sliderHolder);
+		// A mission's row (the prefab Misije/DugmeMisije): its texts, progress bar, reward graphics
+		// and collect button.
+		GameObject red = Objekat("DugmeMisije", null, false);
 		red.AddComponent<RectTransform>();
 		red.AddComponent<Animator>();
-		h.Dugme("CollectDugme" + misija, red.transform).AddComponent<Animator>();
-		return red;
+		PodesiDugmeZaMisije p = red.AddComponent<PodesiDugmeZaMisije>();
+		p.grafikaNijeUzetaNagrada = Objekat("nijeUzeta", red.transform);
+		p.grafikaUzetaNagrada = Objekat("uzeta", red.transform);
+		p.loaderBar = Komponenta<UnityEngine.UI.Image>("loaderBar", red.transform);
+		p.imeMisije2TXT = Komponenta<UnityEngine.UI.Text>("ime", red.transform);
+		p.loaderOdnos2TXT = Komponenta<UnityEngine.UI.Text>("odnos", red.transform);
+		p.brojDijamanataTXT = Komponenta<UnityEngine.UI.Text>("dijamanti", red.transform);
+		p.brojDijamanata4TXT = Komponenta<UnityEngine.UI.Text>("dijamanti4", red.transform);
+		p.rewardTXT = Komponenta<UnityEngine.UI.Text>("reward", red.transform);
+		p.collectTXT = Komponenta<UnityEngine.UI.Text>("collect", red.transform);
+		p.collectDugme = h.Dugme("CollectDugme", red.transform);
+		p.collectDugme.AddComponent<Animator>();
+		Resources.AddPrefab("Misije/DugmeMisije", red);
 	}
 
 	[Fact]
@@ -53,10 +63,15 @@ public class MissionTests : EngineTest {
 		Assert.Equal("ispunjen", global::PlayerPrefs.GetString("zadatak1"));
 		Assert.True(znak.activeSelf);
 
-		Red(0);
-		GameObject red1 = Red(1);
-		Red(2);
 		ScreenFlowController.screenFlowController.UpaliMisijeEkran();
+		Assert.Equal(3, kontrola.sliderHolder.childCount);
+		GameObject red1 = GameObject.Find("MisijaDugme1");
+		PodesiDugmeZaMisije p = red1.GetComponent<PodesiDugmeZaMisije>();
+		Assert.Equal("Mission 47", p.imeMisije2TXT.text);
+		Assert.Equal("3 / 3", p.loaderOdnos2TXT.text);
+		Assert.Equal("x100", p.brojDijamanataTXT.text);
+		Assert.True(p.grafikaNijeUzetaNagrada.activeSelf);
+		Assert.False(GameObject.Find("MisijaDugme0").GetComponent<PodesiDugmeZaMisije>().grafikaNijeUzetaNagrada.activeSelf);
 		h.Tapni(GameObject.Find("CollectDugme1"));
 		Engine.RunSeconds(1f);
 
@@ -81,9 +96,6 @@ public class MissionTests : EngineTest {
 		Assert.Equal(2, global::PlayerPrefs.GetInt("kupanje"));
 		Assert.True(global::PlayerPrefs.HasKey("zadatak2"));
 
-		Red(0);
-		Red(1);
-		Red(2);
 		ScreenFlowController.screenFlowController.UpaliMisijeEkran();
 		h.Tapni(GameObject.Find("CollectDugme2"));
 		Engine.RunSeconds(0.6f);
