@@ -52,9 +52,15 @@ namespace UnityEngine {
 			Engine.ZakaziUnistenje(o, t);
 		}
 
+		// Only a root object is kept (with all under it); for a child Unity warns and keeps nothing.
 		public static void DontDestroyOnLoad(Object o) {
 			GameObject go = o as GameObject ?? (o as Component)?.gameObject;
-			if (go) go.transform.root.gameObject.trajan = true;
+			if (!go) return;
+			if (go.transform.parent != null) {
+				Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects.");
+				return;
+			}
+			go.trajan = true;
 		}
 
 		public static Object Instantiate(Object original) {
