@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -22,8 +21,8 @@ public class NameTests : HudEkranTest {
 	}
 
 	// The on-screen keyboard the screen opened, which the player types into.
-	TouchScreenKeyboard Tastatura() {
-		return (TouchScreenKeyboard)typeof(NameYourPat).GetField("keyboard", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ekran);
+	static TouchScreenKeyboard Tastatura() {
+		return TouchScreenKeyboard.OpenKeyboard;
 	}
 
 	[Fact]
