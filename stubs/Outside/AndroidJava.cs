@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine.AndroidJavaClass / AndroidJavaObject (Unity engine) and for the game's
 // Android activity behind them: GetStatic<AndroidJavaObject>("currentActivity") gives the activity,
 // which records every Call in order (AndroidJavaObject.Pozivi) and prints it to the log. Call<T>
-// answers default(T). It never calls the game back.
+// answers default(T), but for ReturnCurrentAppVersion: the installed app's version, from the setting
+// GAME_APP_VERSION (unset: 0, unknown). It never calls the game back.
 using System;
 using System.Collections.Generic;
 
@@ -27,6 +28,10 @@ namespace UnityEngine {
 
 		public ReturnType Call<ReturnType>(string methodName, params object[] args) {
 			Zapisi(methodName, args);
+			if (methodName == "ReturnCurrentAppVersion") {
+				int.TryParse(Environment.GetEnvironmentVariable("GAME_APP_VERSION"), out int verzija);
+				return (ReturnType)(object)verzija;
+			}
 			return default(ReturnType);
 		}
 

@@ -14,6 +14,7 @@ public class GlavnaScena {
 
 	public SceneMainController scena;
 	public GameObject celaScena;
+	public ForcedUpdateScreen zaUpdate;
 	public GameObject[] sobe2D;
 	public GameObject[] sobe3D;
 	public GameObject[] ekrani;
@@ -83,6 +84,13 @@ public class GlavnaScena {
 		scena3d.sve3D = Objekat("sve3D", scena3d.transform);
 		sobe3D = scena3d.sobe3D = Objekti("soba3D", 7, scena3d.transform);
 		scena.Scene3dControllerGO = scena3d.gameObject;
+
+		// The forced-update screen waits switched off beside the whole scene, its buttons before the HUD camera.
+		zaUpdate = Iskljucen<ForcedUpdateScreen>("ForcedUpdateScreen");
+		zaUpdate.HudCamera = scena2d.HudCamera;
+		zaUpdate.soundControllerForcedUpdate = zaUpdate.gameObject.AddComponent<SoundControllerForcedUpdate>();
+		Dugme("OkDugme", new Vector3(0f, 0f, 5f), zaUpdate.transform);
+		scena.forcedUpdateScreen = zaUpdate;
 
 		FullScreenController puniEkrani = Ugasen<FullScreenController>("FullScreenController");
 		ekrani = puniEkrani.ekraniFullScreen = Objekti("ekran", 20, puniEkrani.transform);

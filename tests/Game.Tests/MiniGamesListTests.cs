@@ -95,14 +95,35 @@ public class MiniGamesListTests : MiniGameTestsBase {
 	}
 
 	[Fact]
-	public void NoForcedUpdateWhileTheHostsVersionIsUnknown() {
-		PrvaScena.Napravi();
-		global::PlayerPrefs.SetInt("dostupanUpdate", 5);
-		Engine.RunFrame();
+	public void AnInstalledVersionBelowTheListsShowsTheForcedUpdateOnTheFirstEntryAndItsButtonGoesToTheHost() {
+		string stara = Environment.GetEnvironmentVariable("GAME_APP_VERSION");
+		try {
+			// The list says update 5: installed 5 is up to date, installed 3 must update.
+			GlavnaScena g = null;
+			foreach (int verzija in new[] { 5, 3 }) {
+				Engine.Reset(DataFolder);
+				StaticiNovogPokretanja();
+				global::PlayerPrefs.DeleteAll();
+				Environment.SetEnvironmentVariable("GAME_APP_VERSION", verzija.ToString());
+				using (new ListServer()) {
+					PrvaScena.Napravi();
+					CekajDo(() => global::PlayerPrefs.HasKey("versionMiniGames"));
+				}
+				g = GlavnaScena.Napravi();
+				Assert.Equal(verzija == 3, g.zaUpdate.gameObject.activeSelf);
+				Assert.Equal(verzija == 5, g.celaScena.activeSelf);
+			}
 
-		// The stand-in host answers 0 for the installed version: the main scene opens as usual.
-		Assert.Contains(AndroidJavaObject.Pozivi, p => p.Method == "ReturnCurrentAppVersion");
-		Assert.False(ForcedUpdateHelper.CheckUpdateRequired());
+			Tapni(g.zaUpdate.HudCamera, GameObject.Find("OkDugme"));
+			Assert.Equal(new[] { "RateUS" }, HostPozivi("RazneFunkcije"));
+			Assert.False(g.zaUpdate.gameObject.activeSelf);
+			Assert.True(g.celaScena.activeSelf);
+			// A later entry in the same run goes straight to the scene.
+			Assert.True(GlavnaScena.Napravi().celaScena.activeSelf);
+			Assert.Empty(Engine.Exceptions);
+		} finally {
+			Environment.SetEnvironmentVariable("GAME_APP_VERSION", stara);
+		}
 	}
 
 	[Fact]
