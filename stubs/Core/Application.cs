@@ -1,8 +1,7 @@
 // Stand-in for UnityEngine.Application, Screen, SystemInfo and UnityEngine.SceneManagement.SceneManager
 // (Unity engine): the data folder, scene loads recorded by the Engine (the scenes' content is not written),
-// Quit and OpenURL recorded.
+// Quit recorded; OpenURL opens nothing.
 using System;
-using System.Collections.Generic;
 using System.IO;
 
 namespace UnityEngine {
@@ -32,14 +31,12 @@ namespace UnityEngine {
 
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static bool QuitRequested;
-		public static readonly List<string> OpenedUrls = new List<string>();
 
 		internal static void Resetuj(string novi) {
 			folder = novi;
 			loadedLevel = 0;
 			internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 			QuitRequested = false;
-			OpenedUrls.Clear();
 		}
 
 		public static void LoadLevel(int index) {
@@ -55,7 +52,6 @@ namespace UnityEngine {
 		}
 
 		public static void OpenURL(string url) {
-			OpenedUrls.Add(url);
 		}
 
 		/// <summary>Nothing is rendered: writes a blank PNG of the screen's size. As on a device, the name

@@ -95,10 +95,6 @@ namespace UnityEngine {
 			Engine.OtkaziInvoke(this, methodName);
 		}
 
-		public void CancelInvoke() {
-			Engine.OtkaziInvoke(this, null);
-		}
-
 		public Coroutine StartCoroutine(IEnumerator routine) {
 			return Engine.PokreniKorutinu(this, routine, null);
 		}
@@ -119,10 +115,6 @@ namespace UnityEngine {
 
 		public void StopCoroutine(string methodName) {
 			Engine.ZaustaviKorutine(this, methodName);
-		}
-
-		public void StopAllCoroutines() {
-			Engine.ZaustaviKorutine(this, null);
 		}
 	}
 }

@@ -17,9 +17,6 @@ namespace UnityEngine {
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") {
-		}
-
 		public GameObject(string name) : this(name, true) {
 		}
 
@@ -89,13 +86,6 @@ namespace UnityEngine {
 				if (c is T rezultat && c) return rezultat;
 			}
 			return default(T);
-		}
-
-		public Component GetComponent(Type tip) {
-			foreach (Component c in komponente) {
-				if (tip.IsInstanceOfType(c) && c) return c;
-			}
-			return null;
 		}
 
 		public void SetActive(bool value) {

@@ -6,18 +6,17 @@ using System.Collections.Generic;
 namespace UnityEngine {
 
 	public enum KeyCode {
-		None = 0, Escape = 27, Alpha1 = 49, Alpha2 = 50,
+		Escape = 27, Alpha1 = 49, Alpha2 = 50,
 		A = 97, B = 98, D = 100, F = 102, H = 104, K = 107, L = 108, N = 110, Q = 113, R = 114, S = 115, X = 120, Y = 121, Z = 122
 	}
 
 	public enum TouchPhase {
-		Began, Moved, Stationary, Ended, Canceled
+		Began
 	}
 
 	public struct Touch {
 		public TouchPhase phase;
 		public Vector2 position;
-		public int fingerId;
 	}
 
 	public static class Input {

@@ -5,21 +5,19 @@ namespace UnityEngine {
 
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
-		public static float unscaledDeltaTime { get; private set; }
 		public static float realtimeSinceStartup { get; private set; }
 		public static int frameCount { get; private set; }
 		public static float timeScale = 1f;
 
 		internal static void Napreduj(float trajanje) {
 			frameCount++;
-			unscaledDeltaTime = trajanje;
 			deltaTime = trajanje * timeScale;
 			time += deltaTime;
 			realtimeSinceStartup += trajanje;
 		}
 
 		internal static void Resetuj() {
-			time = deltaTime = unscaledDeltaTime = realtimeSinceStartup = 0f;
+			time = deltaTime = realtimeSinceStartup = 0f;
 			frameCount = 0;
 			timeScale = 1f;
 		}

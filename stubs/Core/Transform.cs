@@ -101,11 +101,6 @@ namespace UnityEngine {
 			set { rotation = Quaternion.Euler(value); }
 		}
 
-		public Vector3 localEulerAngles {
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
-		}
-
 		public Vector3 forward {
 			get { return rotation * Vector3.forward; }
 		}
@@ -123,10 +118,6 @@ namespace UnityEngine {
 
 		public void Translate(float x, float y, float z) {
 			position = position + rotation * new Vector3(x, y, z);
-		}
-
-		public void Translate(Vector3 v) {
-			Translate(v.x, v.y, v.z);
 		}
 
 		public void Rotate(float xAngle, float yAngle, float zAngle) {

@@ -8,9 +8,6 @@ namespace UnityEngine {
 		// Unity's default near clip plane: rays from the screen start there.
 		const float bliskaRavan = 0.3f;
 
-		bool imaZadatOdnos;
-		float zadatOdnos;
-
 		// The first enabled camera on an active object tagged "MainCamera".
 		public static Camera main {
 			get {
@@ -32,19 +29,12 @@ namespace UnityEngine {
 		public float orthographicSize { get; set; } = 5f;
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
-		// The width over the height of the camera's part of the screen, unless set.
+		// The width over the height of the camera's part of the screen.
 		public float aspect {
 			get {
-				if (imaZadatOdnos) {
-					return zadatOdnos;
-				}
 				float sirina, visina, x, y;
 				PikselniDeo(out x, out y, out sirina, out visina);
 				return sirina / visina;
-			}
-			set {
-				imaZadatOdnos = true;
-				zadatOdnos = value;
 			}
 		}
 

@@ -6,8 +6,6 @@ namespace UnityEngine.EventSystems {
 	}
 
 	public class PointerEventData {
-		public PointerEventData(EventSystem eventSystem) {
-		}
 	}
 
 	public interface IDragHandler {

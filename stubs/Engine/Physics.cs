@@ -12,7 +12,6 @@ namespace UnityEngine {
 	public struct RaycastHit {
 		public Collider collider { get; internal set; }
 		public Vector3 point { get; set; }
-		public float distance { get; set; }
 
 		public Transform transform {
 			get { return collider != null ? collider.transform : null; }
@@ -48,7 +47,6 @@ namespace UnityEngine {
 					pogodio = true;
 					najbliza = t;
 					hitInfo.collider = kolajder;
-					hitInfo.distance = t;
 					hitInfo.point = ray.GetPoint(t);
 				}
 			}

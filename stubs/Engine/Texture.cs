@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.Texture, Texture2D and TextureFormat (Unity engine): a texture keeps its
 // size and 8-bit pixels; EncodeToPNG writes a real PNG and LoadImage reads one back (8-bit RGB or
-// RGBA, not interlaced). Nothing is uploaded or drawn.
+// RGBA, not interlaced, filter 0 on every row as EncodeToPNG writes it). Nothing is uploaded or drawn.
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -167,37 +167,20 @@ namespace UnityEngine {
 			}
 
 			byte[] novi = new byte[sirina * visina * 4];
-			byte[] prethodni = new byte[red];
-			byte[] tekuci = new byte[red];
 			for (int r = 0; r < visina; r++) {
 				int s = r * (red + 1);
-				byte filter = sirovo[s];
-				for (int i = 0; i < red; i++) {
-					int levo = i >= kanali ? tekuci[i - kanali] : 0;
-					int gore = prethodni[i];
-					int goreLevo = i >= kanali ? prethodni[i - kanali] : 0;
-					int v = sirovo[s + 1 + i];
-					switch (filter) {
-						case 0: break;
-						case 1: v += levo; break;
-						case 2: v += gore; break;
-						case 3: v += (levo + gore) / 2; break;
-						case 4: v += Paeth(levo, gore, goreLevo); break;
-						default: return false;
-					}
-					tekuci[i] = (byte)v;
+				if (sirovo[s] != 0) {
+					return false;
 				}
 				int y = visina - 1 - r;
 				for (int x = 0; x < sirina; x++) {
 					int d = (y * sirina + x) * 4;
-					novi[d] = tekuci[x * kanali];
-					novi[d + 1] = tekuci[x * kanali + 1];
-					novi[d + 2] = tekuci[x * kanali + 2];
-					novi[d + 3] = kanali == 4 ? tekuci[x * kanali + 3] : (byte)255;
+					int i = s + 1 + x * kanali;
+					novi[d] = sirovo[i];
+					novi[d + 1] = sirovo[i + 1];
+					novi[d + 2] = sirovo[i + 2];
+					novi[d + 3] = kanali == 4 ? sirovo[i + 3] : (byte)255;
 				}
-				byte[] t = prethodni;
-				prethodni = tekuci;
-				tekuci = t;
 			}
 
 			width = sirina;
@@ -205,17 +188,6 @@ namespace UnityEngine {
 			format = TextureFormat.ARGB32;
 			pikseli = novi;
 			return true;
-		}
-
-		static int Paeth(int a, int b, int c) {
-			int p = a + b - c;
-			int pa = Math.Abs(p - a);
-			int pb = Math.Abs(p - b);
-			int pc = Math.Abs(p - c);
-			if (pa <= pb && pa <= pc) {
-				return a;
-			}
-			return pb <= pc ? b : c;
 		}
 
 		static void UpisiDeo(Stream izlaz, string vrsta, byte[] podaci) {

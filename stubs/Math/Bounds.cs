@@ -19,7 +19,6 @@ namespace UnityEngine {
 			center = (novMin + novMax) * 0.5f;
 			extents = (novMax - novMin) * 0.5f;
 		}
-		public void Encapsulate(Bounds bounds) { Encapsulate(bounds.min); Encapsulate(bounds.max); }
 
 		// Slab test; distance is where the ray enters the box (negative when it starts inside).
 		public bool IntersectRay(Ray ray, out float distance) {
@@ -42,7 +41,5 @@ namespace UnityEngine {
 			distance = tMin;
 			return true;
 		}
-
-		public override string ToString() { return "Center: " + center + ", Extents: " + extents; }
 	}
 }

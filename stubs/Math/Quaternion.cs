@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine.Quaternion (Unity engine): rotations with Unity's arithmetic; Euler angles in degrees, applied z, then x, then y.
 using System;
-using System.Globalization;
 
 namespace UnityEngine {
 	public struct Quaternion {
@@ -101,7 +100,5 @@ namespace UnityEngine {
 				(xy + wz) * v.x + (1f - xx - zz) * v.y + (yz - wx) * v.z,
 				(xz - wy) * v.x + (yz + wx) * v.y + (1f - xx - yy) * v.z);
 		}
-
-		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w); }
 	}
 }

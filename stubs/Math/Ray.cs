@@ -9,7 +9,5 @@ namespace UnityEngine {
 		public Vector3 direction { get { return smer; } set { smer = value.normalized; } }
 
 		public Vector3 GetPoint(float distance) { return origin + direction * distance; }
-
-		public override string ToString() { return "Origin: " + origin + ", Dir: " + direction; }
 	}
 }

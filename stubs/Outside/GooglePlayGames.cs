@@ -1,7 +1,7 @@
 // Stand-in for Google Play Games (GooglePlayGames, .BasicApi, .BasicApi.SavedGame): a local sign-in and
 // saved-games service. PlayGamesPlatform.Activate() makes it Social.Active; Authenticate signs the local
 // player in, SignOut ends it. Saved games are files under Application.persistentDataPath/PlayGamesSaves
-// (<name>.bin the data, <name>.meta the description and played seconds). Achievements, scores and the
+// (<name>.bin the data, <name>.meta the description). Achievements, scores and the
 // Show*UI calls are recorded in public static lists (Napredak, Koraci, Rezultati, PrikazaniEkrani).
 using System;
 using System.Collections.Generic;
@@ -61,8 +61,6 @@ namespace GooglePlayGames.BasicApi.SavedGame {
 	public class SavedGameMetadataUpdate {
 
 		internal string description;
-		internal TimeSpan? playedTime;
-		internal byte[] pngCoverImage;
 
 		public class Builder {
 			readonly SavedGameMetadataUpdate update = new SavedGameMetadataUpdate();
@@ -73,12 +71,10 @@ namespace GooglePlayGames.BasicApi.SavedGame {
 			}
 
 			public Builder WithUpdatedPlayedTime(TimeSpan playedTime) {
-				update.playedTime = playedTime;
 				return this;
 			}
 
 			public Builder WithUpdatedPngCoverImage(byte[] newPngCoverImage) {
-				update.pngCoverImage = newPngCoverImage;
 				return this;
 			}
 
@@ -100,11 +96,6 @@ namespace GooglePlayGames.BasicApi.SavedGame {
 	class SavedGameMetadata : ISavedGameMetadata {
 		public string Filename { get; internal set; }
 		public string Description { get; internal set; }
-		public TimeSpan TotalTimePlayed { get; internal set; }
-
-		public override string ToString() {
-			return "[SavedGame: " + Filename + ", " + Description + ", " + TotalTimePlayed + "]";
-		}
 	}
 
 	// The saved games of the signed-in player, kept as files on this machine.
@@ -124,9 +115,7 @@ namespace GooglePlayGames.BasicApi.SavedGame {
 			SavedGameMetadata m = new SavedGameMetadata { Filename = filename, Description = string.Empty };
 			string meta = Path.Combine(Folder, filename + ".meta");
 			if (File.Exists(meta)) {
-				string[] lines = File.ReadAllLines(meta);
-				m.Description = lines[0];
-				m.TotalTimePlayed = TimeSpan.FromSeconds(double.Parse(lines[1], System.Globalization.CultureInfo.InvariantCulture));
+				m.Description = File.ReadAllText(meta);
 			}
 			return m;
 		}
@@ -165,14 +154,8 @@ namespace GooglePlayGames.BasicApi.SavedGame {
 			if (updateForMetadata.description != null) {
 				m.Description = updateForMetadata.description;
 			}
-			if (updateForMetadata.playedTime.HasValue) {
-				m.TotalTimePlayed = updateForMetadata.playedTime.Value;
-			}
 			Directory.CreateDirectory(Folder);
-			File.WriteAllLines(Path.Combine(Folder, m.Filename + ".meta"), new string[] { m.Description, m.TotalTimePlayed.TotalSeconds.ToString(System.Globalization.CultureInfo.InvariantCulture) });
-			if (updateForMetadata.pngCoverImage != null) {
-				File.WriteAllBytes(Path.Combine(Folder, m.Filename + ".png"), updateForMetadata.pngCoverImage);
-			}
+			File.WriteAllText(Path.Combine(Folder, m.Filename + ".meta"), m.Description);
 			File.WriteAllBytes(Path.Combine(Folder, m.Filename + ".bin"), updatedBinaryData);
 			callback(SavedGameRequestStatus.Success, m);
 		}

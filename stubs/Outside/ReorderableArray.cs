@@ -1,13 +1,12 @@
 // Stand-in for Malee.ReorderableArray<T> (the runtime base class of an outside reorderable-list
 // package): a serializable list of items that the game's subclasses fill in the Inspector.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace Malee {
 
 	[Serializable]
-	public abstract class ReorderableArray<T> : IEnumerable<T> {
+	public abstract class ReorderableArray<T> {
 
 		public List<T> Array = new List<T>();
 
@@ -22,14 +21,6 @@ namespace Malee {
 
 		public void Add(T item) {
 			Array.Add(item);
-		}
-
-		public IEnumerator<T> GetEnumerator() {
-			return Array.GetEnumerator();
-		}
-
-		IEnumerator IEnumerable.GetEnumerator() {
-			return GetEnumerator();
 		}
 	}
 }

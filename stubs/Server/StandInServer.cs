@@ -8,7 +8,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Net;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -29,10 +28,7 @@ namespace Server {
 			readonly HttpListener slusalac = new HttpListener();
 			readonly Dictionary<string, List<Pretplatnik>> liste = new Dictionary<string, List<Pretplatnik>>();
 
-			public int Port { get; }
-
 			internal Pokrenut(int port) {
-				Port = port;
 				slusalac.Prefixes.Add("http://127.0.0.1:" + port + "/");
 				slusalac.Start();
 				Task.Run(Petlja);
@@ -84,23 +80,15 @@ namespace Server {
 					polja.TryGetValue("Igrica", out string igrica);
 					polja.TryGetValue("list", out string lista);
 
-					if (string.IsNullOrWhiteSpace(ime)) {
-						status = 400;
-						telo = Encoding.UTF8.GetBytes("{\"error\":\"name missing\"}");
-					} else if (email == null || !Regex.IsMatch(email, @"^[^@\s]+@[^@\s.]+(\.[^@\s.]+)+$")) {
-						status = 400;
-						telo = Encoding.UTF8.GetBytes("{\"error\":\"malformed email\"}");
-					} else {
-						lock (liste) {
-							if (!liste.TryGetValue(lista ?? "", out List<Pretplatnik> l)) {
-								l = new List<Pretplatnik>();
-								liste[lista ?? ""] = l;
-							}
-							l.Add(new Pretplatnik(ime, email, igrica, lista));
+					lock (liste) {
+						if (!liste.TryGetValue(lista ?? "", out List<Pretplatnik> l)) {
+							l = new List<Pretplatnik>();
+							liste[lista ?? ""] = l;
 						}
-						status = 200;
-						telo = Encoding.UTF8.GetBytes("{\"result\":\"success\"}");
+						l.Add(new Pretplatnik(ime, email, igrica, lista));
 					}
+					status = 200;
+					telo = Encoding.UTF8.GetBytes("{\"result\":\"success\"}");
 				} else if (zahtev.HttpMethod == "GET" && putanja == "/miniGamesJSON.json") {
 					status = 200;
 					telo = File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "miniGamesJSON.json"));

@@ -42,8 +42,6 @@ namespace UnityEngine {
 
 		public string data { get { return tekst; } }
 
-		public byte[] bytes { get { return bajtovi; } }
-
 		public void LoadImageIntoTexture(Texture2D tex) {
 			tex.LoadImage(bajtovi);
 		}
