@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// On the object brojacAchivement. Counts what the player does toward the achievements, keeps each
-/// count in prefs (AchBrojac_ plus the method's name, so it goes into saves) and reports to the
+/// On the object brojacAchivement. Reports what the player does toward the achievements to the
 /// GPlaySkripta on the GooglePlay object. GPlaySkripta has five achievement ids (0 to 4), so the
 /// calls share them by theme:
 /// 0 growing up (ToddlerAch, KidAch, TeenAch, Achievement_level_up),
@@ -10,99 +9,83 @@ using UnityEngine;
 /// 2 washing (Okupan, OpraoZube, Achievement_bathing_time),
 /// 3 playing and food (Achievement_poking_time, Achievement_hamburgers_time),
 /// 4 sharing (SherujSelfie).
-/// A milestone (the callers call it when it is reached) unlocks its achievement the first time
-/// only; a repeated action adds one step to its achievement every time.
+/// A milestone (the callers call it when it is reached) unlocks its achievement; a repeated action
+/// adds one step to its achievement every time.
 /// </summary>
 public class AchCounter : MonoBehaviour {
 
 	public void Achievement_bathing_time(){
-		Dostignuce("Achievement_bathing_time", 2);
+		Dostignuce(2);
 	}
 
 	public void Achievement_hamburgers_time(){
-		Dostignuce("Achievement_hamburgers_time", 3);
+		Dostignuce(3);
 	}
 
 	public void Achievement_level_up(){
-		Dostignuce("Achievement_level_up", 0);
+		Dostignuce(0);
 	}
 
 	public void Achievement_poking_time(){
-		Dostignuce("Achievement_poking_time", 3);
+		Dostignuce(3);
 	}
 
 	public void BackToBabyAch(){
-		Dostignuce("BackToBabyAch", 1);
+		Dostignuce(1);
 	}
 
 	public void ToddlerAch(){
-		Dostignuce("ToddlerAch", 0);
+		Dostignuce(0);
 	}
 
 	public void KidAch(){
-		Dostignuce("KidAch", 0);
+		Dostignuce(0);
 	}
 
 	public void TeenAch(){
-		Dostignuce("TeenAch", 0);
+		Dostignuce(0);
 	}
 
 	public void DrinkEnergyPotion(){
-		Korak("DrinkEnergyPotion", 1);
+		Korak(1);
 	}
 
 	public void DrinkHungryPotion(){
-		Korak("DrinkHungryPotion", 1);
+		Korak(1);
 	}
 
 	public void DrinkHealthPotion(){
-		Korak("DrinkHealthPotion", 1);
+		Korak(1);
 	}
 
 	public void Okupan(){
-		Korak("Okupan", 2);
+		Korak(2);
 	}
 
 	public void OpraoZube(){
-		Korak("OpraoZube", 2);
+		Korak(2);
 	}
 
 	public void SherujSelfie(){
-		Korak("SherujSelfie", 4);
+		Korak(4);
 	}
 
-	/// <summary>
-	/// Milestone: counted every time, unlocked only on the first.
-	/// </summary>
-	void Dostignuce(string ime, int ach){
-		if (Izbroj(ime) == 1) {
-			GPlaySkripta gPlay = VratiGPlay();
-			if (gPlay != null) {
-				gPlay.OtkljucajAch(ach);
-			}
+	void Dostignuce(int ach){
+		GPlaySkripta gPlay = VratiGPlay();
+		if (gPlay != null) {
+			gPlay.OtkljucajAch(ach);
 		}
 	}
 
-	/// <summary>
-	/// Repeated action: counted, and one step added every time.
-	/// </summary>
-	void Korak(string ime, int ach){
-		Izbroj(ime);
+	void Korak(int ach){
 		GPlaySkripta gPlay = VratiGPlay();
 		if (gPlay != null) {
 			gPlay.PodesiProgress(ach, 1);
 		}
 	}
 
-	int Izbroj(string ime){
-		int broj = PlayerPrefs.GetInt("AchBrojac_" + ime, 0) + 1;
-		PlayerPrefs.SetInt("AchBrojac_" + ime, broj);
-		return broj;
-	}
-
 	/// <summary>
-	/// Without the GooglePlay object (a scene started on its own) the counts are kept and nothing
-	/// is reported.
+	/// Without the GooglePlay object (a scene started on its own) nothing is reported.
 	/// </summary>
 	GPlaySkripta VratiGPlay(){
 		GameObject gPlay = GameObject.Find("GooglePlay");

@@ -9,9 +9,7 @@ using PuzzleData;
 /// </summary>
 public class CombineSides : MonoBehaviour {
 
-	public Strana StrGore;
 	public Strana StrDole;
-	public Strana StrLevo;
 	public Strana StrDesno;
 
 	/// <summary>
@@ -19,9 +17,7 @@ public class CombineSides : MonoBehaviour {
 	/// along with them; the shape itself needs only the sides.
 	/// </summary>
 	public void KreirajKomadic(Strana gore, Strana dole, Strana levo, Strana desno, int brojKomX, int brojKomY, int x, int y) {
-		StrGore = gore;
 		StrDole = dole;
-		StrLevo = levo;
 		StrDesno = desno;
 	}
 }

@@ -24,27 +24,17 @@ public class FrostAnimation : MonoBehaviour {
 
 	public void PrikaziFrostInstant(){
 		animira = false;
-		if (frost == null) {
-			return;
-		}
 		frost.gameObject.SetActive(true);
 		PostaviAlfu(1f);
 	}
 
 	public void SkloniFrostInstant(){
 		animira = false;
-		if (frost == null) {
-			return;
-		}
 		PostaviAlfu(0f);
 		frost.gameObject.SetActive(false);
 	}
 
 	void PokreniAnimaciju(float alfa){
-		// A camera without an overlay (a scene without the frost art) shows nothing.
-		if (frost == null) {
-			return;
-		}
 		frost.gameObject.SetActive(true);
 		pocetnaAlfa = frost.color.a;
 		krajnjaAlfa = alfa;

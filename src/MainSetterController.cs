@@ -239,32 +239,29 @@ public class MainSetterController : MonoBehaviour {
 	#endregion
 
 	/// <summary>
-	/// The main scene of the pet's current size. A size other than 2, 3 or 4 counts as the baby.
+	/// The main scene of the pet's current size.
 	/// </summary>
 	public static int vratiIndeksZaUcitavanjeScene_Glavna(){
-		switch (PlayerPrefs.GetInt("VelicinaPande", 1)) {
-		case 2: return boySanta_MainScene_Index;
-		case 3: return manSanta_MainScene_Index;
-		case 4: return granpaSanta_MainScene_Index;
-		default: return babySanta_MainScene_Index;
-		}
+		return ScenaZaVelicinu(babySanta_MainScene_Index, boySanta_MainScene_Index, manSanta_MainScene_Index, granpaSanta_MainScene_Index);
 	}
 
 	public static int vratiIndeksZaUcitavanjeScene_PranjeZuba(){
-		switch (PlayerPrefs.GetInt("VelicinaPande", 1)) {
-		case 2: return boySanta_PranjeZubaScene_Index;
-		case 3: return manSanta_PranjeZubaScene_Index;
-		case 4: return granpaSanta_PranjeZubaScene_Index;
-		default: return babySanta_PranjeZubaScene_Index;
-		}
+		return ScenaZaVelicinu(babySanta_PranjeZubaScene_Index, boySanta_PranjeZubaScene_Index, manSanta_PranjeZubaScene_Index, granpaSanta_PranjeZubaScene_Index);
 	}
 
 	public static int vratiIndeksZaUcitavanjeScene_Tusiranje(){
+		return ScenaZaVelicinu(babySanta_TusiranjeScene_Index, boySanta_TusiranjeScene_Index, manSanta_TusiranjeScene_Index, granpaSanta_TusiranjeScene_Index);
+	}
+
+	/// <summary>
+	/// The scene of the pet's size (VelicinaPande). A size other than 2, 3 or 4 counts as the baby.
+	/// </summary>
+	static int ScenaZaVelicinu(int baby, int boy, int man, int granpa){
 		switch (PlayerPrefs.GetInt("VelicinaPande", 1)) {
-		case 2: return boySanta_TusiranjeScene_Index;
-		case 3: return manSanta_TusiranjeScene_Index;
-		case 4: return granpaSanta_TusiranjeScene_Index;
-		default: return babySanta_TusiranjeScene_Index;
+		case 2: return boy;
+		case 3: return man;
+		case 4: return granpa;
+		default: return baby;
 		}
 	}
 
@@ -303,18 +300,16 @@ public class MainSetterController : MonoBehaviour {
 		}
 		PlayerPrefs.SetInt(kljuc, 1);
 
-		if (MainModelController.mainModelController != null) {
+		// The present game: the pet shows a present, and tapping it gives the reward
+		// (LivingRoom2DController, "IgraZaChristmasPoklon"). The tutorial has its own controller.
+		if (AnimationController.animationControler != null) {
 			if (bozic) {
 				MainModelController.mainModelController.UnlockChristmasTimerElements();
 			} else {
 				MainModelController.mainModelController.UnlockNewYearTimerElements();
 			}
-		}
-		// The present game: the pet shows a present, and tapping it gives the reward
-		// (LivingRoom2DController, "IgraZaChristmasPoklon"). The tutorial has its own controller.
-		if (AnimationController.animationControler != null) {
 			AnimationController.animationControler.IgraZaChristmasNewYear();
-		} else if (KontrolaEkranaHUDTut.animationControler != null) {
+		} else {
 			KontrolaEkranaHUDTut.animationControler.IgraZaChristmasNewYear();
 		}
 		return true;

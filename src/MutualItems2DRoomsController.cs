@@ -50,15 +50,11 @@ public class MutualItems2DRoomsController : MonoBehaviour {
 			PlayerPrefs.SetString("DatumRodjenja", DateTime.Now.ToBinary().ToString());
 		}
 		DateTime datumRodjenja = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("DatumRodjenja")));
-		if (datumRodjenjaTXT != null) {
-			datumRodjenjaTXT.text = datumRodjenja.Day.ToString("00") + "." + datumRodjenja.Month.ToString("00") + ".";
-		}
+		datumRodjenjaTXT.text = datumRodjenja.Day.ToString("00") + "." + datumRodjenja.Month.ToString("00") + ".";
 
 		int velicina = PlayerPrefs.GetInt("VelicinaPande", 1);
-		if (velicinePande != null) {
-			for (int i = 0; i < velicinePande.Length; i++) {
-				velicinePande[i].SetActive(i == velicina - 1);
-			}
+		for (int i = 0; i < velicinePande.Length; i++) {
+			velicinePande[i].SetActive(i == velicina - 1);
 		}
 	}
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The cross-promotion bubble: the rooms fill its picture and texts for one of the maker's other
-/// games, and a tap on it asks the host to open that game.
+/// games.
 /// </summary>
 public class NativeAdKontroler4OurGames : MonoBehaviour {
 
@@ -17,15 +17,10 @@ public class NativeAdKontroler4OurGames : MonoBehaviour {
 	public TextMesh callToActionText;
 	public TextMesh titleText;
 
-	type currentAdType;
-
 	/// <summary>
-	/// The package of each game, in the order of type, as MiniGamesScreenController opens them.
+	/// Nothing in the game reads the type back.
 	/// </summary>
-	static string[] paketi = new string[] {"com.mycatemma.virtualpet", "com.mashathedog.myvirtualpet", "com.mytooth.virtualpet", "com.oscarthecat.myvirtualpet"};
-
 	public void SetCurrentAdType (type adType) {
-		currentAdType = adType;
 	}
 
 	public void UcitajSliku (Sprite sprite) {
@@ -38,14 +33,5 @@ public class NativeAdKontroler4OurGames : MonoBehaviour {
 
 	public void UcitajTitle (string text) {
 		titleText.text = text;
-	}
-
-	/// <summary>
-	/// Called by the bubble's button.
-	/// </summary>
-	public void KliknuoNaReklamu () {
-		if (Komunikacija.mainComunication != null) {
-			Komunikacija.mainComunication.OtvoriExternuIgru (paketi[(int)currentAdType]);
-		}
 	}
 }

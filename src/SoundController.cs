@@ -4,7 +4,7 @@ using System.Collections;
 /// <summary>
 /// Plays the scene's sounds by their index in Zvuci. The scene controller sets soundController.
 /// Muting is done by the callers through AudioListener.volume (the MuzikaOn setting), so every
-/// sound here follows it. An index with no sound in this scene plays nothing.
+/// sound here follows it. A slot left without a source plays nothing.
 /// </summary>
 public class SoundController : MonoBehaviour {
 
@@ -79,9 +79,6 @@ public class SoundController : MonoBehaviour {
 	}
 
 	AudioSource VratiZvuk(int kojiZvuk){
-		if (Zvuci == null || kojiZvuk < 0 || kojiZvuk >= Zvuci.Length) {
-			return null;
-		}
 		return Zvuci[kojiZvuk];
 	}
 }

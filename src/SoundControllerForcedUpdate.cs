@@ -8,8 +8,6 @@ public class SoundControllerForcedUpdate : MonoBehaviour {
 	public AudioSource[] Zvuci;
 
 	public void PustiZvuk(int kojiZvuk){
-		if (Zvuci != null && kojiZvuk >= 0 && kojiZvuk < Zvuci.Length && Zvuci[kojiZvuk] != null) {
-			Zvuci[kojiZvuk].Play();
-		}
+		Zvuci[kojiZvuk].Play();
 	}
 }

@@ -10,7 +10,7 @@ public class CloudTests : EngineTest {
 	public CloudTests() {
 		Application.LoadLevel(MainSetterController.babySanta_MainScene_Index);
 		Engine.RequestedScenes.Clear();
-		SoundController.soundController = Napravi<SoundController>();
+		SoundController.soundController = ZvuciScene("SoundController");
 	}
 
 	// The start's SaveGame and GooglePlay objects, which stay on through every scene, then a frame so
@@ -27,8 +27,8 @@ public class CloudTests : EngineTest {
 
 	// The settings screen of the main scene, opened: it asks GooglePlay whether the player is signed in.
 	SettingsScreenController Podesavanja() {
-		new GameObject("MutualItems2DRoomsController").AddComponent<MutualItems2DRoomsController>();
-		MutualItems2DRoomsController.mutualItems2DRoomsController = GameObject.Find("MutualItems2DRoomsController").GetComponent<MutualItems2DRoomsController>();
+		MutualItems2DRoomsController.mutualItems2DRoomsController = Napravi<MutualItems2DRoomsController>();
+		MutualItems2DRoomsController.mutualItems2DRoomsController.datumRodjenjaTXT = Komponenta<TextMesh>("datumRodjenjaTXT");
 		GameObject go = Iskljucen("SettingsEkran");
 		SettingsScreenController s = go.AddComponent<SettingsScreenController>();
 		s.checkMuzika = new GameObject("checkMuzika");
@@ -87,7 +87,7 @@ public class CloudTests : EngineTest {
 	}
 
 	[Fact]
-	public void SignedOutNothingIsSentOrSavedButTheCountsAreKept() {
+	public void SignedOutNothingIsSentOrSaved() {
 		GameObject googlePlay = Pocetak();
 		AchCounter brojac = new GameObject("brojacAchivement").AddComponent<AchCounter>();
 		brojac.ToddlerAch();
@@ -100,12 +100,10 @@ public class CloudTests : EngineTest {
 		Assert.Empty(PlayGamesPlatform.Rezultati);
 		Assert.Empty(PlayGamesPlatform.PrikazaniEkrani);
 		Assert.Empty(CloudSaves());
-		Assert.Equal(1, global::PlayerPrefs.GetInt("AchBrojac_ToddlerAch"));
-		Assert.Equal(1, global::PlayerPrefs.GetInt("AchBrojac_Okupan"));
 	}
 
 	[Fact]
-	public void SignedInAMilestoneUnlocksOnceStepsAddUpAndScoresGoToTheGamesBoard() {
+	public void SignedInAMilestoneUnlocksStepsAddUpAndScoresGoToTheGamesBoard() {
 		Komunikacija kom = PrvaScena.Napravi();
 		GameObject googlePlay = GameObject.Find("GooglePlay");
 		kom.saljiSkor = googlePlay.GetComponent<GPlaySkripta>();
@@ -113,7 +111,6 @@ public class CloudTests : EngineTest {
 		googlePlay.SendMessage("LogujSe", false);
 		AchCounter brojac = new GameObject("brojacAchivement").AddComponent<AchCounter>();
 
-		brojac.ToddlerAch();
 		brojac.ToddlerAch();
 		brojac.Okupan();
 		brojac.Okupan();

@@ -131,8 +131,23 @@ public abstract class EngineTest : IDisposable {
 		go.transform.position = new Vector3(0f, 0f, -10f);
 		Camera kamera = go.AddComponent<Camera>();
 		kamera.orthographic = true;
-		go.AddComponent<FrostAnimation>();
+		Frost(go);
 		return kamera;
+	}
+
+	/// <summary>The frost overlay a dialog fades in over the HUD camera's view, hidden.</summary>
+	public static void Frost(GameObject kamera) {
+		kamera.AddComponent<FrostAnimation>().frost = Komponenta<SpriteRenderer>("Frost", kamera.transform, false);
+	}
+
+	/// <summary>The scene's sound table: a source for each sound number the game plays.</summary>
+	public static SoundController ZvuciScene(string ime, Transform roditelj = null, bool aktivan = true) {
+		SoundController zvuci = Komponenta<SoundController>(ime, roditelj, aktivan);
+		zvuci.Zvuci = new AudioSource[100];
+		for (int i = 0; i < zvuci.Zvuci.Length; i++) {
+			zvuci.Zvuci[i] = Komponenta<AudioSource>("zvuk" + i, zvuci.transform);
+		}
+		return zvuci;
 	}
 
 	/// <summary>A press and, a frame later, a release at a screen point.</summary>

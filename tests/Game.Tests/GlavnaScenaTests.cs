@@ -69,13 +69,13 @@ public class GlavnaScena {
 		}
 		scena.AnimationControllerGO = animacije.gameObject;
 		scena.CoinsDiamondsControllerGO = Ugasen<CoinsDiamondsController>("CoinsDiamondsController").gameObject;
-		scena.SoundControllerGO = Ugasen<SoundController>("SoundController").gameObject;
+		scena.SoundControllerGO = ZvuciScene("SoundController", null, false).gameObject;
 		scena.LevelControllerGO = Ugasen<LevelController>("LevelController").gameObject;
 		scena.MainSetterControllerGO = Ugasen<MainSetterController>("MainSetterController").gameObject;
 
 		Scene2dController scena2d = Ugasen<Scene2dController>("Scene2dController");
 		scena2d.HudCamera = Objekat("HudCamera", scena2d.transform).AddComponent<Camera>();
-		scena2d.HudCamera.gameObject.AddComponent<FrostAnimation>();
+		Frost(scena2d.HudCamera.gameObject);
 		scena2d.zajednickoZaSobe = Objekat("zajednickoZaSobe", scena2d.transform);
 		sobe2D = scena2d.sobe2D = Objekti("soba2D", 11, scena2d.transform);
 		scena.Scene2dControllerGO = scena2d.gameObject;
@@ -97,6 +97,7 @@ public class GlavnaScena {
 
 		MutualItems2DRoomsController zajednicko = Ugasen<MutualItems2DRoomsController>("MutualItems2DRooms");
 		zajednicko.dugmiciEnergije = ScenaZaSobe.DugmiciEnergije(zajednicko.transform);
+		zajednicko.datumRodjenjaTXT = Komponenta<TextMesh>("datumRodjenjaTXT", zajednicko.transform);
 		zajednicko.duggmeDnevna = ScenaZaSobe.DugmeSobe("duggmeDnevna", ugaseni.transform);
 		zajednicko.duggmeKuhinja = ScenaZaSobe.DugmeSobe("duggmeKuhinja", ugaseni.transform);
 		zajednicko.duggmeKupatilo = ScenaZaSobe.DugmeSobe("duggmeKupatilo", ugaseni.transform);

@@ -138,7 +138,7 @@ public class HostTests : EngineTest {
 		GameObject kamera = new GameObject("Main Camera");
 		kamera.tag = "MainCamera";
 		kamera.AddComponent<Camera>();
-		kamera.AddComponent<FrostAnimation>();
+		Frost(kamera);
 		GameObject protok = Iskljucen("KontrolaProtokaKrozEkraneZmija");
 		KontrolaProtokaKrozEkraneZmija zmija = protok.AddComponent<KontrolaProtokaKrozEkraneZmija>();
 		zmija.Muzika = new GameObject("Muzika");

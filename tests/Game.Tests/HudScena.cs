@@ -26,7 +26,7 @@ public class HudScena {
 		Scene2dController s2 = Iskljucen<Scene2dController>("Scene2dController");
 		h.Kamera = new GameObject("HudCamera").AddComponent<Camera>();
 		h.Kamera.orthographic = true;
-		h.Kamera.gameObject.AddComponent<FrostAnimation>();
+		Frost(h.Kamera.gameObject);
 		s2.HudCamera = h.Kamera;
 		s2.zajednickoZaSobe = new GameObject("zajednickoZaSobe");
 		s2.sobe2D = new GameObject[0];
@@ -35,8 +35,7 @@ public class HudScena {
 		s3.sobe3D = new GameObject[0];
 		s3.sve3D = Iskljucen("sve3D");
 		Scene3dController.scene3dController = s3;
-		SoundController.soundController = Iskljucen<SoundController>("SoundController");
-		SoundController.soundController.Zvuci = new AudioSource[0];
+		SoundController.soundController = ZvuciScene("SoundController", null, false);
 		CoinsDiamondsController.coinsDiamondsController = Iskljucen<CoinsDiamondsController>("CoinsDiamondsController");
 		AnimationController.animationControler = Iskljucen<AnimationController>("AnimationController");
 		AnimationController.animationControler.objekatZaSlushanje = new GameObject("objekatZaSlushanje");
@@ -45,6 +44,7 @@ public class HudScena {
 		MutualItems2DRoomsController m = Iskljucen<MutualItems2DRoomsController>("MutualItems2DRoomsController");
 		m.disccountDugme = new GameObject("disccountDugme");
 		m.disccountDugmeKupatilo = new GameObject("disccountDugmeKupatilo");
+		m.datumRodjenjaTXT = Komponenta<TextMesh>("datumRodjenjaTXT", m.transform);
 		MutualItems2DRoomsController.mutualItems2DRoomsController = m;
 		ScreenFlowController.screenFlowController = Iskljucen<ScreenFlowController>("ScreenFlowController");
 		Drawer drawer = Iskljucen<Drawer>("Drawer");

@@ -94,7 +94,7 @@ public class KucaScena {
 		hudKamera = Objekat("HudCamera", r).AddComponent<Camera>();
 		hudKamera.orthographic = true;
 		hudKamera.transform.position = new Vector3(1000f, 0f, 0f);
-		hudKamera.gameObject.AddComponent<FrostAnimation>();
+		Frost(hudKamera.gameObject);
 		kamera3D = Objekat("Main Camera", r).AddComponent<Camera>();
 		kamera3D.orthographic = true;
 		kamera3D.orthographicSize = 10f;
@@ -192,10 +192,11 @@ public class KucaScena {
 		dijalozi = dijaloziKontrola.dijaloziSvi = Objekti("dijalog", 32, dijaloziKontrola.transform);
 		Bubbles2DController oblacici = Deo<Bubbles2DController>("Bubbles2DController", r);
 		oblacici.bubbles = Objekti("bubble", 12, oblacici.transform);
-		SoundController zvuci = Deo<SoundController>("SoundController", r);
+		SoundController zvuci = ZvuciScene("SoundController", r);
 
 		hud = Deo<MutualItems2DRoomsController>("MutualItems2DRooms", r);
 		hud.dugmiciEnergije = ScenaZaSobe.DugmiciEnergije(hud.transform);
+		hud.datumRodjenjaTXT = Komponenta<TextMesh>("datumRodjenjaTXT", hud.transform);
 		hud.aktivnaSobaDnevna = Objekat("aktivnaSobaDnevna", hud.transform, false);
 		hud.aktivnaSobaKuhinja = Objekat("aktivnaSobaKuhinja", hud.transform, false);
 		hud.aktivnaSobaKupatilo = Objekat("aktivnaSobaKupatilo", hud.transform, false);

@@ -16,8 +16,7 @@ public class MiniGamesMenuTests : MiniGameTestsBase {
 		Scene2dController scena2d = Napravi<Scene2dController>("Scene2dController", false);
 		scena2d.HudCamera = hud;
 		Scene2dController.scene2DController = scena2d;
-		SoundController zvuci = Napravi<SoundController>("SoundController", false);
-		zvuci.Zvuci = new AudioSource[0];
+		SoundController zvuci = ZvuciScene("SoundController", null, false);
 		SoundController.soundController = zvuci;
 
 		GameObject go = new GameObject("MiniGamesEkran");

@@ -112,8 +112,7 @@ public class PhotoTests : EngineTest {
 
 	[Fact]
 	public void InTheBathAndTeethScenesAPhotoOpensTheirShareScreenWithOnlyTheMusicLeft() {
-		SoundController zvuci = new GameObject("SoundController").AddComponent<SoundController>();
-		zvuci.Zvuci = Enumerable.Range(0, 30).Select(i => new GameObject("zvuk" + i).AddComponent<AudioSource>()).ToArray();
+		SoundController zvuci = ZvuciScene("SoundController");
 		SoundController.soundController = zvuci;
 		GameObject go = Iskljucen("TakeScreenShotDrugeScene");
 		ScreenShotKontrolerDrugeScene kontroler = go.AddComponent<ScreenShotKontrolerDrugeScene>();

@@ -238,15 +238,11 @@ public class ScenaZaSobe {
 		hud = Komponenta<Camera>("HudCamera");
 		hud.orthographic = true;
 		hud.transform.position = new Vector3(100f, 0f, -10f);
-		hud.gameObject.AddComponent<FrostAnimation>();
+		Frost(hud.gameObject);
 		kamera3D = Komponenta<Camera>("Main Camera");
 		kamera3D.gameObject.tag = "MainCamera";
 
-		zvuci = Komponenta<SoundController>("Sounds");
-		zvuci.Zvuci = new AudioSource[100];
-		for (int i = 0; i < zvuci.Zvuci.Length; i++) {
-			zvuci.Zvuci[i] = zvuci.gameObject.AddComponent<AudioSource>();
-		}
+		zvuci = ZvuciScene("Sounds");
 		SoundController.soundController = zvuci;
 
 		GameObject xml = Objekat("xmlObjekat", null, false);
@@ -639,6 +635,7 @@ public class ScenaZaSobe {
 		zajednicko.levelAnim = Komponenta<Animator>("levelAnim", z);
 		zajednicko.progressFillImage = Komponenta<Image>("progressFill", z);
 		zajednicko.radialFillImage = Komponenta<Image>("radialFill", z);
+		zajednicko.datumRodjenjaTXT = Komponenta<TextMesh>("datumRodjenjaTXT", z);
 		zajednicko.dugmiciEnergije = DugmiciEnergije(z);
 
 		ekrani = Komponenta<FullScreenController>("FullScreen", kontroleri);

@@ -40,7 +40,7 @@ public class TusScena {
 		t.hudKamera.transform.position = new Vector3(1000f, 0f, 0f);
 		glavna.scene2dController = Deo<Scene2dController>("Scene2dController", cela.transform);
 		glavna.scene2dController.HudCamera = t.hudKamera;
-		glavna.soundController = Deo<SoundController>("SoundController", cela.transform);
+		glavna.soundController = ZvuciScene("SoundController", cela.transform);
 		glavna.coinsSetter = ScenaZaSobe.BrojacNovcica(cela.transform, new Vector3(1002f, 4f, 5f));
 		t.brojNovcica = glavna.coinsSetter.brojCoinaTXT;
 

@@ -33,7 +33,7 @@ public class ZubiScena {
 		z.kamera.transform.position = new Vector3(0f, 0f, -20f);
 		glavna.scene2dController = Deo<Scene2dController>("Scene2dController", cela);
 		glavna.scene2dController.HudCamera = z.kamera;
-		glavna.soundController = Deo<SoundController>("SoundController", cela);
+		glavna.soundController = ZvuciScene("SoundController", cela);
 		glavna.cetkiCaAnimatorScript = Deo<CetkicaAnimatorScript>("CetkicaAnimator", cela);
 		glavna.cetkiCaAnimatorScript.gameObject.AddComponent<Animator>();
 		CoinsSetter novcici = ScenaZaSobe.BrojacNovcica(cela, new Vector3(2f, 4f, -10f));

@@ -61,8 +61,7 @@ public class TreeTests : EngineTest {
 		hud.orthographic = true;
 		hud.transform.position = new Vector3(100f, 0f, -10f);
 		scena2d.AddComponent<Scene2dController>().HudCamera = hud;
-		GameObject zvuci = Objekat("Sounds");
-		zvuci.AddComponent<SoundController>();
+		GameObject zvuci = ZvuciScene("Sounds").gameObject;
 
 		misije = Objekat("Misije").AddComponent<MisijeGlavnaKontrola>();
 		misije.spisakZadataka.Add(new MisijeGlavnaKontrola.Zadaci { ime_zadatka = "nijedna", idmisije = -1 });
