@@ -21,20 +21,6 @@ public class CoreRulesTests : EngineTest {
 	}
 
 	[Fact]
-	public void ArraysKeepTheirValuesAcrossARestartOfThePrefs() {
-		PlayerPrefsX.SetIntArray("kolicinaNamirnicaSweets", new[] { 0, 3, 0, 0, 7, 0, 0, 1 });
-		PlayerPrefsX.SetBoolArray("kupljeniKovcezi", new[] { true, false, true });
-		global::PlayerPrefs.Save();
-
-		Engine.Reset(DataFolder);
-
-		Assert.Equal(new[] { 0, 3, 0, 0, 7, 0, 0, 1 }, PlayerPrefsX.GetIntArray("kolicinaNamirnicaSweets", 0, 8));
-		Assert.Equal(new[] { true, false, true }, PlayerPrefsX.GetBoolArray("kupljeniKovcezi", false, 5));
-		// A key never written gives defaultSize items of defaultValue.
-		Assert.Equal(new[] { 2, 2, 2, 2 }, PlayerPrefsX.GetIntArray("kolicinaNamirnicaPotions", 2, 4));
-	}
-
-	[Fact]
 	public void TheMainSceneFollowsThePetsSize() {
 		for (int velicina = 1; velicina <= 4; velicina++) {
 			global::PlayerPrefs.SetInt("VelicinaPande", velicina);

@@ -83,7 +83,7 @@ public class FlappyTests : MiniGameTestsBase {
 	public void AWorseRunKeepsTheBestEverySecondEndAsksForAnAdAndRestartReloads() {
 		global::PlayerPrefs.SetInt("HighScoreFlappy", 9);
 		Scena();
-		Komunikacija.imaVideoReklame = false;
+		PocetakRunde(video: false);
 		KrajIgrice.BrojSmrti = 1;
 		Leti(1);
 

@@ -14,7 +14,7 @@ public class HostTests : EngineTest {
 	}
 
 	[Fact]
-	public void J2_TheHostsLanguageAndStartCallbacksAreKeptAndPassedOn() {
+	public void J2_TheHostsCallbacksAreKeptAndPassedOnToTheGame() {
 		Komunikacija k = PrvaScena.Napravi();
 		k.SendMessage("PodesiJezik", "Arapski");
 		k.SendMessage("UpaliIgru", "pali");
@@ -34,11 +34,6 @@ public class HostTests : EngineTest {
 		Assert.Equal("Arapski", global::PlayerPrefs.GetString("jezik"));
 		Assert.True(Komunikacija.upaliVolumeEkran);
 		Assert.True(k.loader.activeSelf);
-	}
-
-	[Fact]
-	public void TheHostsAnswersOnNetAppsAdsAndPricesAreKeptForTheGame() {
-		Komunikacija k = PrvaScena.Napravi();
 
 		k.SendMessage("ProverioNet", "nema");
 		Assert.False(Komunikacija.ImaNet);

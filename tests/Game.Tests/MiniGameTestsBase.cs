@@ -85,11 +85,11 @@ public abstract class MiniGameTestsBase : EngineTest {
 	}
 
 	/// <summary>
-	/// A round's start: whether the host has a video ad to offer at its end (with one, the game counts as
-	/// not bought, so the revive offer comes); answers the coins before the round.
+	/// A round's start: the host's answer whether it has a video ad to offer at its end (with one, the game
+	/// counts as not bought, so the revive offer comes); answers the coins before the round.
 	/// </summary>
 	protected static int PocetakRunde(bool video) {
-		Komunikacija.imaVideoReklame = video;
+		GameObject.Find("Komunikacija").SendMessage("ProverioVideoReklame", video ? "ima" : "nema");
 		if (video) {
 			global::PlayerPrefs.DeleteKey("KupioIgru");
 		}

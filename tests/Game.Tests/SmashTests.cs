@@ -121,7 +121,7 @@ public class SmashTests : MiniGameTestsBase {
 	[Fact]
 	public void TappingAZombieThatMustPassEndsTheRoundAndABetterScoreStays() {
 		Scena("ZombiPropus0");
-		Komunikacija.imaVideoReklame = false;
+		PocetakRunde(video: false);
 		global::PlayerPrefs.SetInt("Score", 5);
 		Tapni(kamera, GameObject.Find("StartDugme"));
 		Engine.RunSeconds(1.1f);

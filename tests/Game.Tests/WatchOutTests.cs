@@ -131,7 +131,7 @@ public class WatchOutTests : MiniGameTestsBase {
 		global::PlayerPrefs.SetString("tutWatch", "aa");
 		global::PlayerPrefs.SetInt("HighScoreWatch", 6);
 		Scena();
-		Komunikacija.imaVideoReklame = false;
+		PocetakRunde(video: false);
 		Pusti(1);
 		Assert.True(igra.gameObject.activeSelf);
 
