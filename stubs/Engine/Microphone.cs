@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Microphone (Unity engine): a device whose samples a test or the example may set
+// Stand-in for UnityEngine.Microphone (Unity engine): a device whose samples a test may set
 // (SetSamples), silence by default. Start hands back a clip holding them; the recording position
 // advances with the engine's real time, and a recording is made once through (loop is taken as false).
 using System;
