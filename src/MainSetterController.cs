@@ -294,6 +294,11 @@ public class MainSetterController : MonoBehaviour {
 	}
 
 	static bool DajPoklon(string kljuc, DateTime datumPraznika, bool bozic){
+		// Only the main scene's rooms hand the present over (the pet holds it out, a tap on it pays);
+		// elsewhere, as in the tutorial, it waits for the next main-scene entry.
+		if (AnimationController.animationControler == null) {
+			return false;
+		}
 		if (PlayerPrefs.HasKey(kljuc)) {
 			return false;
 		}

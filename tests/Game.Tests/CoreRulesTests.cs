@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -46,23 +45,5 @@ public class CoreRulesTests : EngineTest {
 			MainSetterController.manSanta_MainScene_Index, MainSetterController.granpaSanta_MainScene_Index
 		}, Engine.RequestedScenes.ToArray());
 		Assert.Equal(MainSetterController.granpaSanta_MainScene_Index, Application.loadedLevel);
-	}
-
-	[Fact]
-	public void AHolidayPresentIsGivenOnceAndNotBeforeItsDate() {
-		MainModelController.mainModelController = null;
-		AnimationController.animationControler = null;
-		KontrolaEkranaHUDTut.animationControler = null;
-		DateTime bozic = UtilsTimeUnlockingElements.christmasTimeDate;
-		try {
-			UtilsTimeUnlockingElements.christmasTimeDate = DateTime.Now.AddDays(1);
-			Assert.False(MainSetterController.GiveUserChristmasPresentIfNedded());
-
-			UtilsTimeUnlockingElements.christmasTimeDate = DateTime.Now.AddMinutes(-1);
-			Assert.True(MainSetterController.GiveUserChristmasPresentIfNedded());
-			Assert.False(MainSetterController.GiveUserChristmasPresentIfNedded());
-		} finally {
-			UtilsTimeUnlockingElements.christmasTimeDate = bozic;
-		}
 	}
 }

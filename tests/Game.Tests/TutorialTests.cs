@@ -180,23 +180,13 @@ public class TutorialTests : MiniGameTestsBase {
 		}
 	}
 
+	// A new install: no holiday present given yet, the statics a new run has.
 	public TutorialTests() {
 		MostIScena(11);
-		// The holiday presents were given already, and nothing from the main scene is left running.
-		global::PlayerPrefs.SetInt("PoklonZaBozicDat", 1);
-		global::PlayerPrefs.SetInt("PoklonZaNovuGodinuDat", 1);
-		AnimationController.animationControler = null;
-		AnimationController.zabranaKlika = false;
-		MainModelController.mainModelController = null;
-		SoundController.soundController = null;
-		EnergyController.bolestanJe = false;
-		LevelUpEkran.posleLevelUp = false;
-		LivingRoom2DControllerTutorial.mazisGa = false;
-		BedRoom2DControllerTutorial.spavaAvatar = false;
 	}
 
 	[Fact]
-	public void J49_InTheBedroomTheLampPutsThePetToSleepAndTheSecondTapFinishesTheTutorial() {
+	public void InTheBedroomTheLampPutsThePetToSleepAndTheSecondTapFinishesTheTutorial() {
 		Scena t = new Scena(3);
 		Assert.Empty(Engine.Exceptions);
 		Assert.True(t.Balon(6));
@@ -229,8 +219,9 @@ public class TutorialTests : MiniGameTestsBase {
 	}
 
 	[Fact]
-	public void PettingTheBellyFillsTheLivingRoomAndOpensTheKitchenStep() {
+	public void J49_OnANewInstallTheTutorialStartsAtPettingTheBellyWhichOpensTheKitchenStep() {
 		Scena t = new Scena(0);
+		Assert.Empty(Engine.Exceptions);
 		Assert.True(t.Balon(0));
 		Assert.True(t.dnevnaRuke.rukaPerce.activeSelf);
 		Assert.False(t.kuhinjaDugme.activeSelf);
@@ -260,6 +251,9 @@ public class TutorialTests : MiniGameTestsBase {
 		Assert.True(t.s3.sobe3D[1].activeSelf);
 		Assert.False(t.Balon(1));
 		Assert.Empty(Engine.Exceptions);
+		// The holiday present waits for the main scene's rooms, which hand it over.
+		Assert.False(global::PlayerPrefs.HasKey("PoklonZaBozicDat"));
+		Assert.False(global::PlayerPrefs.HasKey("PoklonZaNovuGodinuDat"));
 	}
 
 	[Fact]
