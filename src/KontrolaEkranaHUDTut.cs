@@ -24,6 +24,9 @@ public class KontrolaEkranaHUDTut : MonoBehaviour
         // Each run of the tutorial starts at the bathroom's first step; a static keeps an earlier
         // run's last step.
         bathroomFromKitchenTutorial = 1;
+        // The tutorial rooms read the main scene's click lock, which only that scene's animations
+        // clear: left set when How to play leaves it in the middle of a reaction, it would block them.
+        AnimationController.zabranaKlika = false;
     }
 
     public void UkljuciSobu(int soba)

@@ -257,6 +257,28 @@ public class TutorialTests : MiniGameTestsBase {
 	}
 
 	[Fact]
+	public void HowToPlayReplaysThePettingStepAfterTheMainSceneWasLeftDuringAReaction() {
+		ScenaZaSobe glavna = ScenaZaSobe.Napravi();
+		glavna.DnevnaSoba();
+		GameObject glava = Dugme("GlavaKol", new Vector3(0f, 1f, 5f), glavna.model.transform);
+		glavna.sobe2D[0].SetActive(true);
+		Engine.RunFrame();
+		// A poke on the head: its reaction blocks taps until it returns to idle, which How to play does not wait for.
+		glavna.KlikNa3D(glava);
+		Engine.RunSeconds(0.15f);
+		Application.LoadLevel(11);
+		Engine.RunFrame();
+
+		Scena t = new Scena(0);
+		Engine.MouseButtonDown(t.glavna.WorldToScreenPoint(t.stomak.transform.position));
+		Engine.RunFrame();
+		Engine.RunSeconds(61.5f);
+		Assert.Equal(100, t.energija.VratiEnergijuDnevna());
+		Assert.True(t.kuhinjaDugme.activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void SkipLeavesTheTutorialForTheMainSceneOfThePetsSize() {
 		global::PlayerPrefs.SetInt("VelicinaPande", 2);
 		Scena t = new Scena(0);
