@@ -110,11 +110,12 @@ public class SaveLoadControll : MonoBehaviour {
 
 	/// <summary>
 	/// The substring checks skip any key that contains these words, e.g. every key containing
-	/// "unlocked". Such keys are left out of exported progress.
+	/// "unlocked". Such keys are left out of exported progress. So are the save slots' headers and
+	/// count, which PodesiLoadSaveEkranNaPocetku writes from the slot files themselves.
 	/// </summary>
 	bool DaLiDaSkipujeKljuc(string kljuc){
 
-		if (kljuc == "StaroVremeIzlaz" || kljuc == "NumOfGames" || kljuc == "versionMiniGames" || kljuc.Contains("GameNames") || kljuc.Contains("GamesKey") || kljuc.Contains("GamesLink") || kljuc.Contains("unlocked") || kljuc.Contains("progres") || kljuc.Contains("CheckFinish") || kljuc.Contains("SavedOriginal") || kljuc.Contains ("PutanjaSlikeZaKonzolu") || kljuc.Contains ("GameNamesExt") || kljuc.Contains("GamesType")) {
+		if (kljuc == "StaroVremeIzlaz" || kljuc == "NumOfGames" || kljuc == "versionMiniGames" || kljuc.Contains("GameNames") || kljuc.Contains("GamesKey") || kljuc.Contains("GamesLink") || kljuc.Contains("unlocked") || kljuc.Contains("progres") || kljuc.Contains("CheckFinish") || kljuc.Contains("SavedOriginal") || kljuc.Contains ("PutanjaSlikeZaKonzolu") || kljuc.Contains ("GameNamesExt") || kljuc.Contains("GamesType") || kljuc.Contains("ZaLoadSave") || kljuc.StartsWith("VremeCuvanja") || kljuc.StartsWith("imeUredjaja") || kljuc == "brojSacuvanihProgresa") {
 			return true;		
 		}
 

@@ -101,6 +101,8 @@ public class SaveTests : HudEkranTest {
 		Tapni("YesDugme");
 		Assert.False(Dijalozi.dijaloziSvi[12].activeSelf);
 		Assert.Equal("300", save.brojKoina[0].text);
+		// A second slot, saved after slot 1's file.
+		Tapni("EmptyDugme2");
 
 		CoinsDiamondsController.PostaviBrojCoina(20);
 		global::PlayerPrefs.SetInt("VelicinaPande", 1);
@@ -119,6 +121,9 @@ public class SaveTests : HudEkranTest {
 		Assert.Equal(300, CoinsDiamondsController.VratiBrojCoina());
 		Assert.Equal("Rudolf", global::PlayerPrefs.GetString("imePande"));
 		Assert.Equal("posle", global::PlayerPrefs.GetString("StaroVremeIzlaz"));
+		// The slots' headers and count, which the save and load screens show, still tell what the files hold.
+		Assert.Equal("300", global::PlayerPrefs.GetString("brojKoinaZaLoadSave1"));
+		Assert.Equal(2, global::PlayerPrefs.GetInt("brojSacuvanihProgresa"));
 		Assert.Equal(new[] { 35, MainSetterController.boySanta_MainScene_Index }, Engine.RequestedScenes.ToArray());
 	}
 
