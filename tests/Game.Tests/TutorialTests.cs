@@ -180,23 +180,13 @@ public class TutorialTests : MiniGameTestsBase {
 		}
 	}
 
+	// A new install: no holiday present given yet, the statics a new run has.
 	public TutorialTests() {
 		MostIScena(11);
-		// The holiday presents were given already, and nothing from the main scene is left running.
-		global::PlayerPrefs.SetInt("PoklonZaBozicDat", 1);
-		global::PlayerPrefs.SetInt("PoklonZaNovuGodinuDat", 1);
-		AnimationController.animationControler = null;
-		AnimationController.zabranaKlika = false;
-		MainModelController.mainModelController = null;
-		SoundController.soundController = null;
-		EnergyController.bolestanJe = false;
-		LevelUpEkran.posleLevelUp = false;
-		LivingRoom2DControllerTutorial.mazisGa = false;
-		BedRoom2DControllerTutorial.spavaAvatar = false;
 	}
 
 	[Fact]
-	public void J49_InTheBedroomTheLampPutsThePetToSleepAndTheSecondTapFinishesTheTutorial() {
+	public void InTheBedroomTheLampPutsThePetToSleepAndTheSecondTapFinishesTheTutorial() {
 		Scena t = new Scena(3);
 		Assert.Empty(Engine.Exceptions);
 		Assert.True(t.Balon(6));
@@ -229,8 +219,9 @@ public class TutorialTests : MiniGameTestsBase {
 	}
 
 	[Fact]
-	public void PettingTheBellyFillsTheLivingRoomAndOpensTheKitchenStep() {
+	public void J49_OnANewInstallTheTutorialStartsAtPettingTheBellyWhichOpensTheKitchenStep() {
 		Scena t = new Scena(0);
+		Assert.Empty(Engine.Exceptions);
 		Assert.True(t.Balon(0));
 		Assert.True(t.dnevnaRuke.rukaPerce.activeSelf);
 		Assert.False(t.kuhinjaDugme.activeSelf);
@@ -259,6 +250,31 @@ public class TutorialTests : MiniGameTestsBase {
 		Assert.False(t.s2.sobe2D[0].activeSelf);
 		Assert.True(t.s3.sobe3D[1].activeSelf);
 		Assert.False(t.Balon(1));
+		Assert.Empty(Engine.Exceptions);
+		// The holiday present waits for the main scene's rooms, which hand it over.
+		Assert.False(global::PlayerPrefs.HasKey("PoklonZaBozicDat"));
+		Assert.False(global::PlayerPrefs.HasKey("PoklonZaNovuGodinuDat"));
+	}
+
+	[Fact]
+	public void HowToPlayReplaysThePettingStepAfterTheMainSceneWasLeftDuringAReaction() {
+		ScenaZaSobe glavna = ScenaZaSobe.Napravi();
+		glavna.DnevnaSoba();
+		GameObject glava = Dugme("GlavaKol", new Vector3(0f, 1f, 5f), glavna.model.transform);
+		glavna.sobe2D[0].SetActive(true);
+		Engine.RunFrame();
+		// A poke on the head: its reaction blocks taps until it returns to idle, which How to play does not wait for.
+		glavna.KlikNa3D(glava);
+		Engine.RunSeconds(0.15f);
+		Application.LoadLevel(11);
+		Engine.RunFrame();
+
+		Scena t = new Scena(0);
+		Engine.MouseButtonDown(t.glavna.WorldToScreenPoint(t.stomak.transform.position));
+		Engine.RunFrame();
+		Engine.RunSeconds(61.5f);
+		Assert.Equal(100, t.energija.VratiEnergijuDnevna());
+		Assert.True(t.kuhinjaDugme.activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
 
