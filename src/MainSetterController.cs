@@ -305,18 +305,14 @@ public class MainSetterController : MonoBehaviour {
 		}
 		PlayerPrefs.SetInt(kljuc, 1);
 
-		// The present game: the pet shows a present, and tapping it gives the reward
-		// (LivingRoom2DController, "IgraZaChristmasPoklon"). The tutorial has its own controller.
-		if (AnimationController.animationControler != null) {
-			if (bozic) {
-				MainModelController.mainModelController.UnlockChristmasTimerElements();
-			} else {
-				MainModelController.mainModelController.UnlockNewYearTimerElements();
-			}
-			AnimationController.animationControler.IgraZaChristmasNewYear();
+		if (bozic) {
+			MainModelController.mainModelController.UnlockChristmasTimerElements();
 		} else {
-			KontrolaEkranaHUDTut.animationControler.IgraZaChristmasNewYear();
+			MainModelController.mainModelController.UnlockNewYearTimerElements();
 		}
+		// The present game: the pet shows a present, and tapping it gives the reward
+		// (LivingRoom2DController, "IgraZaChristmasPoklon").
+		AnimationController.animationControler.IgraZaChristmasNewYear();
 		return true;
 	}
 	#endregion
