@@ -145,13 +145,16 @@ public class BedRoom2DController : MonoBehaviour {
 						OurNativeAd.SetActive (true);
 						break;
 					} else {
-						// Any uninstalled entry that does not start a promo clears all four shown
-						// flags and restarts the selection from the first game. Each promo is
-						// therefore shown once before any repeats.
-						EmmaShown = MashaShown = OscarShown = ToothShown = false;
-						PrikaziBubbleNativeAdIliCrossPromo ();
+						// An uninstalled entry that does not start a promo is skipped.
 					}
 				}
+			}
+			// When no promo started and some were already shown, all four shown flags are cleared
+			// and the selection restarts from the first game. Each promo is therefore shown once
+			// before any repeats.
+			if (!OurNativeAd.activeSelf && (EmmaShown || MashaShown || OscarShown || ToothShown)) {
+				EmmaShown = MashaShown = OscarShown = ToothShown = false;
+				PrikaziBubbleNativeAdIliCrossPromo ();
 			}
 		}
 	}

@@ -107,19 +107,23 @@ public class BedroomTests : EngineTest {
 		Assert.Empty(Engine.Exceptions);
 	}
 
-	[Fact]
-	public void WhileOneOfTheMakersOtherGamesIsNotInstalledTheSleepingPetShowsItsBubbleInsteadOfTheSheep() {
-		global::PlayerPrefs.SetInt("EnergijaSpavacaSoba", 50);
-		KucaScena k = USpavacoj();
+	/// <summary>The sleeping pet's promo bubble, with these of the maker's games not installed.</summary>
+	NativeAdKontroler4OurGames Promo(KucaScena k, params string[] paketi) {
 		GameObject parser = Iskljucen("XmlParserController");
 		XmlParserController.xmlParserController = parser.AddComponent<XmlParserController>();
-		MiniGamesScreenController.miniGamesScreenController.externalGames = new[] {
-			new MiniGamesScreenController.ExternalGame { paket = "com.mashathedog.myvirtualpet", instaliran = false },
-		};
+		MiniGamesScreenController.miniGamesScreenController.externalGames = System.Array.ConvertAll(paketi, paket => new MiniGamesScreenController.ExternalGame { paket = paket, instaliran = false });
 		NativeAdKontroler4OurGames promo = k.spavaca.OurNativeAd.AddComponent<NativeAdKontroler4OurGames>();
 		promo.slika = k.spavaca.OurNativeAd.AddComponent<SpriteRenderer>();
 		promo.callToActionText = new GameObject("callToAction").AddComponent<TextMesh>();
 		promo.titleText = new GameObject("title").AddComponent<TextMesh>();
+		return promo;
+	}
+
+	[Fact]
+	public void WhileOneOfTheMakersOtherGamesIsNotInstalledTheSleepingPetShowsItsBubbleInsteadOfTheSheep() {
+		global::PlayerPrefs.SetInt("EnergijaSpavacaSoba", 50);
+		KucaScena k = USpavacoj();
+		NativeAdKontroler4OurGames promo = Promo(k, "com.mashathedog.myvirtualpet");
 		k.spavaca.mashaIcon = new Sprite();
 
 		k.Tapni3D("Lampa_1");
@@ -135,6 +139,26 @@ public class BedroomTests : EngineTest {
 
 		k.Tapni3D("Lampa_1");
 		Assert.False(k.spavaca.OurNativeAd.activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
+	public void WithTwoOfTheMakersGamesNotInstalledEachIsShownOnceBeforeAnyRepeats() {
+		global::PlayerPrefs.SetInt("EnergijaSpavacaSoba", 50);
+		KucaScena k = USpavacoj();
+		NativeAdKontroler4OurGames promo = Promo(k, "com.mycatemma.virtualpet", "com.mashathedog.myvirtualpet");
+		k.spavaca.emmaIcon = new Sprite { name = "Emma" };
+		k.spavaca.mashaIcon = new Sprite { name = "Masha" };
+
+		string[] prikazani = new string[4];
+		for (int i = 0; i < 4; i++) {
+			k.Tapni3D("Lampa_1");
+			Engine.RunSeconds(4.5f);
+			Assert.True(k.spavaca.OurNativeAd.activeSelf);
+			prikazani[i] = promo.slika.sprite.name;
+			k.Tapni3D("Lampa_1");
+		}
+		Assert.Equal(new[] { "Emma", "Masha", "Emma", "Masha" }, prikazani);
 		Assert.Empty(Engine.Exceptions);
 	}
 }
