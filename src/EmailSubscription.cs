@@ -526,7 +526,7 @@ public class EmailSubscription : MonoBehaviour
 	  bool VerifyEmailAddress(string address)
 	{
 		string[] host = address.Split('@');
-		if (host[0].Length < 1 || IsAllNumbers(host[0])) {
+		if (host[0].Length < 1) {
 			return false; }
 		
 		if (host.Length == 2)
