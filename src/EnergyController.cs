@@ -1185,7 +1185,7 @@ public class EnergyController : MonoBehaviour {
 		if(vremeNotif.Hour>21)
 		{
 			vremeNotif = vremeNotif.AddHours (9);
-			vremeNotif = vremeNotif.AddHours (24-(vremeNotif.Hour));
+			vremeNotif = vremeNotif.AddHours (9-(vremeNotif.Hour));
 		}else if(vremeNotif.Hour<9){
 			vremeNotif = vremeNotif.AddHours (9-(vremeNotif.Hour));
 		}
