@@ -42,6 +42,8 @@ public class FixTextLevelUpItems : MonoBehaviour
         }
 
         bool prebacioProveru = false;
+        if (GetComponent<TextMesh>().text.Contains("\n"))
+            return;
         char[] arr =   GetComponent<TextMesh>().text.ToCharArray();
 
         if (arr.Length > MaxCharNoInOneRow)
