@@ -214,6 +214,9 @@ public class GPlaySkripta : MonoBehaviour {
 			}
 			PlayerPrefs.SetString("LogovanSaGoogle", "aaa");
 			loguje_se = false;
+			if(save){
+				_SaveToCloud();
+			}
 		}
 	}
 
