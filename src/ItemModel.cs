@@ -230,10 +230,12 @@ public abstract class ItemModel
 			if(materialForTexturing.shader.name .Equals( "Legacy Shaders/Diffuse")){
 				materialForTexturing.color = ItemModel.colourPaletteStatic[colorIndex];
 			}else{
-				// Unlike texturing, carpet-shared items take their mask from the per-category
-				// folder here.
+				// As in texturing, shared wall and carpet items take their mask from the shared
+				// folders.
 				if(elementUsesSharedWallTexture){
 					materialForTexturing.SetTexture("_ColorifyMaskTex", Resources.Load("ItemTextures/WallSharedTextures/"+elementIdentifier+"_mask") as Texture2D);
+				}else if(elementUsesSharedCarpetTexture){
+					materialForTexturing.SetTexture("_ColorifyMaskTex", Resources.Load("ItemTextures/CarpetSharedTextures/"+elementIdentifier+"_mask") as Texture2D);
 				}else{
 					materialForTexturing.SetTexture("_ColorifyMaskTex", Resources.Load("ItemTextures/"+elementCategory+"/"+elementSubCategory+"/"+elementIdentifier+"_mask") as Texture2D);
 				}
@@ -253,6 +255,8 @@ public abstract class ItemModel
 				}else{
 					if(elementUsesSharedWallTexture){
 						materialForTexturingSecond.SetTexture("_ColorifyMaskTex", Resources.Load("ItemTextures/WallSharedTextures/"+elementIdentifier+"_mask") as Texture2D);
+					}else if(elementUsesSharedCarpetTexture){
+						materialForTexturingSecond.SetTexture("_ColorifyMaskTex", Resources.Load("ItemTextures/CarpetSharedTextures/"+elementIdentifier+"_mask") as Texture2D);
 					}else{
 						materialForTexturingSecond.SetTexture("_ColorifyMaskTex", Resources.Load("ItemTextures/"+elementCategory+"/"+elementSubCategory+"/"+elementIdentifier+"_mask") as Texture2D);
 					}
@@ -275,6 +279,8 @@ public abstract class ItemModel
 					}else{
 						if(elementUsesSharedWallTexture){
 							materialForTexturingThird.SetTexture("_ColorifyMaskTex", Resources.Load("ItemTextures/WallSharedTextures/"+elementIdentifier+"_mask") as Texture2D);
+						}else if(elementUsesSharedCarpetTexture){
+							materialForTexturingThird.SetTexture("_ColorifyMaskTex", Resources.Load("ItemTextures/CarpetSharedTextures/"+elementIdentifier+"_mask") as Texture2D);
 						}else{
 							materialForTexturingThird.SetTexture("_ColorifyMaskTex", Resources.Load("ItemTextures/"+elementCategory+"/"+elementSubCategory+"/"+elementIdentifier+"_mask") as Texture2D);
 						}

@@ -118,8 +118,7 @@ public class LivingRoomItemsModel : ItemModel
 	/// </summary>
 	protected override bool elementUsesSharedWallTexture { get{ return false; } }
 	/// <summary>
-	/// With a shared carpet texture, textures come from CarpetSharedTextures, but ColourElement
-	/// still loads the mask from the per-category folder.
+	/// With a shared carpet texture, textures and the colouring mask come from CarpetSharedTextures.
 	/// </summary>
 	protected override bool elementUsesSharedCarpetTexture { get{ return SharedCarpetTexture; } }
 	protected override bool doubleMaterialElement { get{ return false; } }
