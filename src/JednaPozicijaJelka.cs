@@ -107,7 +107,7 @@ public class JednaPozicijaJelka : MonoBehaviour {
             {
                 this.dodaciObjekti[i].SetActive(true);
                 // papir ima svoj razlicit polozaj u svakom dodatku
-                if (rb > 19)
+                if (rb >= 19)
                 {
                     Material material = dodaciObjekti[i].transform.GetChild(0).GetChild(2).GetComponent<Renderer>().material;
                     if (material != null && material.shader.name.Equals("Custom/ZaMaske"))
