@@ -397,6 +397,7 @@ public class KontrolaPranjaZuba : MonoBehaviour {
 					{
 						PlayerPrefs.SetInt("trenutnaVrednostCistoceZuba",25);
 						EnergyController.prljaviZubi = false;
+						prljaviSuMuZubi = false;
 						
 						int pomPoeni = PlayerPrefs.GetInt("TrenutniPoeni");
 						PlayerPrefs.SetInt("TrenutniPoeni",pomPoeni+25);

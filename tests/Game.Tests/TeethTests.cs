@@ -148,6 +148,8 @@ public class TeethTests : EngineTest {
 		Engine.RunSeconds(2f);
 		Assert.Equal(110, CoinsDiamondsController.VratiBrojCoina());
 		Assert.Equal("110", z.brojNovcica.text);
+		z.Peri(20, sveZone);
+		Assert.Equal(55, global::PlayerPrefs.GetInt("TrenutniPoeni"));
 
 		z.Tapni("CloseDugme");
 		Assert.True(global::PlayerPrefs.HasKey("UsaoUSobuZaPranjeZuba"));
