@@ -370,12 +370,12 @@ public class KontrolaWatchOut : MonoBehaviour
     /// </summary>
     public void PocniOpet()
     {
+        Kraj = false;
         VratiPozicije();
         broj = 0;
         Brojka.text = ("0");
         BrojKlikaLevo = 0;
         BrojKlikaDesno = 0;
-        Kraj = false;
     }
 
     /// <summary>
