@@ -264,16 +264,17 @@ public void PokupiNagraduZaMisiju(int misija){
 		pravljenjeMisije=MisijeGlavnaKontrola.kontrolaMisija.VratiElementeMisije3(misija);
 	CoinsDiamondsController.IzmeniStanjeCoina(pravljenjeMisije.brojNovcica);
 
-	// The button index is captured now; the row is destroyed after the hide animation has had 0.3
+	// The mission index is passed on; its row is destroyed after the hide animation has had 0.3
 	// s.
-	StartCoroutine("SortirajElemente",kojeDugmeSalje);
+	StartCoroutine("SortirajElemente",misija);
 }
 	
 	IEnumerator SortirajElemente(int arg){
 		yield return new WaitForSeconds(0.3f);
 		
-		if(sliderHolder.GetChild(arg).gameObject!=null){
-			Destroy(sliderHolder.GetChild(arg).gameObject);
+		Transform redMisije=sliderHolder.Find("MisijaDugme"+arg.ToString());
+		if(redMisije!=null){
+			Destroy(redMisije.gameObject);
 		}
 			// Destroy takes effect at end of frame, so this short wait lets the row leave the
 			// hierarchy before rows are re-added and re-positioned.

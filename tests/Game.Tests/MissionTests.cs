@@ -84,6 +84,28 @@ public class MissionTests : EngineTest {
 	}
 
 	[Fact]
+	public void BackPressedWhileACollectedRowIsLeavingClosesTheScreenAndTheBadgeGoesOff() {
+		Scena();
+		kontrola.PodesiMisije();
+		for (int i = 1; i <= 3; i++) {
+			misije.IspunjenZadatak(47, 1, i);
+		}
+		Assert.True(znak.activeSelf);
+
+		ScreenFlowController.screenFlowController.UpaliMisijeEkran();
+		h.Tapni(GameObject.Find("CollectDugme1"));
+		Engine.RunSeconds(0.55f);
+		Engine.KeyUp(KeyCode.Escape);
+		Engine.RunFrame();
+		Assert.False(h.Ekrani[(int)FullScreenController.uloga.MisijeEkran].activeSelf);
+		Engine.RunSeconds(0.6f);
+
+		Assert.Equal(1100, CoinsDiamondsController.VratiBrojCoina());
+		Assert.Empty(Engine.Exceptions);
+		Assert.False(znak.activeSelf);
+	}
+
+	[Fact]
 	public void OnlyTheFirstThreeUncollectedMissionsCountAndEachTaskCountsOnce() {
 		Scena(true);
 		kontrola.PodesiMisije();
