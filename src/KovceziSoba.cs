@@ -138,6 +138,7 @@ public class KovceziSoba : MonoBehaviour {
     void OnDisable()
     {
         otvorioKovceg = false;
+        mozeKlik = true;
     }
 
     void PrikaziSliku()

@@ -107,6 +107,29 @@ public class ShopTests : EngineTest {
 	}
 
 	[Fact]
+	public void LeavingTheChestRoomDuringACardSwapLeavesTheNextChestRoomTakingTaps() {
+		Scena();
+		CoinsDiamondsController.PostaviBrojCoina(95000);
+		ScreenFlowController.screenFlowController.UpaliShopZaCoins();
+		Engine.RunFrame();
+		h.Tapni(Dugme("PremiumShopDugme"));
+		h.Tapni(Dugme("DugmeKovceg1"));
+		h.Tapni(Dugme("ChestAnimDugme"));
+		Engine.KeyUp(KeyCode.Escape);
+		Engine.RunFrame();
+		Assert.False(kovceg.gameObject.activeSelf);
+		Assert.True(shop.gameObject.activeSelf);
+
+		h.Tapni(Dugme("DugmeKovceg2"));
+		Assert.True(kovceg.gameObject.activeSelf);
+		Assert.Equal("44", kovceg.ostaloKarataText2.text);
+		h.Tapni(Dugme("ChestAnimDugme"));
+		Engine.RunSeconds(1.1f);
+		Assert.Equal("43", kovceg.ostaloKarataText2.text);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void TooFewCoinsForAChestTakeNothingAndShowTheCoinPacks() {
 		Scena();
 		CoinsDiamondsController.PostaviBrojCoina(30000);
