@@ -92,12 +92,15 @@ public class KupatiloSobaTut : MonoBehaviour {
         zavesa.position = pocPozZavesa;
 
     }
+    void Awake()
+    {
+        // The raised curtain position is taken from the scene placement. OnEnable, OnDisable and
+        // Update return the curtain to it.
+        pocPozZavesa = zavesa.position;
+    }
     void Start()
     {
         Sirina = Screen.width;
-        // The raised curtain position is taken from the scene placement. OnDisable and Update
-        // return the curtain to it.
-        pocPozZavesa = zavesa.position;
     }
 
     void UpaliPraljaveZube()
