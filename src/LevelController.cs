@@ -700,12 +700,12 @@ public class LevelController : MonoBehaviour {
 		}
 		// The clamp lets the smoothed value pass 1.0 only when points exceed the threshold. With
 		// exactly 100 of 100 points pomlevel is 1.0, OdnosTemp only approaches it, and
-		// ProveriPoene is never called.
+		// ProveriPoene is called once it is within 0.001 of it.
 		pomlevel=Mathf.Clamp(pomlevel,0f,1.03f);
 		// Each frame closes 5% of the remaining gap, so the fill speed depends on frame rate;
 		// moving from 0 toward 0.5, the first frame gives 0.025.
 		OdnosTemp=Mathf.Lerp (OdnosTemp, pomlevel, 0.05f)	;
-		if(OdnosTemp>1.0f){ProveriPoene();}
+		if(OdnosTemp>1.0f || (pomlevel>=1.0f && pomlevel-OdnosTemp<=0.001f)){ProveriPoene();}
 
 		if(pomlevel-OdnosTemp>0.001f){
 

@@ -64,13 +64,13 @@ public class LevelTests : EngineTest {
 	}
 
 	[Fact]
-	public void PointsOnlyUpToTheBarKeepTheLevel() {
+	public void PointsExactlyUpToTheBarRaiseTheLevel() {
 		UdjiUDnevnu(1, 0);
 		s.level.PovecajPoene(50);
 		Engine.RunSeconds(5f);
-		Assert.Equal(1, LevelController.level);
-		Assert.False(s.levelUp.gameObject.activeSelf);
-		Assert.Equal(50, global::PlayerPrefs.GetInt("TrenutniPoeni"));
+		Assert.Equal(2, LevelController.level);
+		Assert.True(s.levelUp.gameObject.activeSelf);
+		Assert.Equal(0, global::PlayerPrefs.GetInt("TrenutniPoeni"));
 	}
 
 	[Fact]
