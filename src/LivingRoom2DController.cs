@@ -683,7 +683,7 @@ public class LivingRoom2DController : MonoBehaviour {
 				} else if (tNativeAd < Time.time) {
 					if (ProveriNativeAdsIInstaliraneApps()) {
 
-						tNativeAd = tNativeAd + Time.time + 12f;
+						tNativeAd = Time.time + 12f;
 						PrikaziBubbleNativeAdIliCrossPromo ();
 					}
 				}
