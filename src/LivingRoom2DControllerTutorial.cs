@@ -363,6 +363,16 @@ public class LivingRoom2DControllerTutorial : MonoBehaviour {
 			if(rez2dKamera == string.Empty){
 				
 				if(PoceoStomak){
+					PoceoStomak = false;
+					// Petting that the full energy already ended keeps the cue that followed it.
+					if(mazisGa){
+						mazisGa = false;
+						StopCoroutine("ZaustaviAnimacijuGolickanje");
+						prekidAnimMazenja = false;
+						aktivnaAnimMazenja = false;
+						brzagolic = 0;
+						KrajAnimacijaMazenje();
+					}
 					
 				} else if(PoceoSwipePrazno){
 					ZavrsiSwipePrazno();

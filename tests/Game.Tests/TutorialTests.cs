@@ -257,6 +257,25 @@ public class TutorialTests : MiniGameTestsBase {
 	}
 
 	[Fact]
+	public void LiftingTheFingerBeforeTheEnergyIsFullStopsThePetting() {
+		Scena t = new Scena(0);
+		Vector3 stomak = t.glavna.WorldToScreenPoint(t.stomak.transform.position);
+		Engine.MouseButtonDown(stomak);
+		Engine.RunFrame();
+		Engine.RunSeconds(0.5f);
+		Assert.True(LivingRoom2DControllerTutorial.mazisGa);
+
+		Engine.MouseButtonUp(stomak);
+		Engine.RunFrame();
+		Assert.False(LivingRoom2DControllerTutorial.mazisGa);
+		int energija = t.energija.VratiEnergijuDnevna();
+		Engine.RunSeconds(20f);
+		Assert.Equal(energija, t.energija.VratiEnergijuDnevna());
+		Assert.False(t.kuhinjaDugme.activeSelf);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void HowToPlayReplaysThePettingStepAfterTheMainSceneWasLeftDuringAReaction() {
 		ScenaZaSobe glavna = ScenaZaSobe.Napravi();
 		glavna.DnevnaSoba();
