@@ -104,10 +104,10 @@ public class LocaliseWishlistAndNaughty : MonoBehaviour {
 				if (textMesh.dontScale)
 					continue;
 
-				// The entry's first attribute is a uniform scale, parsed with the current culture;
+				// The entry's first attribute is a uniform scale, parsed with the invariant culture;
 				// 0.8 draws at 80%. A missing attribute or node throws, leaving later entries
 				// unchanged.
-				brojPomFont = float.Parse(raiz.ChildNodes[textMesh.indexInXML].Attributes[0].Value.ToString());
+				brojPomFont = float.Parse(raiz.ChildNodes[textMesh.indexInXML].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 				scaleVector.x = brojPomFont;
 				scaleVector.y = brojPomFont;
 				scaleVector.z = brojPomFont;				
@@ -145,7 +145,7 @@ public class LocaliseWishlistAndNaughty : MonoBehaviour {
 				if (textMesh.dontScale)
 					continue;
 
-				brojPomFont = float.Parse(raiz.ChildNodes[textMesh.indexInXML].Attributes[0].Value.ToString());
+				brojPomFont = float.Parse(raiz.ChildNodes[textMesh.indexInXML].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 				scaleVector.x = brojPomFont;
 				scaleVector.y = brojPomFont;
 				scaleVector.z = brojPomFont;				
