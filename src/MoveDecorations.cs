@@ -240,9 +240,9 @@ public class MoveDecorations : MonoBehaviour {
 	}
 	void ZavrshiKuglu(){
 		// This relies on prethodniIndexnajblizi holding the slot chosen while dragging.
-		if(aktivnaKugla){
+		if(prethodniIndexnajblizi>=0 && aktivnaKugla){
 			PostaviKuglu(prethodniIndexnajblizi);
-		}else{
+		}else if(prethodniIndexnajblizi>=0){
 
 
 			PostaviZvonce(prethodniIndexnajblizi);

@@ -366,6 +366,19 @@ public class TreeTests : EngineTest {
 		Engine.RunFrame();
 		Assert.True(pomeranje.holderLokacija.GetChild(0).GetChild(0).GetChild(1).gameObject.activeSelf);
 		Assert.True(kugla.gameObject.activeSelf);
+
+		// Let go just as the hold turns into a drag, without moving: nothing is hung.
+		pomeranje.aktivnaKugla = true;
+		Engine.MouseButtonDown(pocetak);
+		Engine.RunFrame();
+		for (int i = 0; i < 6; i++) {
+			Engine.MouseButtonHeld(pocetak);
+			Engine.RunFrame();
+		}
+		Engine.MouseButtonUp(pocetak);
+		Engine.RunFrame();
+		Assert.False(pomeranje.holderLokacija.GetChild(1).GetChild(0).GetChild(0).gameObject.activeSelf);
+		Assert.False(pomeranje.holderLokacija.GetChild(1).GetChild(0).GetChild(1).gameObject.activeSelf);
 		Assert.Empty(Engine.Exceptions);
 	}
 }
