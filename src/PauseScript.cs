@@ -70,8 +70,9 @@ public class PauseScript : MonoBehaviour {
 			if(!Komunikacija.Chartboost)
 			{
 			
-				// Back reopens the HUD and hides this menu without resetting Time.timeScale,
-				// unlike the Resume buttons.
+				// Back reopens the HUD and hides this menu, resetting Time.timeScale like the
+				// Resume buttons.
+				Time.timeScale = 1f;
 				HUD.SetActive(true);			
 				
 				gameObject.SetActive(false);				
@@ -115,11 +116,12 @@ public class PauseScript : MonoBehaviour {
 
 				
 
-					// Restart does not reset Time.timeScale before reloading the scene.
+					// Restart resets Time.timeScale before reloading the scene.
 					if (mc == "RestartDugme") {
 						
 						KlikZvuk.Play();
 						
+						Time.timeScale = 1f;
 						Application.LoadLevel(Application.loadedLevel);
 					} else if (mc == "ExitDugme") {	
 						KlikZvuk.Play();

@@ -267,6 +267,7 @@ public class MiniGamePauseTests : MiniGameTestsBase {
 		GameObject resume = Dugme("ResumeDugme", 0f, 2f, meni.transform);
 		GameObject howTo = Dugme("HowToDugme", 0f, 0f, meni.transform);
 		GameObject exit = Dugme("ExitDugme", 0f, -2f, meni.transform);
+		GameObject restart = Dugme("RestartDugme", 0f, -4f, meni.transform);
 
 		Time.timeScale = 0f;
 		meni.SetActive(true);
@@ -285,6 +286,21 @@ public class MiniGamePauseTests : MiniGameTestsBase {
 		Time.timeScale = 0f;
 		Tapni(kamera, exit);
 		Assert.True(ps.loader.activeSelf);
+		Assert.Equal(1f, Time.timeScale);
+
+		Time.timeScale = 0f;
+		ps.HUD.SetActive(false);
+		Engine.KeyUp(KeyCode.Escape);
+		Engine.RunFrame();
+		Assert.False(meni.activeSelf);
+		Assert.True(ps.HUD.activeSelf);
+		Assert.Equal(1f, Time.timeScale);
+
+		Time.timeScale = 0f;
+		meni.SetActive(true);
+		Engine.RunFrame();
+		Tapni(kamera, restart);
+		Assert.Equal(new[] { 7, 7 }, Engine.RequestedScenes.ToArray());
 		Assert.Equal(1f, Time.timeScale);
 	}
 }
