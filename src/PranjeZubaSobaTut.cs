@@ -54,14 +54,15 @@ public class PranjeZubaSobaTut : MonoBehaviour
             }
             else
             {
-                 // Escape without an ad restores the buttons and sets the flag, but unlike
-                 // CloseDugme it does not switch rooms.
+                 // Escape without an ad restores the buttons and sets the flag, and like
+                 // CloseDugme it switches rooms.
                  for (int i = 0; i < DugmiciUgasiti.Length; i++)
                 {
            
                     DugmiciUgasiti[i].SetActive(true);
                 }
                 PalimKupatiloPoslePranjaZuba = true;
+                kontrolaProtokaKrozEkrane.UpaliSobuKupatilo();
             }
            
         }
