@@ -207,7 +207,7 @@ public class SaveLoadControll : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// If the slot file is missing, nothing is restored but the main scene still loads.
+	/// If the slot file is missing or unreadable, nothing is restored but the main scene still loads.
 	/// </summary>
 	IEnumerator SacekajIUcitaj(int brojka){
 
@@ -224,8 +224,13 @@ public class SaveLoadControll : MonoBehaviour {
 			loadovani_podaci = new PlayerPrefsData ();
 			// The bro* counts drive the loops below and must not exceed the list lengths, or
 			// indexing throws. Restore order is floats, ints, strings.
-			loadovani_podaci = (PlayerPrefsData)bf.Deserialize (file);
-			file.Close ();
+			try {
+				loadovani_podaci = (PlayerPrefsData)bf.Deserialize (file);
+			} catch (Exception e) {
+				Debug.Log (e.Message);
+			} finally {
+				file.Close ();
+			}
 			
 			//restored floats
 			for (int i = 0; i < loadovani_podaci.brojFloatova; i++) {
@@ -438,8 +443,14 @@ public class SaveLoadControll : MonoBehaviour {
 				BinaryFormatter bf = new BinaryFormatter();
 				bf.Binder = new PlayerPrefsDataBinder ();
 				FileStream file = File.Open(Application.persistentDataPath + "/playerInfo" + i2 + ".dat", FileMode.Open);
-				loadovani_podaci =  (PlayerPrefsData)bf.Deserialize(file);	
-				file.Close();
+				try {
+					loadovani_podaci =  (PlayerPrefsData)bf.Deserialize(file);	
+				} catch (Exception e) {
+					Debug.Log (e.Message);
+					continue;
+				} finally {
+					file.Close();
+				}
 				
 				Zapamti_U_Player_PrefsNaPocetku();
 			}

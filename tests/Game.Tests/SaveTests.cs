@@ -143,5 +143,16 @@ public class SaveTests : HudEkranTest {
 		// The slots are counted up to the first gap: slots 1 and 3 count one.
 		saveGame.SendMessage("Save", 1);
 		Assert.Equal(1, global::PlayerPrefs.GetInt("brojSacuvanihProgresa"));
+
+		// An unreadable slot file restores nothing either.
+		File.WriteAllBytes(Slot(1), new byte[] { 1, 2, 3 });
+		CoinsDiamondsController.PostaviBrojCoina(15);
+
+		saveGame.SendMessage("Load", 1);
+		Engine.RunSeconds(0.5f);
+
+		Assert.Empty(Engine.Exceptions);
+		Assert.Equal(15, CoinsDiamondsController.VratiBrojCoina());
+		Assert.Equal(new[] { 35, MainSetterController.babySanta_MainScene_Index, 35, MainSetterController.babySanta_MainScene_Index }, Engine.RequestedScenes.ToArray());
 	}
 }
