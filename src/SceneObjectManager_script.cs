@@ -76,11 +76,12 @@ public class SceneObjectManager_script : MonoBehaviour
     /// </summary>
     void StartTheScene()
     {
+        listaDekorElemenataStaticka.Clear();
         for (int i = 0; i < listaDekorElemenata.Count; i++)
         {
             listaDekorElemenata[i].SetElementCurrentState();
-            // The static list is never cleared here, so each Awake appends the same elements
-            // again.
+            // The static list is cleared above, so each Awake holds only this scene's
+            // elements.
             listaDekorElemenataStaticka.Add(listaDekorElemenata[i]);
         }
 
