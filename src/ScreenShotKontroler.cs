@@ -168,7 +168,8 @@ public class ScreenShotKontroler : MonoBehaviour {
 
       
         //dodato sa 11DEC za crash kada se dosta slika pomera u galeriju
-        while (!System.IO.File.Exists(putanja))
+        float pocetakCekanja = Time.realtimeSinceStartup;
+        while (!System.IO.File.Exists(putanja) && Time.realtimeSinceStartup - pocetakCekanja < 5f)
         {
             yield return null;
             yield return null;
@@ -253,7 +254,9 @@ public class ScreenShotKontroler : MonoBehaviour {
         mozeSlika = true;
 
 
-        ScreenFlowController.screenFlowController.UpaliShare();     //upali share screen       
+        // A capture that never wrote its file opens no share screen.
+        if (System.IO.File.Exists(put))
+            ScreenFlowController.screenFlowController.UpaliShare();     //upali share screen       
 
     }
 
