@@ -108,10 +108,20 @@ public class ScreenShotKontrolerDrugeScene : MonoBehaviour {
 
 
         //dodato sa 11DEC za crash kada se dosta slika pomera u galeriju
-        while (!System.IO.File.Exists(putanja))
+        float krajCekanja = Time.realtimeSinceStartup + 10f;
+        while (!System.IO.File.Exists(putanja) && Time.realtimeSinceStartup < krajCekanja)
         {
             yield return null;
             yield return null;
+        }
+        if (!System.IO.File.Exists(putanja))
+        {
+            for (int i = 0; i < DugmiciDrugaScenaZaGasenja.Length; i++)
+            {
+                DugmiciDrugaScenaZaGasenja[i].SetActive(true);
+            }
+            mozeSlika = true;
+            yield break;
         }
         yield return new WaitForSeconds(0.3f);
 
