@@ -60,6 +60,9 @@ public class ShareScreenController : MonoBehaviour
 
     private string pom = string.Empty;
 
+    private Texture2D tekstura1;
+    private Texture2D tekstura2;
+
     /// <summary>
     /// Set from outside when the screen is opened right after a selfie. Only the first share after
     /// that counts toward the selfie achievement, because each share button clears it.
@@ -181,11 +184,15 @@ public class ShareScreenController : MonoBehaviour
         {
             slika1.transform.localScale = new Vector3(6f * ScreenShotKontroler.odnosShareSlika, 6f, 0.1f);
             matGlavni1.mainTexture = nekaTex;
+            if (tekstura1 != null) Destroy(tekstura1);
+            tekstura1 = nekaTex;
         }
         else
         {
             slika2.transform.localScale = new Vector3(6f * ScreenShotKontroler.odnosShareSlika, 6f, 0.1f);
             matGlavni2.mainTexture = nekaTex;
+            if (tekstura2 != null) Destroy(tekstura2);
+            tekstura2 = nekaTex;
         }
     }
 
