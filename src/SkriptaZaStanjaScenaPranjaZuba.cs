@@ -31,6 +31,7 @@ public class SkriptaZaStanjaScenaPranjaZuba : StateMachineBehaviour {
 			if(stateInfo.IsName("77.UzmiVoduPljuni"))
 			{
 				KontrolaAnimacija_PranjeZuba.kontrolaAnimacija_PranjeZuba.PosaljiPoljubac();
+				animFinished = true;
 			}
 			else
 			{		
