@@ -313,6 +313,7 @@ public class Slajder_i_KlikerJelka : MonoBehaviour
 								{
 									potencijalni_klik = true;
 								}
+								privremena = null;
 								bool_prst_dole=true;
 								bool_prst_gore=false;
 								
@@ -460,7 +461,8 @@ public class Slajder_i_KlikerJelka : MonoBehaviour
 
 
 			// Vertical travel past granica_za_drag ends the drag. Only an upward one is reported,
-			// with the index of the last pressed button (privremena).
+			// with the index of the button pressed in this gesture (privremena); the strip then
+			// coasts and snaps as after a release.
 			if (razlika_po_y > granica_za_drag || razlika_po_y < -granica_za_drag)
 			{
 				if(razlika_po_y > granica_za_drag){
@@ -474,6 +476,10 @@ public class Slajder_i_KlikerJelka : MonoBehaviour
 				}
 
 				bool_prst_dole = false;
+				bool_prst_gore = true;
+				prosao_kroz_petlju = false;
+				brzina_kretanja = 0;
+				krajnja_pozicija_objekta_koji_se_pomera.x = objekat_koji_se_pomera.localPosition.x;
 			}
 
 			if (potencijalni_klik)
