@@ -263,6 +263,7 @@ public class SlushanjeMuzikeSoba : MonoBehaviour {
 
     void StopirajPesmu(int song)
     {
+        StopCoroutine("PustiSledecuPesmu");
         animacije.PustiMiddleAnim();
         stopDugme.SetActive(false);
         playDugme.SetActive(true);
