@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using UnityEngine;
 
@@ -142,8 +143,8 @@ public class XMLWatchOut : MonoBehaviour
         {
             Tekstovi[i].text = node.ChildNodes[brojkeZaTekstove[i]].InnerText;
             // Each node's first attribute is its uniform scale. float.Parse reads it with the
-            // device's current culture.
-            specijalniBroj = float.Parse(node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+            // invariant culture, so a dot is always the decimal separator.
+            specijalniBroj = float.Parse(node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
             chearThouScals.x = specijalniBroj;
             chearThouScals.y = specijalniBroj;
             chearThouScals.z = specijalniBroj;
