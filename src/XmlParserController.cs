@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using UnityEngine;
 using ArabicSupport;
@@ -187,7 +188,7 @@ public class XmlParserController : MonoBehaviour {
 
 					// Every node used must have its scale as the first attribute. The text is
 					// scaled uniformly by that value.
-					velicina = float.Parse (firstChild.ChildNodes [pom.indexInXML].Attributes [0].Value.ToString ());
+					velicina = float.Parse (firstChild.ChildNodes [pom.indexInXML].Attributes [0].Value.ToString (), CultureInfo.InvariantCulture);
 
 
 					velicinaTeksta.x = velicina;
@@ -216,7 +217,7 @@ public class XmlParserController : MonoBehaviour {
 						pom.UIText.text = firstChild.ChildNodes [pom.indexInXML].InnerText;
 					}
 
-					velicina = float.Parse (firstChild.ChildNodes [pom.indexInXML].Attributes [0].Value.ToString ());
+					velicina = float.Parse (firstChild.ChildNodes [pom.indexInXML].Attributes [0].Value.ToString (), CultureInfo.InvariantCulture);
 
 					velicinaTeksta.x = velicina;
 					velicinaTeksta.y = velicina;
@@ -274,7 +275,7 @@ public class XmlParserController : MonoBehaviour {
 		}
 
 
-		ItemLocalizationObject locali = new ItemLocalizationObject (brr , float.Parse(firstChild.ChildNodes[arg].Attributes[0].Value.ToString()));
+		ItemLocalizationObject locali = new ItemLocalizationObject (brr , float.Parse(firstChild.ChildNodes[arg].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture));
 
 		return locali;
 	}
@@ -307,7 +308,7 @@ public class XmlParserController : MonoBehaviour {
 				stringPom = ArabicFixer.Fix (stringPom);
 			}
 
-			velPom = float.Parse (firstChild.ChildNodes[i].Attributes[0].Value.ToString());
+			velPom = float.Parse (firstChild.ChildNodes[i].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 
 			locali = new ItemLocalizationObject (stringPom, velPom);
 
