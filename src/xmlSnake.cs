@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Text;
 using System.Xml;
+using System.Globalization;
 using ArabicSupport;
 
 public class xmlSnake : MonoBehaviour {
@@ -90,7 +91,7 @@ public class xmlSnake : MonoBehaviour {
 			Tekstovi[i].text = root.ChildNodes[brojkeZaTekstove[i]].InnerText;
 			// The first attribute is a uniform scale, so "0.8" scales the caption to 0.8 on every
 			// axis.
-			br = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			br = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 			scaleText.x = br;
 			scaleText.y = br;
 			scaleText.z = br;
