@@ -132,7 +132,7 @@ public class xmlParserDrugeScene : MonoBehaviour {
 		for (int i = 0; i < brojkeZaTekstove.Length; i++) {
 			Tekstovi [i].text = firstChild.ChildNodes [brojkeZaTekstove [i]].InnerText;
 
-			velicina = float.Parse (firstChild.ChildNodes [brojkeZaTekstove [i]].Attributes [0].Value.ToString ());
+			velicina = float.Parse (firstChild.ChildNodes [brojkeZaTekstove [i]].Attributes [0].Value.ToString (), System.Globalization.CultureInfo.InvariantCulture);
 
 			velicinaTeksta.x = velicina;
 			velicinaTeksta.y = velicina;
@@ -194,7 +194,7 @@ public class xmlParserDrugeScene : MonoBehaviour {
 		XmlNode firstChild = xmlDocument.FirstChild;
 
 	
-		velicina = float.Parse(firstChild.ChildNodes[this.brojkeZaTekstove[arg]].Attributes[0].Value.ToString());
+		velicina = float.Parse(firstChild.ChildNodes[this.brojkeZaTekstove[arg]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
 		string brr = firstChild.ChildNodes[arg].InnerText;
 		Debug.Log ("Tekst je " + brr);

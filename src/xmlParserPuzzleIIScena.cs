@@ -124,7 +124,7 @@ public class xmlParserPuzzleIIScena : MonoBehaviour {
 				for (int i = 0; i < Tekstovi.Length; i++)
 				{
 					Tekstovi[i].text = RootNode.ChildNodes[brojkeZaTekstove[i]].InnerText;
-					f = float.Parse(RootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+					f = float.Parse(RootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
 					vek.x = f;
 					vek.y = f;
@@ -207,7 +207,7 @@ public class xmlParserPuzzleIIScena : MonoBehaviour {
 		doc.LoadXml (aset.ToString ());
 		XmlNode RootNode = doc.FirstChild;
 
-		vel = float.Parse (RootNode.ChildNodes[arg].Attributes[0].Value.ToString());
+		vel = float.Parse (RootNode.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
 		return vel;
 	}

@@ -96,7 +96,7 @@ void Update () {
 		for(int i=0;i<Tekstovi.Length;i++){
 			Tekstovi[i].text = node.ChildNodes[brojkeZaTekstove[i]].InnerText;
 			//Sredjuje skej
-			grafanje = float.Parse(node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			grafanje = float.Parse(node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 			skej.x = grafanje;
 			skej.y = grafanje;
 			skej.z = grafanje;

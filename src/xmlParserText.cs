@@ -28,7 +28,7 @@ public class xmlParserText : MonoBehaviour {
 		
 		XmlNode root = doc.FirstChild;
 		
-		velicinaMel=System.Single.Parse(root.ChildNodes[arg].Attributes[0].Value.ToString());
+		velicinaMel=System.Single.Parse(root.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 		string tekst=root.ChildNodes[arg].InnerText;
 		
 		

@@ -115,8 +115,8 @@ public class xmlParserTut : MonoBehaviour {
 			Tekstovi[i].text = Glavni.ChildNodes[brojkeZaTekstove[i]].InnerText;
 			
 			// The first attribute is a uniform scale; "0.8" gives (0.8, 0.8, 0.8). float.Parse
-			// follows the current culture.
-			velicina = float.Parse(Glavni.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			// reads it with the invariant culture.
+			velicina = float.Parse(Glavni.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 			
 			skaliranje.x=velicina;
 			skaliranje.y=velicina;
@@ -208,7 +208,7 @@ public class xmlParserTut : MonoBehaviour {
 		
 		XmlNode Glavni = xmlFajl.FirstChild;
 		
-		velicina =float.Parse( Glavni.ChildNodes[arg].Attributes[0].Value.ToString());
+		velicina =float.Parse( Glavni.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 		
 		return velicina;
 	}
