@@ -104,6 +104,7 @@ public class PauseDialog : MonoBehaviour {
 			soundCtrl.PustiZvuk(0);
 			
             // Reloads the current scene from the start.
+            Time.timeScale = 1f;
             Application.LoadLevel(Application.loadedLevel);
 		}
 		else if(boxName=="ResumeDugme1")

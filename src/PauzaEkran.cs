@@ -191,6 +191,7 @@ void AnimateButton(string ime, bool pritisnuto){
 				KontrolaProtokaKrozEkraneZmija.upaliPocetni = false;
 				
 				
+				Time.timeScale = 1f;
 				Application.LoadLevel(Application.loadedLevel);
 
 				
