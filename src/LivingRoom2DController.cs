@@ -726,6 +726,7 @@ public class LivingRoom2DController : MonoBehaviour {
 
 		else 
 		{
+			bool pokazanPromo = false;
 			for(int i=0; i< MiniGamesScreenController.miniGamesScreenController.externalGames.Length;i++)
 			{
 				if (MiniGamesScreenController.miniGamesScreenController.externalGames[i].instaliran == false) 
@@ -742,6 +743,7 @@ public class LivingRoom2DController : MonoBehaviour {
 						Bubbles2DController.bubbles2DController.bubbles[13].transform.GetComponent<NativeAdKontroler4OurGames>().UcitajTitle(XmlParserController.xmlParserController.VratiMiTekst2 (282).stringValue.Replace (System.Environment.NewLine, " "));
 						EmmaShown = true;
 						ScreenFlowController.screenFlowController.UpaliBubble (13);
+						pokazanPromo = true;
 						break;
 					}
 					else if(MiniGamesScreenController.miniGamesScreenController.externalGames[i].paket=="com.mashathedog.myvirtualpet" &&
@@ -753,6 +755,7 @@ public class LivingRoom2DController : MonoBehaviour {
 						Bubbles2DController.bubbles2DController.bubbles[13].transform.GetComponent<NativeAdKontroler4OurGames>().UcitajTitle(XmlParserController.xmlParserController.VratiMiTekst2 (280).stringValue.Replace (System.Environment.NewLine, " "));
 						MashaShown = true;
 						ScreenFlowController.screenFlowController.UpaliBubble (13);
+						pokazanPromo = true;
 						break;
 					}
 				
@@ -766,6 +769,7 @@ public class LivingRoom2DController : MonoBehaviour {
 						Bubbles2DController.bubbles2DController.bubbles[13].transform.GetComponent<NativeAdKontroler4OurGames>().UcitajTitle(XmlParserController.xmlParserController.VratiMiTekst2 (281).stringValue.Replace (System.Environment.NewLine, " "));
 						ToothShown = true;
 						ScreenFlowController.screenFlowController.UpaliBubble (13);
+						pokazanPromo = true;
 						break;
 					}
 					else if(MiniGamesScreenController.miniGamesScreenController.externalGames[i].paket=="com.oscarthecat.myvirtualpet" &&
@@ -777,20 +781,24 @@ public class LivingRoom2DController : MonoBehaviour {
 						Bubbles2DController.bubbles2DController.bubbles[13].transform.GetComponent<NativeAdKontroler4OurGames>().UcitajTitle(XmlParserController.xmlParserController.VratiMiTekst2 (283).stringValue.Replace (System.Environment.NewLine, " "));
 						OscarShown = true;
 						ScreenFlowController.screenFlowController.UpaliBubble (13);
+						pokazanPromo = true;
 						break;
 					}
 					else 
 					{
 					
-						// Reached when this uninstalled entry matched no unshown game. All four
-						// flags are cleared and the list is scanned again from the start.
-						EmmaShown=MashaShown=OscarShown=ToothShown= false;
-                            PrikaziBubbleNativeAdIliCrossPromo();
+						// An uninstalled entry that matched no unshown game is skipped.
 					}
 
 
 				}
 
+			}
+			// When no promo started and some were already shown, all four flags are cleared and
+			// the list is scanned again from the start.
+			if (!pokazanPromo && (EmmaShown || MashaShown || OscarShown || ToothShown)) {
+				EmmaShown=MashaShown=OscarShown=ToothShown= false;
+				PrikaziBubbleNativeAdIliCrossPromo();
 			}
 		}
 	}
