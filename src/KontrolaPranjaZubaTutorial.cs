@@ -321,6 +321,7 @@ public class KontrolaPranjaZubaTutorial : MonoBehaviour {
 						if (prljaviSuMuZubi)
 						{
 							EnergyController.prljaviZubi = false;
+							prljaviSuMuZubi = false;
 							int poeni = PlayerPrefs.GetInt ("TrenutniPoeni");
 							// A missing key reads as 0, so the first award stores 25.
 							PlayerPrefs.SetInt ("TrenutniPoeni", poeni+25);
