@@ -54,8 +54,6 @@ public class BathRoom2DController : MonoBehaviour{
 
 		PodesiModelIKameru();
 
-		// Start runs after the first OnEnable, so on the first enable pocPozVrata still holds its
-		// initial zero vector. Later enables use the position captured in Start.
 		Scene3dController.scene3dController.VrataWcParrent.transform.position=pocPozVrata;
 		krajnjaPozVrata=new Vector3(6.9f,0,0);
 
@@ -188,9 +186,11 @@ public class BathRoom2DController : MonoBehaviour{
 		Scene3dController.scene3dController.mainCamera.fieldOfView=MainSetterController.fieldOfViewKamereKupatiloSoba;
 		Scene3dController.scene3dController.mainCamera.transform.eulerAngles=MainSetterController.RotacijaKamereKupatiloSoba;
 	}
+	void Awake () {
+		pocPozVrata=Scene3dController.scene3dController.VrataWcParrent.transform.position;
+	}
 	void Start () {
 		Sirina = Screen.width;
-		pocPozVrata=Scene3dController.scene3dController.VrataWcParrent.transform.position;
 	}
 	
 	void PustiAnimacijuAkojeEnergijaSobePuna(){

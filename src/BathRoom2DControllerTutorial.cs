@@ -113,8 +113,6 @@ public class BathRoom2DControllerTutorial : MonoBehaviour
 
         PodesiModelIKameru();
 
-        // On the first enable OnEnable runs before Start, so pocPozVrata is still zero here; on
-        // later enables it holds the position captured in Start.
         scene3dControllerTutorial.VrataWcParrent.transform.position = pocPozVrata;
         krajnjaPozVrata = new Vector3(6.9F, 0F, 0F);
 
@@ -200,10 +198,14 @@ public class BathRoom2DControllerTutorial : MonoBehaviour
         // Swipe thresholds are a fifth of this width for both axes; on a 1080 px wide screen a
         // move longer than 216 px in any direction counts as a swipe.
         Sirina = Screen.width; // detekcija sirine ekrana
+
+    }
+
+    void Awake()
+    {
         // The door's resting position, restored on every enable and disable so the door never
         // stays half open between visits.
         pocPozVrata = scene3dControllerTutorial.VrataWcParrent.transform.position;
-
     }
 
     /// <summary>
