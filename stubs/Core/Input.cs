@@ -29,11 +29,11 @@ namespace UnityEngine {
 		public static Vector3 mousePosition { get; private set; }
 		public static bool multiTouchEnabled = true;
 
-		internal static void Postavi(Vector3 pozicija, bool dolee, bool drzi, bool goree) {
+		internal static void Postavi(Vector3 pozicija, bool pritisnut, bool drzi, bool pusten) {
 			mousePosition = pozicija;
-			misDole = dolee;
+			misDole = pritisnut;
 			misDrzi = drzi;
-			misGore = goree;
+			misGore = pusten;
 		}
 
 		internal static void PosleOkvira() {
