@@ -54,8 +54,8 @@ public class Dialogs2DController : MonoBehaviour
 				this.dijaloziSvi[i].SetActive(false);
 			}
 		}
-		// Dialog 6 keeps its sounds. Every other dialog stops all sounds after 1.2 s.
-		if (dijalog != 6)
+		// The Reward dialog keeps its sounds. Every other dialog stops all sounds after 1.2 s.
+		if (dijalog != (int)dijalozi.Reward)
 		{
 			base.StartCoroutine("ZaustaviSveZvuke");
 		}

@@ -82,7 +82,7 @@ public class FullScreenController : MonoBehaviour {
    /// </summary>
    public GameObject ReturnMiniGamesGOReference(){
 
-        return ekraniFullScreen[4];
+        return ekraniFullScreen[(int)uloga.miniGamesEkran];
 
     }
 
