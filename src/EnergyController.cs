@@ -329,13 +329,13 @@ public class EnergyController : MonoBehaviour {
 		{				
 			Color boja=strokaMat.GetColor("_TintColor");
 			strokaMat.SetColor("_TintColor",new Color(boja.r,boja.g,boja.b,
-			                                          ((float)1-(float)trenutnaVrednostCistoce*0.02f)));
+			                                          (1f-trenutnaVrednostCistoce*0.02f)));
 			strokaMatDedaGlava.SetColor("_TintColor",new Color(boja.r,boja.g,boja.b,
-			                                                   ((float)1-(float)trenutnaVrednostCistoce*0.02f)));
+			                                                   (1f-trenutnaVrednostCistoce*0.02f)));
 			strokaMatDedaTelo.SetColor("_TintColor",new Color(boja.r,boja.g,boja.b,
-			                                                  ((float)1-(float)trenutnaVrednostCistoce*0.02f)));
+			                                                  (1f-trenutnaVrednostCistoce*0.02f)));
 			strokaMatZubi.SetColor("_TintColor",new Color(boja.r,boja.g,boja.b,
-			                                              ((float)1-(float)trenutnaVrednostCistoce*0.02f)));
+			                                              (1f-trenutnaVrednostCistoce*0.02f)));
 		}else if(!pranjeAktivno){	
 			Color boja=strokaMat.GetColor("_TintColor");
 			strokaMat.SetColor("_TintColor",new Color(boja.r,boja.g,boja.b,
@@ -1338,7 +1338,7 @@ public class EnergyController : MonoBehaviour {
 			jemCistocuZuba=0;
 		}
 		int trenutni = System.DateTime.Now.Hour;
-		if((trenutni+(int)(jemCistocuZuba/3600))>=22 || (trenutni+(int)(jemCistocuZuba/3600))<=8){
+		if((trenutni+jemCistocuZuba/3600)>=22 || (trenutni+jemCistocuZuba/3600)<=8){
 			if(trenutni <9){
 				jemCistocuZuba= 9*3600-(trenutni*3600 +  System.DateTime.Now.Minute *60+ System.DateTime.Now.Second );
 			}else{
@@ -1359,7 +1359,7 @@ public class EnergyController : MonoBehaviour {
 		// 8 or less, moves the reminder to the next 09:00:00. For example, at 20:15:00 with a 3 h
 		// delay the total is 23, so the delay becomes 32400 + (86400 - 72900) = 45900 s. Before 9
 		// o'clock, 07:30:00 gives 32400 - 27000 = 5400 s.
-		if((trenutni+(int)(jemSpavaca/3600))>=22 || (trenutni+(int)(jemSpavaca/3600))<=8){
+		if((trenutni+jemSpavaca/3600)>=22 || (trenutni+jemSpavaca/3600)<=8){
 			if(trenutni <9){
 				jemSpavaca= 9*3600-(trenutni*3600 +  System.DateTime.Now.Minute *60+ System.DateTime.Now.Second );
 			}else{
@@ -1377,7 +1377,7 @@ public class EnergyController : MonoBehaviour {
 			jemSpavaca=0;
 		}
 		int trenutni = System.DateTime.Now.Hour;
-		if((trenutni+(int)(jemSpavaca/3600))>=22 || (trenutni+(int)(jemSpavaca/3600))<=8){
+		if((trenutni+jemSpavaca/3600)>=22 || (trenutni+jemSpavaca/3600)<=8){
 			if(trenutni <9){
 				jemSpavaca= 9*3600-(trenutni*3600 +  System.DateTime.Now.Minute *60+ System.DateTime.Now.Second );
 			}else{
@@ -1394,7 +1394,7 @@ public class EnergyController : MonoBehaviour {
 			jemKuhinja=0;
 		}
 		int trenutni = System.DateTime.Now.Hour;
-		if((trenutni+(int)(jemKuhinja/3600))>=22 || (trenutni+(int)(jemKuhinja/3600))<=8){
+		if((trenutni+jemKuhinja/3600)>=22 || (trenutni+jemKuhinja/3600)<=8){
 			if(trenutni <9){
 				jemKuhinja= 9*3600-(trenutni*3600 +  System.DateTime.Now.Minute *60+ System.DateTime.Now.Second );
 			}else{
@@ -1418,7 +1418,7 @@ public class EnergyController : MonoBehaviour {
 			jemKupatilo=0;
 		}
 		int trenutni = System.DateTime.Now.Hour;
-		if((trenutni+(int)(jemKupatilo/3600))>=22 || (trenutni+(int)(jemKupatilo/3600))<=8){
+		if((trenutni+jemKupatilo/3600)>=22 || (trenutni+jemKupatilo/3600)<=8){
 			if(trenutni <9){
 				jemKupatilo= 9*3600-(trenutni*3600 +  System.DateTime.Now.Minute *60+ System.DateTime.Now.Second );
 			}else{
@@ -1435,7 +1435,7 @@ public class EnergyController : MonoBehaviour {
 			jemDnevna=0;
 		}
 		int trenutni = System.DateTime.Now.Hour;
-		if((trenutni+(int)(jemDnevna/3600))>=22 || (trenutni+(int)(jemDnevna/3600))<=8){
+		if((trenutni+jemDnevna/3600)>=22 || (trenutni+jemDnevna/3600)<=8){
 			if(trenutni <9){
 				jemDnevna= 9*3600-(trenutni*3600 +  System.DateTime.Now.Minute *60+ System.DateTime.Now.Second );
 			}else{

@@ -316,7 +316,7 @@ public class EnergyControllerTutorial : MonoBehaviour {
 			KontrolaEkranaHUDTut.animationControler.PustiIdle("nebitno");
 			KontrolaEkranaHUDTut.soundControler.ZaustaviSveZvuke();
 
-			((Transform)textBaloons.GetChild(7)).gameObject.SetActive(true);
+			textBaloons.GetChild(7).gameObject.SetActive(true);
 			spavacaSobaTutorial.UpaliRukuPistolj();
         }
 	}
@@ -469,7 +469,7 @@ public class EnergyControllerTutorial : MonoBehaviour {
 			energijaKuhinjaSoba = 100; 
 			dugmici.UpaliDugme(2);
 			kuhinjaTutorial.UpaliRukuPistolj();
-			((Transform)textBaloons.GetChild(3)).gameObject.SetActive(true);
+			textBaloons.GetChild(3).gameObject.SetActive(true);
 			KontrolaEkranaHUDTut.animationControler.PustiIdle("kupatilo");
 		}
 

@@ -297,7 +297,7 @@ public class Puzzle : MonoBehaviour
                 GameObject p = (GameObject)Instantiate(komadic);
                 p.GetComponent<CombineSides>().KreirajKomadic(StrGore, StrDole, StrLevo, StrDesno, brojKomX, brojKomY, n, i);
 
-                ((Component)p.transform).GetComponent<Renderer>().material.mainTexture = IMG;
+                p.transform.GetComponent<Renderer>().material.mainTexture = IMG;
 
                 float scaleKomX = brojKomX * (1f / 16f);
                 float scaleKomY = brojKomY * (1f / 16f);
@@ -317,8 +317,8 @@ public class Puzzle : MonoBehaviour
                 float x = offsetThisKomX - (float)n * (1f / 16f);
                 float y = offsetThisKomY + (float)i * (1f / 16f);
 
-                ((Component)p.transform).GetComponent<Renderer>().material.SetTextureScale("_DecalTex", new Vector2((float)scaleKomX, (float)scaleKomY));
-                ((Component)p.transform).GetComponent<Renderer>().material.SetTextureOffset("_DecalTex", new Vector2((float)x, (float)y));
+                p.transform.GetComponent<Renderer>().material.SetTextureScale("_DecalTex", new Vector2(scaleKomX, scaleKomY));
+                p.transform.GetComponent<Renderer>().material.SetTextureOffset("_DecalTex", new Vector2(x, y));
                 
                 p.transform.localScale = new Vector3(scaleX, scaleY, 0.1f);
 

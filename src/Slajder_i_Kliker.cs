@@ -286,8 +286,8 @@ public class Slajder_i_Kliker : MonoBehaviour {
 			Prst_Gore_Dugme ();
 			
 			if (pustena_animacija_dugmeta) {
-				((Animation)transform_koji_se_animira.GetComponent<Animation>()) ["Bounce3"].time = 0;
-				((Animation)transform_koji_se_animira.GetComponent<Animation>()).Play ("Bounce3");
+				transform_koji_se_animira.GetComponent<Animation>() ["Bounce3"].time = 0;
+				transform_koji_se_animira.GetComponent<Animation>().Play ("Bounce3");
 				pustena_animacija_dugmeta = false;
 			}
 			

@@ -90,7 +90,7 @@ public class jsonTest : MonoBehaviour {
 	IEnumerator FindIndexForCross(string jsonString){
 		yield return new WaitForSeconds (0.01f);
 
-		JsonData jsonElements = JsonMapper.ToObject(jsonString) as JsonData;
+		JsonData jsonElements = JsonMapper.ToObject(jsonString);
 		for(int i = 0; i<jsonElements.Count; i++)
 		{
 			parseJSON book = new parseJSON();

@@ -79,7 +79,7 @@ void Update () {
 		// The saved language name must match a file under Resources/Lokalizacija/MiniIgrice.
 		aset = Resources.Load("Lokalizacija/MiniIgrice/"+ trenutni) as TextAsset;
 		XmlDocument doc = new XmlDocument();
-		doc.LoadXml(((aset as TextAsset)).ToString());
+		doc.LoadXml(aset.ToString());
 		// Entries are read from the first node, so the file must not begin with a declaration or
 		// comment node.
 		XmlNode node = doc.FirstChild;
