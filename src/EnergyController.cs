@@ -163,22 +163,15 @@ public class EnergyController : MonoBehaviour {
 		kontrolaEnergijaTest=this.GetComponent<EnergyController>();	
 		
 		//M ucitavaju se i dodeljuju lokalnim promenljivim, samo one se menjaju tokom rada
-		int tempEnergijaSpavacaSoba = PlayerPrefs.GetInt("EnergijaSobaIgra",25);
 		// These keys are read on every launch, so the field initializers above are always
 		// replaced. The defaults 25, 55, 25, 85, 15, 24 and 20 apply only before the first save.
-		energijaDnevnaSoba = tempEnergijaSpavacaSoba;
-		int tempEnergijaKuhinjaSoba = PlayerPrefs.GetInt("EnergijaKuhinja",55);
-		energijaKuhinjaSoba = tempEnergijaKuhinjaSoba;
-		int tempEnergijaKupatiloSoba = PlayerPrefs.GetInt("EnergijaKupatilo",25);
-		energijaKupatiloSoba = tempEnergijaKupatiloSoba;
-		int tempEnergijaSpavacaSobaSpavanje = PlayerPrefs.GetInt("EnergijaSpavacaSoba",85);
-		energijaSpavacaSoba = tempEnergijaSpavacaSobaSpavanje;
-		int tempcistocaEnergijat = PlayerPrefs.GetInt("trenutnaVrednostCistoce",15);
-		trenutnaVrednostCistoce = tempcistocaEnergijat;
-		int tempZdravlje = PlayerPrefs.GetInt("trenutnaVrednostZdravlja",24);
-		trenutnaVrednostZdravlja = tempZdravlje;
-		int tempcistocaZuba = PlayerPrefs.GetInt("trenutnaVrednostCistoceZuba",20);
-		trenutnaVrednostCistoceZuba = tempcistocaZuba;
+		energijaDnevnaSoba = PlayerPrefs.GetInt("EnergijaSobaIgra",25);
+		energijaKuhinjaSoba = PlayerPrefs.GetInt("EnergijaKuhinja",55);
+		energijaKupatiloSoba = PlayerPrefs.GetInt("EnergijaKupatilo",25);
+		energijaSpavacaSoba = PlayerPrefs.GetInt("EnergijaSpavacaSoba",85);
+		trenutnaVrednostCistoce = PlayerPrefs.GetInt("trenutnaVrednostCistoce",15);
+		trenutnaVrednostZdravlja = PlayerPrefs.GetInt("trenutnaVrednostZdravlja",24);
+		trenutnaVrednostCistoceZuba = PlayerPrefs.GetInt("trenutnaVrednostCistoceZuba",20);
 		
 		MutualItems2DRoomsController.mutualItems2DRoomsController.duggmeDnevna.PodesiProgress((float)energijaDnevnaSoba);
 		MutualItems2DRoomsController.mutualItems2DRoomsController.duggmeKuhinja.PodesiProgress((float)energijaKuhinjaSoba);

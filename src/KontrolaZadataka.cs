@@ -183,8 +183,7 @@ void DodajDugme(int brojMisije){
 			GameObject MisijaDugme=(GameObject)Instantiate(Resources.Load("Misije/DugmeMisije"));
 			MisijaDugme.gameObject.name = "MisijaDugme"+brojMisije.ToString();
 			MisijaDugme.transform.parent=sliderHolder.transform;
-			ElementiMisije pravljenjeMisije=new ElementiMisije();
-			pravljenjeMisije=MisijeGlavnaKontrola.kontrolaMisija.VratiElementeMisije3(brojMisije);
+			ElementiMisije pravljenjeMisije=MisijeGlavnaKontrola.kontrolaMisija.VratiElementeMisije3(brojMisije);
 			MisijaDugme.GetComponent<PodesiDugmeZaMisije>().PodesiImeMisije(xmlParser.VratiMiTekstMisijeBezEntera(pravljenjeMisije.xmlBroj));
 				string Rewardd=xmlParser.VratiMiTekst(251);
 				string collectterr=xmlParser.VratiMiTekst(220);
@@ -260,8 +259,7 @@ public void PokupiNagraduZaMisiju(int misija){
 		}
 
 	sliderHolder.GetChild(kojeDugmeSalje).GetComponent<Animator>().SetBool("prikaziMisijeDugme",false);
-		ElementiMisije pravljenjeMisije=new ElementiMisije();
-		pravljenjeMisije=MisijeGlavnaKontrola.kontrolaMisija.VratiElementeMisije3(misija);
+		ElementiMisije pravljenjeMisije=MisijeGlavnaKontrola.kontrolaMisija.VratiElementeMisije3(misija);
 	CoinsDiamondsController.IzmeniStanjeCoina(pravljenjeMisije.brojNovcica);
 
 	// The mission index is passed on; its row is destroyed after the hide animation has had 0.3

@@ -715,12 +715,10 @@ public class LevelController : MonoBehaviour {
 			if(mozeAnimacija)
 				StartCoroutine("TajmerZaZeleno");
 
-			float OdnosTempDecrease = OdnosTemp;
-			progressFillImage.fillAmount=OdnosTempDecrease;
+			progressFillImage.fillAmount=OdnosTemp;
 		}else{
 			mozeAnimacija=true;
-			float OdnosTempIncrease = OdnosTemp;
-			progressFillImage.fillAmount=OdnosTempIncrease;
+			progressFillImage.fillAmount=OdnosTemp;
 		}
 	}
 
