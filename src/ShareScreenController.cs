@@ -541,7 +541,7 @@ public class ShareScreenController : MonoBehaviour
 
             // Mission task 47 is credited on Instagram, Twitter, Facebook and the default share,
             // but not on Tumblr.
-            MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(47, 1, 3);
+            MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak((int) MisijeGlavnaKontrola.RedniBroj_Misije.P1Z8_fotografisanje_3_pande, 1, 3);
 
             if (posleSelfija == true)
             {
@@ -557,7 +557,7 @@ public class ShareScreenController : MonoBehaviour
             SoundController.soundController.PustiZvuk(0);
             StartCoroutine("ShareSlikeStaroTwitter");
             
-            MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(47, 1, 3);
+            MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak((int) MisijeGlavnaKontrola.RedniBroj_Misije.P1Z8_fotografisanje_3_pande, 1, 3);
 
             if (posleSelfija == true)
             {
@@ -573,7 +573,7 @@ public class ShareScreenController : MonoBehaviour
             SoundController.soundController.PustiZvuk(0);
             StartCoroutine("ShareSlikeStaroFace");
 
-            MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(47, 1, 3);
+            MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak((int) MisijeGlavnaKontrola.RedniBroj_Misije.P1Z8_fotografisanje_3_pande, 1, 3);
 
             if (posleSelfija == true)
             {
@@ -603,7 +603,7 @@ public class ShareScreenController : MonoBehaviour
             SoundController.soundController.PustiZvuk(0);
             StartCoroutine("ShareSlikeStaroDefault");
 
-            MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak(47, 1, 3);
+            MisijeGlavnaKontrola.kontrolaMisija.IspunjenZadatak((int) MisijeGlavnaKontrola.RedniBroj_Misije.P1Z8_fotografisanje_3_pande, 1, 3);
 
             if (posleSelfija == true)
             {
