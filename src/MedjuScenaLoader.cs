@@ -9,15 +9,11 @@ public class MedjuScenaLoader : MonoBehaviour {
 
 	public static int sceneForLoadMedjuscena;
 
-	AsyncOperation async;
-
 	IEnumerator Start () {
 		// Frees what the previous scene left before the next one loads.
 		Resources.UnloadUnusedAssets();
 
-		async = Application.LoadLevelAsync(sceneForLoadMedjuscena);
-
-		yield return async;
+		yield return Application.LoadLevelAsync(sceneForLoadMedjuscena);
 		Debug.Log("Loading complete MedjuScena");
 	}
 }
