@@ -643,6 +643,7 @@ public class AnimationController : MonoBehaviour {
 		Debug.Log("PrekidGolicanja");
 		
 		CancelInvoke("PustiMazenjeEx1");
+		StopCoroutine("MazenjeExtended1");
 		
 		PustiAnimacijuBre(0);
 		SoundController.soundController.ZaustaviSveZvuke();

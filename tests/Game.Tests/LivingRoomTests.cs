@@ -79,6 +79,15 @@ public class LivingRoomTests : EngineTest {
 		Mazi(ekran, 1f);
 		Assert.True(LivingRoom2DController.mazisGa);
 		Assert.Equal(16, s.animacije.getTrenutnaAnimacija());
+
+		// A finger held still in the long tickle round stops it, and no later round starts.
+		Mazi(ekran, 4.6f);
+		Assert.Equal(17, s.animacije.getTrenutnaAnimacija());
+		for (float kraj = Time.time + 3f; Time.time < kraj; ) {
+			Engine.MouseButtonHeld(ekran);
+			Engine.RunFrame();
+		}
+		Assert.Equal(0, s.animacije.getTrenutnaAnimacija());
 		Mazi(ekran, 10.5f);
 		Engine.MouseButtonUp(ekran);
 		Engine.RunFrame();
