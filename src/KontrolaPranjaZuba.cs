@@ -54,7 +54,7 @@ public class KontrolaPranjaZuba : MonoBehaviour {
 
 	/// <summary>
 	/// Reads the stored cleanliness, default 25 when the key is absent. Below 20 the teeth start
-	/// dirty; each renderer's blend shape 0 is then set to 0 (15-19), 20 (10-14) or 40 (under 10).
+	/// dirty; each renderer's blend shape 0 is then set to 40 (15-19), 20 (10-14) or 0 (under 10).
 	/// Otherwise every weight is 100, which DaLiJeZavrsioPranjeZuba treats as clean.
 	/// </summary>
 	void PodesiPrljavostZubaNaPocetku()
@@ -72,11 +72,11 @@ public class KontrolaPranjaZuba : MonoBehaviour {
 			for(int i=0;i<MainModelController_PranjeZuba.mainModelControllerPranjeZuba.prljavstineZubiSkinnedMeshRendererArray.Length;i++) //idu redom
 				{
 					if (ColourSet >= 15) {
-						MainModelController_PranjeZuba.mainModelControllerPranjeZuba.SetBlendShapeW(i,0f);
+						MainModelController_PranjeZuba.mainModelControllerPranjeZuba.SetBlendShapeW(i,40f);
 					} else if (ColourSet >= 10) {
 						MainModelController_PranjeZuba.mainModelControllerPranjeZuba.SetBlendShapeW(i,20f);
 					} else {
-						MainModelController_PranjeZuba.mainModelControllerPranjeZuba.SetBlendShapeW(i,40f);
+						MainModelController_PranjeZuba.mainModelControllerPranjeZuba.SetBlendShapeW(i,0f);
 					}
 					
 				}

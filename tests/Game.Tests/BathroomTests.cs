@@ -106,7 +106,7 @@ public class BathroomTests : EngineTest {
 		Engine.RunFrame();
 		ZubiScena z = ZubiScena.Napravi();
 		Assert.False(z.pranje.DaLiJeZavrsioPranjeZuba());
-		z.Peri(40, "UstaKolDoleLevo", "UstaKolDoleDesno", "UstaKolGoreLevo", "UstaKolGoreDesno", "UstaKolGoreSredina", "UstaKolDoleSredina", "UstaKolDoleSredina");
+		z.Peri(80, "UstaKolDoleLevo", "UstaKolDoleDesno", "UstaKolGoreLevo", "UstaKolGoreDesno", "UstaKolGoreSredina", "UstaKolDoleSredina", "UstaKolDoleSredina");
 		Assert.True(z.pranje.DaLiJeZavrsioPranjeZuba());
 		z.Tapni("CloseDugme");
 

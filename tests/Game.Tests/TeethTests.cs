@@ -136,9 +136,9 @@ public class TeethTests : EngineTest {
 		EnergyController.prljaviZubi = true;
 		ZubiScena z = ZubiScena.Napravi();
 		Assert.False(z.pranje.DaLiJeZavrsioPranjeZuba());
-		Assert.Equal(40f, z.model.GetBlendShapeW(0));
+		Assert.Equal(0f, z.model.GetBlendShapeW(0));
 
-		z.Peri(40, sveZone);
+		z.Peri(80, sveZone);
 		Assert.True(z.pranje.DaLiJeZavrsioPranjeZuba());
 		Assert.Equal(0, z.pena.childCount);
 		Assert.True(z.model.efekatKadOpereZube.activeSelf);
