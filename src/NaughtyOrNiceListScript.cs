@@ -47,6 +47,11 @@ public class NaughtyOrNiceListScript : MonoBehaviour
 			niceDialog.SetActive(false);
 			naughtyDialog.SetActive(false);
 			questionsAnswered=false;
+			for(int i=0; i<questionMarked.Length; i++)
+			{
+				questionMarked[i]=false;
+				checkmarkObjects[i].SetActive(false);
+			}
 
 			SetQuestions();
 		}

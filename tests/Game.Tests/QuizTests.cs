@@ -76,6 +76,7 @@ public class QuizTests : HudEkranTest {
 		kviz.gameObject.SetActive(false);
 		kviz.gameObject.SetActive(true);
 		Assert.False(kviz.naughtyDialog.activeSelf);
+		Assert.All(kviz.checkmarkObjects, tick => Assert.False(tick.activeSelf));
 		Odgovori(5);
 		Engine.RunSeconds(3.1f);
 		Assert.True(kviz.niceDialog.activeSelf);
